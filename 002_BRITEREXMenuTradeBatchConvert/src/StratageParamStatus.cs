@@ -1,0 +1,19 @@
+namespace BRITEREX.Menu.Trade.BatchConvert
+{
+    /// <summary>
+    /// Preview is 0, so it is the default when nothing is set.
+    /// </summary>
+    public enum StratageParamStatus
+    {
+
+        /// <summary>
+        /// 预览
+        /// </summary>
+        Preview = 0,
+
+        /// <summary>
+        /// 编辑中
+        /// </summary>
+        Edit =1
+    }
+}

@@ -1,0 +1,168 @@
+// Stand-in for the host framework's equity helpers (BRITEREX.EquityCommon: CommFunc, InsComm,
+// SpotEntrustEntity): boards, entrust units and prices taken from quotes.
+using System;
+using BRITEREX.Cache;
+using BRITEREX.GlobalContext;
+
+namespace BRITEREX.EquityCommon
+{
+    /// <summary>How an entrust is counted: its amount unit.</summary>
+    public class SpotEntrustEntity
+    {
+        public string NumUnit { get; set; }
+    }
+
+    public static class CommFunc
+    {
+        /// <summary>Board of US-listed depositary receipts (none in the data).</summary>
+        public const string BLOCK_TYPE_US = "U";
+
+        /// <summary>The board of a security: "0" main, "1" risk warning (ST), "2" ChiNext, "3" STAR.</summary>
+        public static string getBlockType(string reportCode, int marketNo)
+        {
+            IStockCache stock = GContext.Get<IClientCacheReader>().Stock.GetPK(reportCode, marketNo, false);
+            return stock.IsNull() || string.IsNullOrEmpty(stock.BoardType) ? "0" : stock.BoardType;
+        }
+
+        public static bool isKcbStock(string reportCode, int marketNo)
+        {
+            return marketNo == 1 && reportCode != null && reportCode.StartsWith("688");
+        }
+
+        public static bool isCYBStock(string reportCode, int marketNo)
+        {
+            return marketNo == 2 && reportCode != null && reportCode.StartsWith("300");
+        }
+
+        /// <summary>Amount unit of an entrust: Hong Kong Connect and bonds count in their own units.</summary>
+        public static SpotEntrustEntity GetEntrustInfo(string marketNo, string stockType, string direction, string blockType)
+        {
+            return new SpotEntrustEntity { NumUnit = marketNo == "35" || marketNo == "36" ? "股" : (stockType == "2" ? "张" : "股") };
+        }
+
+        public static bool IsBuyDirection(int direction)
+        {
+            return direction == (int)DirectFlag.Buy;
+        }
+
+        public static bool IsSellDirection(int direction)
+        {
+            return direction == (int)DirectFlag.Sell;
+        }
+
+        public static bool DoubleEqual(double a, double b, int digits)
+        {
+            return Math.Abs(a - b) < Math.Pow(10, -digits) / 2;
+        }
+
+        /// <summary>Price of a level of the book: level 0 is the last price; a buy reads the bid side.</summary>
+        public static double GetH5Price(IQuotationCache q, int direct, int level, bool useLast = false, double defaultPrice = 0)
+        {
+            if (q == null || q.IsNull())
+            {
+                return defaultPrice;
+            }
+            double[] bid = { q.LastPrice, q.BidPrice1, q.BidPrice2, q.BidPrice3, q.BidPrice4, q.BidPrice5 };
+            double[] ask = { q.LastPrice, q.SalePrice1, q.SalePrice2, q.SalePrice3, q.SalePrice4, q.SalePrice5 };
+            double price = (IsBuyDirection(direct) ? bid : ask)[Math.Max(0, Math.Min(5, level))];
+            return price > 0 ? price : (useLast && q.LastPrice > 0 ? q.LastPrice : defaultPrice);
+        }
+
+        /// <summary>Price of a level on the opposite side of the book: a buy reads the ask side.</summary>
+        public static double GetH5OppPlate(IQuotationCache q, int direct, int level, bool useLast = false, double defaultPrice = 0)
+        {
+            return GetH5Price(q, IsBuyDirection(direct) ? (int)DirectFlag.Sell : (int)DirectFlag.Buy, level, useLast, defaultPrice);
+        }
+
+        /// <summary>The up limit for a buy, the down limit for a sell.</summary>
+        public static double GetTopDownPrice(IQuotationCache q, int direct)
+        {
+            return q == null || q.IsNull() ? 0 : (IsBuyDirection(direct) ? q.UplimitedPrice : q.DownlimitedPrice);
+        }
+
+        /// <summary>The last price moved by a ratio (%), up for a buy and down for a sell, of the
+        /// price (Price) or of the up/down range (Range), kept within the limits.</summary>
+        public static double GetIncreasedPrice(IQuotationCache q, IncPriceType type, double ratio, int direct, int marketNo, string reportCode)
+        {
+            if (q == null || q.IsNull())
+            {
+                return 0;
+            }
+            double basePrice = q.LastPrice > 0 ? q.LastPrice : q.PreClosePrice;
+            double step = type == IncPriceType.Range ? (q.UplimitedPrice - q.DownlimitedPrice) / 2 : basePrice;
+            double price = Math.Round(basePrice + (IsBuyDirection(direct) ? 1 : -1) * step * ratio / 100, 2);
+            return Math.Max(q.DownlimitedPrice, Math.Min(q.UplimitedPrice, price));
+        }
+
+        /// <summary>STAR market protect price: the reference price +2% for a buy, -2% for a sell.</summary>
+        public static double GetKcbProtectPrice(string reportCode, int marketNo, IQuotationCache q, int direct)
+        {
+            if (q == null || q.IsNull())
+            {
+                return 0;
+            }
+            double reference = GetH5OppPlate(q, direct, 1, true);
+            double price = Math.Round(reference * (IsBuyDirection(direct) ? 1.02 : 0.98), 2);
+            return Math.Max(q.DownlimitedPrice, Math.Min(q.UplimitedPrice, price));
+        }
+    }
+
+    public static class InsComm
+    {
+        public static bool DoubleEqualZero(double value)
+        {
+            return Math.Abs(value) < 0.0000001;
+        }
+
+        /// <summary>An instruction price as text: Hong Kong Connect with three decimals, others with two; 0 shows as "--".</summary>
+        public static string ConvertInsPrice(int marketNo, int stockType, int direct, double price, bool market, int digits = 0)
+        {
+            if (DoubleEqualZero(price))
+            {
+                return "--";
+            }
+            return price.ToString(marketNo == 35 || marketNo == 36 ? "F3" : "F2");
+        }
+    }
+
+    /// <summary>Hong Kong Connect price steps, from the price interval cache.</summary>
+    public static class HKTIntervalsHelperService
+    {
+        public static double GetHongKongPriceInterval(double price, string reportCode, int marketNo)
+        {
+            IStockCache stock = GContext.Get<IClientCacheReader>().Stock.GetPK(reportCode, marketNo, false);
+            return GetHongKongPriceInterval(marketNo, price, stock.StockType);
+        }
+
+        public static double GetHongKongPriceInterval(int marketNo, double price, int stockType)
+        {
+            foreach (IPriceIntervalCache step in GContext.Get<IClientCacheReader>().PriceInterval.Get1(marketNo, stockType, "HKD", -1, -1))
+            {
+                if (price >= step.BeginPrice && price < step.EndPrice)
+                {
+                    return step.PriceInterval;
+                }
+            }
+            return 0.01;
+        }
+
+        /// <summary>The next price up or down by one step of the price's range.</summary>
+        public static double GetHongKongNextPrice(double price, bool up, int stockType, int marketNo)
+        {
+            if (price <= 0)
+            {
+                return 0;
+            }
+            double step = GetHongKongPriceInterval(marketNo, up ? price : price - 0.0000001, stockType);
+            return Math.Round(price + (up ? step : -step), 3);
+        }
+    }
+
+    public static class HKTIntervalsHelper
+    {
+        public static double GetHongKongPriceInterval(double price, string reportCode, int marketNo)
+        {
+            return HKTIntervalsHelperService.GetHongKongPriceInterval(price, reportCode, marketNo);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for the host framework's equity enums and constants (BRITEREX.EquityCommon).
+namespace BRITEREX.EquityCommon
+{
+    /// <summary>Entrust direction codes of buy and sell.</summary>
+    public enum DirectFlag
+    {
+        Buy = 1,
+        Sell = 2
+    }
+
+    /// <summary>Outcome of a row in a result dialog.</summary>
+    public enum SuccStatus
+    {
+        None,
+        Success,
+        Fail,
+        Succ = Success,
+        Failed = Fail,
+        Two
+    }
+
+    /// <summary>How GetIncreasedPrice moves a price: by a ratio of the price or of the up/down range.</summary>
+    public enum IncPriceType
+    {
+        Price,
+        Range,
+        UpWith,
+        OffTo
+    }
+}

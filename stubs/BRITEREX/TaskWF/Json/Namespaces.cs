@@ -2,7 +2,7 @@
 // (PackageOrderHelper.cs) without using any of its types, so only the namespace is given.
 namespace BRITEREX.TaskWF.Json
 {
-    internal static class JsonNamespace
+    internal static class NamespaceMarker
     {
     }
 }

@@ -108,7 +108,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 model.Remark = tmpRisk.RemarkShort;
                 model.ReportCode = stockInModel.ReportCode;
                 model.RiskSerialNo = tmpRisk.RiskSerialNo;
-                model.RuleID = tmpRisk.RuleId;
+                model.RuleID = tmpRisk.RuleId.ToString();
                 model.RuleSummary = tmpRisk.RuleSummary;
                 model.RuleType = tmpRisk.RuleType;
                 model.SetValue = tmpRisk.SetValue;

@@ -7,6 +7,7 @@ using BRITEREX.GlobalContext;
 using BRITEREX.Cache;
 using BRITEREX.Cache.EquityCache;
 using BRITEREX.Service.EQ;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 
 namespace BRITEREX.Menu.Trade.BatchConvert
 {

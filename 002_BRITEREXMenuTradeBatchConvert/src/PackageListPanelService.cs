@@ -4,6 +4,7 @@ using BRITEREX.BaseControlWF.GridControl;
 using BRITEREX.GlobalContext;
 using BRITEREX.Cache;
 using BRITEREX.Cache.EquityCache;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 
 namespace BRITEREX.Menu.Trade.BatchConvert
 {

@@ -68,7 +68,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             insOrder(context, insEntityList);
 
             //投资建议下达策略
-            if (insEntityList[0].OrderMode == OrderMode.策略下单)
+            if (insEntityList[0].OrderMode == BatchConvertOrderMode.Trade)
             {
                 strategyOrder(context, insEntityList);
             }

@@ -2,6 +2,7 @@
 // SpotEntrustEntity): boards, entrust units and prices taken from quotes.
 using System;
 using BRITEREX.Cache;
+using BRITEREX.Common;
 using BRITEREX.GlobalContext;
 
 namespace BRITEREX.EquityCommon
@@ -38,6 +39,39 @@ namespace BRITEREX.EquityCommon
         public static SpotEntrustEntity GetEntrustInfo(string marketNo, string stockType, string direction, string blockType)
         {
             return new SpotEntrustEntity { NumUnit = marketNo == "35" || marketNo == "36" ? "股" : (stockType == "2" ? "张" : "股") };
+        }
+
+        /// <summary>The amount an entrust may take: under one lot as asked; otherwise whole lots
+        /// (StockNumberMode.One and All keep odd amounts, Auto rounds to the nearest lot); a sell
+        /// that reaches the holding takes the holding, odd lot included.</summary>
+        public static long GetEntrustNum(int minVol, int direct, long holdNum, long num, StockNumberMode numformat, bool needHold)
+        {
+            if (num <= 0)
+            {
+                return 0;
+            }
+            if (IsSellDirection(direct) && needHold && num >= holdNum)
+            {
+                return Math.Max(0, holdNum);
+            }
+            if (minVol <= 0 || num < minVol || numformat == StockNumberMode.One || numformat == StockNumberMode.All)
+            {
+                return num;
+            }
+            long lots = numformat == StockNumberMode.Auto ? (long)Math.Round((double)num / minVol, MidpointRounding.AwayFromZero) : num / minVol;
+            return Math.Max(1, lots) * minVol;
+        }
+
+        /// <summary>As above against what the instruction has left; when the value left
+        /// (insRemain * lastPrice) is within compareBalance, the rest is taken at once, odd lot included.</summary>
+        public static long GetEntrustNum(int minVol, int direct, long insRemain, long num, double compareBalance, double lastPrice, StockNumberMode numformat, bool needHold)
+        {
+            num = needHold ? Math.Min(num, insRemain) : num;
+            if (num > 0 && compareBalance > 0 && lastPrice > 0 && insRemain * lastPrice <= compareBalance)
+            {
+                return num;
+            }
+            return Math.Min(GetEntrustNum(minVol, direct, insRemain, num, numformat, false), needHold ? insRemain : long.MaxValue);
         }
 
         public static bool IsBuyDirection(int direction)

@@ -86,7 +86,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.oSplitContainer1.Panel2.Controls.Add(this.pnlPreview);
             this.oSplitContainer1.percentPanel1 = 0D;
             this.oSplitContainer1.Size = new System.Drawing.Size(1326, 540);
-            this.oSplitContainer1.SpliterPanelState = TORREBEX.Controls.SplitContainer.hsSpliterPanelState.Panel1Expanded;
+            this.oSplitContainer1.SpliterPanelState = HSUCF.Controls.SplitContainer.hsSpliterPanelState.Panel1Expanded;
             this.oSplitContainer1.SplitterDistance = 385;
             this.oSplitContainer1.SplitterWidth = 1;
             this.oSplitContainer1.TabIndex = 1;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace BRITEREX.BaseControlWF
 {
-    public class OLabelSeparatorLine : UserControl
+    public class OLabelSeparatorLine : OUserControl
     {
         private string _labelText;
         private bool _isLineVisible = true;
@@ -26,8 +26,6 @@ namespace BRITEREX.BaseControlWF
             get { return _isLineVisible; }
             set { _isLineVisible = value; Invalidate(); }
         }
-
-        public OUserControl.UserctrlBackColorEnums BackColorStyle { get; set; }
 
         public FontSizeType FontSizeType { get; set; }
 

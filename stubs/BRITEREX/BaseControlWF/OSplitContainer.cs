@@ -17,5 +17,11 @@ namespace BRITEREX.BaseControlWF
         public Color MouseNoHoverColor { get; set; }
 
         public hsSpliterPanelState SpliterPanelState { get; set; }
+
+        public new bool DoubleBuffered
+        {
+            get { return base.DoubleBuffered; }
+            set { base.DoubleBuffered = value; }
+        }
     }
 }

@@ -63,9 +63,14 @@ namespace DevExpress.XtraEditors
         private void OnValueChanged()
         {
             EditingControlValueChanged = true;
-            if (EditingControlDataGridView != null)
+            DataGridView grid = EditingControlDataGridView;
+            for (Control parent = Parent; grid == null && parent != null; parent = parent.Parent)
             {
-                EditingControlDataGridView.NotifyCurrentCellDirty(true);
+                grid = parent as DataGridView;
+            }
+            if (grid != null && grid.EditingControl == this)
+            {
+                grid.NotifyCurrentCellDirty(true);
             }
             EventHandler handler = EditValueChanged;
             if (handler != null)

@@ -46,7 +46,7 @@ namespace DevExpress.XtraGrid
             AllowUserToResizeRows = false;
             RowHeadersVisible = false;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            EditMode = DataGridViewEditMode.EditOnEnter;
+            EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
             BackgroundColor = SystemColors.Window;
             ViewCollection = new ViewRepositoryCollection();
             EmbeddedNavigator = new GridControlNavigator();
@@ -79,6 +79,46 @@ namespace DevExpress.XtraGrid
             {
                 _dataSource = value;
                 RefreshDataSource();
+            }
+        }
+
+        /// <summary>True while the DataGridView re-binds itself (it moves its current cell meanwhile).</summary>
+        internal bool InBinding { get; private set; }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            InBinding = true;
+            try
+            {
+                base.OnHandleCreated(e);
+            }
+            finally
+            {
+                InBinding = false;
+            }
+            FocusChanged();
+        }
+
+        protected override void OnBindingContextChanged(System.EventArgs e)
+        {
+            InBinding = true;
+            try
+            {
+                base.OnBindingContextChanged(e);
+            }
+            finally
+            {
+                InBinding = false;
+            }
+            FocusChanged();
+        }
+
+        private void FocusChanged()
+        {
+            ColumnView view = _mainView as ColumnView;
+            if (view != null)
+            {
+                view.UpdateFocusedRow();
             }
         }
 

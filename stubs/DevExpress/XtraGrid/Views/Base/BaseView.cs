@@ -70,6 +70,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private PropertyDescriptorCollection _properties;
         private int _focusedRowHandle = GridControl.InvalidRowHandle;
         private bool _syncing;
+        private bool _rebuilding;
 
         public ColumnView()
         {
@@ -112,11 +113,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     return;
                 }
-                DataGridViewColumn first = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                DataGridViewColumn first = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
                 if (first != null)
                 {
                     int col = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : first.Index;
-                    grid.CurrentCell = grid.Rows[value].Cells[col];
+                    grid.CurrentCell = grid[col, value];
                 }
                 UpdateFocusedRow();
             }
@@ -135,7 +136,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 DataGridViewColumn column = grid == null || value == null ? null : grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == value);
                 if (column != null && grid.CurrentCell != null)
                 {
-                    grid.CurrentCell = grid.Rows[grid.CurrentCell.RowIndex].Cells[column.Index];
+                    grid.CurrentCell = grid[column.Index, grid.CurrentCell.RowIndex];
                 }
             }
         }
@@ -268,6 +269,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 grid.EndEdit();
             }
             int rowCount = grid.RowCount;
+            int focused = _focusedRowHandle;
+            _rebuilding = true;
             grid.Columns.Clear();
             List<GridColumn> shown = Columns.Where(c => c.Visible).Select((c, i) => new { c, i })
                 .OrderBy(x => x.c.VisibleIndex < 0 ? int.MaxValue : x.c.VisibleIndex).ThenBy(x => x.i)
@@ -291,7 +294,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 else
                 {
-                    gridColumn = new DataGridViewTextBoxColumn();
+                    gridColumn = new DataGridViewColumn(new RawTextCell());
                 }
                 gridColumn.Name = column.FieldName;
                 gridColumn.HeaderText = column.Caption ?? column.FieldName;
@@ -311,6 +314,13 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 grid.RowCount = 0;
             }
+            DataGridViewColumn first = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
+            if (first != null && focused >= 0 && focused < grid.RowCount)
+            {
+                grid.CurrentCell = grid[first.Index, focused];
+            }
+            _rebuilding = false;
+            UpdateFocusedRow();
             grid.Invalidate();
         }
 
@@ -367,8 +377,12 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        private void UpdateFocusedRow()
+        internal void UpdateFocusedRow()
         {
+            if (_rebuilding || (GridControl != null && GridControl.InBinding))
+            {
+                return;
+            }
             DataGridView grid = GridControl;
             int handle = grid != null && grid.CurrentCell != null && grid.CurrentCell.RowIndex < RowCount
                 ? grid.CurrentCell.RowIndex : GridControl.InvalidRowHandle;
@@ -428,7 +442,7 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellBeginEdit += Grid_CellBeginEdit;
             grid.EditingControlShowing += Grid_EditingControlShowing;
             grid.CurrentCellDirtyStateChanged += Grid_CurrentCellDirtyStateChanged;
-            grid.CellContentClick += Grid_CellContentClick;
+            grid.CellClick += Grid_CellClick;
             grid.DataError += Grid_DataError;
             AttachGrid(grid);
         }
@@ -442,7 +456,7 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellBeginEdit -= Grid_CellBeginEdit;
             grid.EditingControlShowing -= Grid_EditingControlShowing;
             grid.CurrentCellDirtyStateChanged -= Grid_CurrentCellDirtyStateChanged;
-            grid.CellContentClick -= Grid_CellContentClick;
+            grid.CellClick -= Grid_CellClick;
             grid.DataError -= Grid_DataError;
             DetachGrid(grid);
         }
@@ -463,7 +477,23 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
-            SetRowCellValue(e.RowIndex, ColumnOf(e.ColumnIndex), e.Value);
+            GridColumn column = ColumnOf(e.ColumnIndex);
+            object current = GetRowCellValue(e.RowIndex, column);
+            if (column != null && !string.Equals(Convert.ToString(current, CultureInfo.CurrentCulture), Convert.ToString(e.Value, CultureInfo.CurrentCulture)))
+            {
+                SetRowCellValue(e.RowIndex, column, e.Value);
+            }
+        }
+
+        /// <summary>A click on an editable cell opens its editor, as in the real grid.</summary>
+        private void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridView grid = (DataGridView)sender;
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && !grid.Columns[e.ColumnIndex].ReadOnly
+                && !(grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) && !grid.IsCurrentCellInEditMode)
+            {
+                grid.BeginEdit(true);
+            }
         }
 
         private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -519,6 +549,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
+            SpinEdit spin = e.Control as SpinEdit;
+            if (spin != null)
+            {
+                spin.EditValueChanged -= Editor_ValueChanged;
+                spin.EditValueChanged += Editor_ValueChanged;
+            }
+            else if (e.Control is TextBox)
+            {
+                e.Control.TextChanged -= Editor_ValueChanged;
+                e.Control.TextChanged += Editor_ValueChanged;
+            }
             EventHandler handler = ShownEditor;
             if (handler != null)
             {
@@ -529,32 +570,28 @@ namespace DevExpress.XtraGrid.Views.Base
         private void Grid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            if (!grid.IsCurrentCellDirty || grid.CurrentCell == null)
-            {
-                return;
-            }
-            GridColumn column = ColumnOf(grid.CurrentCell.ColumnIndex);
-            object value = grid.EditingControl is IDataGridViewEditingControl
-                ? ((IDataGridViewEditingControl)grid.EditingControl).EditingControlFormattedValue
-                : grid.CurrentCell.EditedFormattedValue;
-            SpinEdit spin = grid.EditingControl as SpinEdit;
-            if (spin != null)
-            {
-                value = spin.Value;
-            }
-            CellValueChangedEventHandler handler = CellValueChanging;
-            if (handler != null && column != null)
-            {
-                handler(this, new CellValueChangedEventArgs(grid.CurrentCell.RowIndex, column, value));
-            }
-            if (grid.CurrentCell is DataGridViewCheckBoxCell)
+            if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
             {
                 grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
         }
 
-        private void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        /// <summary>Raises CellValueChanging with the editor's value while the user edits.</summary>
+        private void Editor_ValueChanged(object sender, EventArgs e)
         {
+            DataGridView grid = GridControl;
+            CellValueChangedEventHandler handler = CellValueChanging;
+            if (grid == null || grid.CurrentCell == null || handler == null || grid.EditingControl != sender)
+            {
+                return;
+            }
+            GridColumn column = ColumnOf(grid.CurrentCell.ColumnIndex);
+            SpinEdit spin = sender as SpinEdit;
+            object value = spin != null ? (object)spin.Value : ((Control)sender).Text;
+            if (column != null)
+            {
+                handler(this, new CellValueChangedEventArgs(grid.CurrentCell.RowIndex, column, value));
+            }
         }
 
         private void Grid_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -563,6 +600,20 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         #endregion
+    }
+
+    /// <summary>A text cell whose editor starts from the row's value, not from its display text.</summary>
+    internal class RawTextCell : DataGridViewTextBoxCell
+    {
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            TextBox box = DataGridView.EditingControl as TextBox;
+            if (box != null)
+            {
+                box.Text = Convert.ToString(GetValue(rowIndex), CultureInfo.CurrentCulture);
+            }
+        }
     }
 
     /// <summary>A DataGridView column edited with a SpinEdit.</summary>

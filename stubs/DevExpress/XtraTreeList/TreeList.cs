@@ -222,7 +222,8 @@ namespace DevExpress.XtraTreeList
                 {
                     node.Expanded = true;
                 }
-                TreeListNode focus = focusedKey == null ? null : AllNodes().FirstOrDefault(n => Equals(Key(n.Row), focusedKey));
+                TreeListNode focus = (focusedKey == null ? null : AllNodes().FirstOrDefault(n => Equals(Key(n.Row), focusedKey)))
+                    ?? (_nodes.Count > 0 ? _nodes[0] : null);
                 if (focus != null)
                 {
                     _tree.SelectedNode = focus.TreeNode;

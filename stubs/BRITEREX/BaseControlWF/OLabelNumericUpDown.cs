@@ -34,7 +34,6 @@ namespace BRITEREX.BaseControlWF
             _box.Dock = DockStyle.Fill;
             _box.TextAlign = HorizontalAlignment.Right;
             _box.ValueChanged += (s, e) => OnValueChanged(e);
-            _box.Leave += (s, e) => OnLeave(e);
             ApplyRange();
             Controls.Add(_box);
             Controls.Add(_unit);

@@ -268,7 +268,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 grid.CancelEdit();
                 grid.EndEdit();
             }
-            int rowCount = grid.RowCount;
             int focused = _focusedRowHandle;
             _rebuilding = true;
             grid.Columns.Clear();
@@ -306,14 +305,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 gridColumn.Tag = column;
                 grid.Columns.Add(gridColumn);
             }
-            if (grid.Columns.Count > 0 && _list != null)
-            {
-                grid.RowCount = Math.Max(rowCount, 0) == RowCount ? rowCount : RowCount;
-            }
-            else
-            {
-                grid.RowCount = 0;
-            }
+            grid.RowCount = grid.Columns.Count > 0 ? RowCount : 0;
             DataGridViewColumn first = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
             if (first != null && focused >= 0 && focused < grid.RowCount)
             {

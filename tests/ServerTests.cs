@@ -116,5 +116,35 @@ namespace BatchConvert.Tests
             orders.RemoveAt(1);
             Assert.Equal(730008, new PackageEntrustOrderService(BatchConvertOrderMode.Trade).BasketEntrustOreder(orders, false, 3).HslzEntrustdetail[0].ErrorNo);
         }
+
+        [Fact]
+        public void Scheme_PausedActivatedCancelled_AndInstructionCancelled_ThroughThePanelService()
+        {
+            HostContext.Start();
+            var eq = GContext.Get<EQ.IClientCacheReader>();
+            var service = new BatchConvertService();
+            InsBatchOrderInEntity req = Basket(Stock("000001", 2, 1, 10000, 10.2));
+            req.InsId = service.BasketInsComboOrder(req).InsId;
+            service.BatchConvertOrder(req);
+            EQ.IEquityInsCache ins = eq.EquityIns.GetPK(req.InsId);
+            EQ.ISpotStrategyCache strategy = eq.SpotStrategy.Get1(req.InsId).Single();
+            var rows = new List<StrategyOperaParam> { new StrategyOperaParam(ins, eq.EquityInsStock.Get1(req.InsId)[0], strategy) };
+            var panel = new PackageListPanelService();
+
+            Assert.Equal(0, panel.StrategyPause(rows).Single().ErrorNo);
+            Assert.Equal('5', strategy.SchemeStatus);
+            Assert.Equal("平安银行", panel.StrategyAcitivate(rows).Single().StockName);
+            Assert.Equal('2', strategy.SchemeStatus);
+            Assert.Equal(0, panel.StrategyAllCancel(rows).Single().ErrorNo);
+            Assert.Equal('a', strategy.SchemeStatus);
+            Assert.Equal(720022, panel.StrategyPause(rows).Single().ErrorNo);
+
+            double reserved = eq.ShszInsAvail.GetPK(1, 11).T1CashAvailableValue;
+            var cancel = panel.InsCancel(new List<EQ.IEquityInsCache> { ins }, "调仓取消", BatchConvertOrderMode.Trade);
+            Assert.Equal(0, cancel.HspubOpubinscancelreturn.Single().ErrorNo);
+            Assert.Equal('4', ins.InsStatus);
+            Assert.Equal(reserved + 102000, eq.ShszInsAvail.GetPK(1, 11).T1CashAvailableValue, 2);
+            Assert.Equal(740002, panel.InsCancel(new List<EQ.IEquityInsCache> { ins }, "", BatchConvertOrderMode.Trade).HspubOpubinscancelreturn.Single().ErrorNo);
+        }
     }
 }

@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using System.Threading.Tasks;
 
 namespace BRITEREX.TaskWF
 {
@@ -55,34 +54,34 @@ namespace BRITEREX.TaskWF
             }
         }
 
-        public Task BeginInvoke(Action<AsyncContext> work)
+        public System.Threading.Tasks.Task BeginInvoke(Action<AsyncContext> work)
         {
             return Run(work, c => work(c));
         }
 
-        public Task BeginInvoke<T1>(Action<AsyncContext, T1> work, T1 a)
+        public System.Threading.Tasks.Task BeginInvoke<T1>(Action<AsyncContext, T1> work, T1 a)
         {
             return Run(work, c => work(c, a));
         }
 
-        public Task BeginInvoke<T1, T2>(Action<AsyncContext, T1, T2> work, T1 a, T2 b)
+        public System.Threading.Tasks.Task BeginInvoke<T1, T2>(Action<AsyncContext, T1, T2> work, T1 a, T2 b)
         {
             return Run(work, c => work(c, a, b));
         }
 
-        public Task BeginInvoke<T1, T2, T3>(Action<AsyncContext, T1, T2, T3> work, T1 a, T2 b, T3 c3)
+        public System.Threading.Tasks.Task BeginInvoke<T1, T2, T3>(Action<AsyncContext, T1, T2, T3> work, T1 a, T2 b, T3 c3)
         {
             return Run(work, c => work(c, a, b, c3));
         }
 
-        private Task Run(Delegate key, Action<AsyncContext> body)
+        private System.Threading.Tasks.Task Run(Delegate key, Action<AsyncContext> body)
         {
             AsyncContext context = new AsyncContext();
             lock (_running)
             {
                 _running[key] = context;
             }
-            return Task.Run(() =>
+            return System.Threading.Tasks.Task.Run(() =>
             {
                 try
                 {

@@ -128,7 +128,7 @@ namespace Stubs.Server
         #region 指令
         public LSOUTPUT_调仓_篮子指令批量下达 InsOrder(LSINPUT_调仓_篮子指令批量下达 input, int companyId)
         {
-            lock (this)
+            using (Session())
             {
                 var output = new LSOUTPUT_调仓_篮子指令批量下达();
                 List<crossbus_ins_direct_in> rows = input.CrossbusInsDirectIn;
@@ -234,7 +234,7 @@ namespace Stubs.Server
 
         public LSOUTPUT_篮子交易_指令风控试算 InsRiskTrial(LSINPUT_篮子交易_指令风控试算 input, int companyId)
         {
-            lock (this)
+            using (Session())
             {
                 var output = new LSOUTPUT_篮子交易_指令风控试算();
                 var lines = input.HslzInsRiskprecheckIn.Select(r => new Line
@@ -259,7 +259,7 @@ namespace Stubs.Server
 
         public LSOUTPUT_沪深公共_沪深竞价指令批量撤销 InsCancel(LSINPUT_沪深公共_沪深竞价指令批量撤销 input, int companyId)
         {
-            lock (this)
+            using (Session())
             {
                 var output = new LSOUTPUT_沪深公共_沪深竞价指令批量撤销();
                 foreach (zlpub_oinscancelbatch row in input.ZlpubOinscancelbatch)
@@ -273,7 +273,7 @@ namespace Stubs.Server
 
         public LSOUTPUT_港股通指令_港股通指令批量撤销 HkInsCancel(LSINPUT_港股通指令_港股通指令批量撤销 input, int companyId)
         {
-            lock (this)
+            using (Session())
             {
                 var output = new LSOUTPUT_港股通指令_港股通指令批量撤销();
                 foreach (zlpub_oinscancelbatch row in input.ZlpubOinscancelbatch)
@@ -354,7 +354,7 @@ namespace Stubs.Server
         private void SchemeNew<T>(LSINPUT_组合调仓策略_方案新建 input, bool advise, List<T> details, List<qyclpub_riskreturndetail> risks)
             where T : qytccl_scheme_newretdetail, new()
         {
-            lock (this)
+            using (Session())
             {
                 for (int i = 0; i < input.QytcclSchemeNew.Count; i++)
                 {
@@ -455,7 +455,7 @@ namespace Stubs.Server
         /// <summary>Changes the parameters of running, paused or not yet active schemes.</summary>
         private void SchemeModify<T>(LSINPUT_组合调仓策略_方案修改 input, List<T> details) where T : qytccl_scheme_newretdetail, new()
         {
-            lock (this)
+            using (Session())
             {
                 foreach (qytccl_scheme_modify r in input.QytcclSchemeModify)
                 {
@@ -515,7 +515,7 @@ namespace Stubs.Server
         private T SetSchemeStatus<T>(T output, LSINPUT_轻量策略方案_现货轻量级策略方案激活 input, Func<char, bool> allowed, char to, string verb)
             where T : LSOUTPUT_轻量策略方案_现货轻量级策略方案激活
         {
-            lock (this)
+            using (Session())
             {
                 foreach (qyqlcl_strategy_serial_no no in input.QyqlclStrategySerialNo)
                 {
@@ -568,14 +568,14 @@ namespace Stubs.Server
         private void Entrust<TDetail, TRisk>(IEnumerable<hslz_entrustorder> orders, bool advise, List<TDetail> details, List<TRisk> risks)
             where TDetail : EntrustRow, new() where TRisk : RiskRow, new()
         {
-            lock (this)
+            using (Session())
             {
                 int serial = 0;
                 var advises = new Dictionary<string, AdviseRow>();
                 foreach (hslz_entrustorder o in orders)
                 {
                     serial++;
-                    TDetail d = new TDetail { RiskSerialNo = serial, EntrustAmount = o.EntrustAmount, ExternalOrdid = o.ThirdRemark };
+                    TDetail d = new TDetail { RiskSerialNo = serial, EntrustAmount = o.EntrustAmount, ExternalOrdid = serial };
                     Line line = new Line
                     {
                         FundId = o.FundId, AssetId = o.AssetId, CombiId = o.CombiId, MarketNo = o.MarketNo, Code = o.ReportCode,
@@ -746,7 +746,7 @@ namespace Stubs.Server
         #region 撤单与撤销投资建议
         public LSOUTPUT_沪深公共_按委托序号撤单 EntrustCancel(LSINPUT_沪深公共_按委托序号撤单 input, int companyId)
         {
-            lock (this)
+            using (Session())
             {
                 var output = new LSOUTPUT_沪深公共_按委托序号撤单();
                 foreach (qypub_osecupubserialno no in input.QypubOsecupubserialno)
@@ -790,34 +790,41 @@ namespace Stubs.Server
 
         public LSOUTPUT_沪深公共_按投资建议序号撤销 AdviseCancel(LSINPUT_沪深公共_按投资建议序号撤销 input, int companyId)
         {
-            return CancelAdvises(new LSOUTPUT_沪深公共_按投资建议序号撤销(), input, false);
+            var output = new LSOUTPUT_沪深公共_按投资建议序号撤销();
+            CancelAdvises(input, false, output.HspubAdvisecancelreturn);
+            return output;
         }
 
         public LSOUTPUT_港股通投资建议_港股通投资建议撤销 HkAdviseCancel(LSINPUT_港股通投资建议_港股通投资建议撤销 input, int companyId)
         {
-            return CancelAdvises(new LSOUTPUT_港股通投资建议_港股通投资建议撤销(), input, true);
+            var output = new LSOUTPUT_港股通投资建议_港股通投资建议撤销();
+            CancelAdvises(input, true, output.HkadvSparamCancelout);
+            return output;
         }
 
-        /// <summary>Cancels waiting advices; an advice already handled or cancelled comes back as an error.</summary>
-        private T CancelAdvises<T>(T output, LSINPUT_沪深公共_按投资建议序号撤销 input, bool hk) where T : LSOUTPUT_沪深公共_按投资建议序号撤销
+        /// <summary>Cancels waiting advices, a result per advice stock; an advice already handled
+        /// or cancelled comes back as an error.</summary>
+        private void CancelAdvises<T>(LSINPUT_沪深公共_按投资建议序号撤销 input, bool hk, List<T> results) where T : hspub_advisecancelreturn, new()
         {
-            lock (this)
+            using (Session())
             {
                 foreach (qypub_advisecancel_in no in input.QypubAdvisecancelIn)
                 {
                     AdviseRow a = RowsOf<AdviseRow>().FirstOrDefault(x => x.AdviseId == no.AdviseId);
-                    bool market = a != null && RowsOf<AdviseStockRow>().Where(x => x.AdviseId == a.AdviseId).All(x => IsHk(x.MarketNo) == hk);
+                    List<AdviseStockRow> stocks = RowsOf<AdviseStockRow>().Where(x => x.AdviseId == no.AdviseId).ToList();
                     RowResult r = a == null ? Error(750001, "投资建议{0}不存在", no.AdviseId)
-                        : !market ? Error(750003, hk ? "投资建议{0}不是港股通投资建议" : "投资建议{0}不是沪深投资建议", no.AdviseId)
+                        : stocks.Any(x => IsHk(x.MarketNo) != hk) ? Error(750003, hk ? "投资建议{0}不是港股通投资建议" : "投资建议{0}不是沪深投资建议", no.AdviseId)
                         : a.AdviseStatus != '1' ? Error(750002, "投资建议{0}已处理或已撤销，不能撤销", no.AdviseId) : new RowResult();
                     if (r.ErrorNo == 0)
                     {
                         a.AdviseStatus = '4';
                         Changed(a, CacheOperateType.Update);
                     }
-                    output.QypubAdvisecancelOut.Add(new qypub_advisecancel_out { AdviseId = no.AdviseId, ErrorNo = r.ErrorNo, ErrorInfo = r.ErrorInfo });
+                    foreach (AdviseStockRow s in stocks.DefaultIfEmpty(new AdviseStockRow { AdviseId = no.AdviseId }))
+                    {
+                        results.Add(new T { AdviseId = no.AdviseId, EntrustSerialNo = s.EntrustSerialNo, ErrorNo = r.ErrorNo, ErrorInfo = r.ErrorInfo });
+                    }
                 }
-                return output;
             }
         }
         #endregion

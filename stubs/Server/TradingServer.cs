@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using BRITEREX.Cache;
 
@@ -19,10 +20,12 @@ namespace Stubs.Server
             typeof(FundRow), typeof(AssetRow), typeof(CombiRow), typeof(MarketRow), typeof(StockRow), typeof(QuoteRow),
             typeof(DictionaryCache), typeof(EntrustDirectionRow), typeof(PriceIntervalRow), typeof(SysParamRow), typeof(RateRow),
             typeof(PositionRow), typeof(InsRow), typeof(InsStockRow), typeof(StrategyRow), typeof(SpotEntrustRow), typeof(DealRow),
-            typeof(AdviseRow), typeof(AdviseStockRow), typeof(AdviseApproveRow), typeof(BRITEREX.EquityCommon.InsBusinessEntity)
+            typeof(AdviseRow), typeof(AdviseStockRow), typeof(AdviseApproveRow), typeof(BRITEREX.EquityCommon.InsBusinessEntity),
+            typeof(StandardTableRow)
         };
 
         private readonly Dictionary<Type, IList> _tables = RowTypes.ToDictionary(t => t, t => (IList)new ArrayList());
+        private readonly List<KeyValuePair<object, CacheOperateType>> _pending = new List<KeyValuePair<object, CacheOperateType>>();
         private int _nextId = 1000;
 
         /// <summary>Raised after a row is inserted, updated or deleted.</summary>
@@ -136,12 +139,55 @@ namespace Stubs.Server
             Changed(row, CacheOperateType.Insert);
         }
 
+        /// <summary>Notes a row change; inside a call it is raised when the call has ended and
+        /// released the server, so a handler may read the caches from any thread.</summary>
         private void Changed(object row, CacheOperateType op)
         {
+            if (Monitor.IsEntered(this))
+            {
+                _pending.Add(new KeyValuePair<object, CacheOperateType>(row, op));
+                return;
+            }
             var handler = RowChanged;
             if (handler != null)
             {
                 handler(row, op);
+            }
+        }
+
+        /// <summary>One call on the server: holds it until disposed, then raises the changes.</summary>
+        private IDisposable Session()
+        {
+            Monitor.Enter(this);
+            return new SessionEnd(this);
+        }
+
+        private class SessionEnd : IDisposable
+        {
+            private readonly TradingServer _server;
+
+            public SessionEnd(TradingServer server)
+            {
+                _server = server;
+            }
+
+            public void Dispose()
+            {
+                Monitor.Exit(_server);
+                if (Monitor.IsEntered(_server))
+                {
+                    return;
+                }
+                List<KeyValuePair<object, CacheOperateType>> pending;
+                lock (_server)
+                {
+                    pending = _server._pending.ToList();
+                    _server._pending.Clear();
+                }
+                foreach (var change in pending)
+                {
+                    _server.Changed(change.Key, change.Value);
+                }
             }
         }
         #endregion

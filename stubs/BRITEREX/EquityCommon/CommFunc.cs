@@ -114,18 +114,69 @@ namespace BRITEREX.EquityCommon
             return q == null || q.IsNull() ? 0 : (IsBuyDirection(direct) ? q.UplimitedPrice : q.DownlimitedPrice);
         }
 
-        /// <summary>The last price moved by a ratio (%), up for a buy and down for a sell, of the
-        /// price (Price) or of the up/down range (Range), kept within the limits.</summary>
+        /// <summary>A price moved by a ratio (%), kept within the up/down limits; see IncPriceType.</summary>
         public static double GetIncreasedPrice(IQuotationCache q, IncPriceType type, double ratio, int direct, int marketNo, string reportCode)
         {
             if (q == null || q.IsNull())
             {
                 return 0;
             }
-            double basePrice = q.LastPrice > 0 ? q.LastPrice : q.PreClosePrice;
+            double basePrice = type == IncPriceType.Pre || q.LastPrice <= 0 ? q.PreClosePrice : q.LastPrice;
             double step = type == IncPriceType.Range ? (q.UplimitedPrice - q.DownlimitedPrice) / 2 : basePrice;
-            double price = Math.Round(basePrice + (IsBuyDirection(direct) ? 1 : -1) * step * ratio / 100, 2);
+            int sign = type == IncPriceType.UpWith ? 1 : type == IncPriceType.OffTo ? -1 : (IsBuyDirection(direct) ? 1 : -1);
+            double price = Math.Round(basePrice + sign * step * ratio / 100, 2);
             return Math.Max(q.DownlimitedPrice, Math.Min(q.UplimitedPrice, price));
+        }
+
+        /// <summary>STAR market shares have no price limits in their first five trading days:
+        /// seen here as a STAR share whose limits are not given.</summary>
+        public static bool KcbFirst5Days(string reportCode, int marketNo)
+        {
+            if (!isKcbStock(reportCode, marketNo))
+            {
+                return false;
+            }
+            IStockQueryCache q = GContext.Get<IClientCacheReader>().StockQuery.GetPK(marketNo, reportCode, false);
+            IQuotationCache quote = q as IQuotationCache;
+            return quote != null && !quote.IsNull() && quote.UplimitedPrice <= 0;
+        }
+
+        /// <summary>False (and the reason) when a STAR market price is beyond its protect price.</summary>
+        public static bool KcbProtectPriceOver(double price, string reportCode, int marketNo, IQuotationCache q, int direct, ref string message)
+        {
+            double protect = GetKcbProtectPrice(reportCode, marketNo, q, direct);
+            bool within = !isKcbStock(reportCode, marketNo) || protect <= 0
+                || (IsBuyDirection(direct) ? price <= protect + 0.000001 : price >= protect - 0.000001);
+            if (!within)
+            {
+                message = string.Format("{0}委托价格{1}超出保护限价{2}", reportCode, price, protect);
+            }
+            return within;
+        }
+
+        /// <summary>True for a Shanghai security whose market orders need a protect price (STAR market).</summary>
+        public static bool StockInfoCheck_SH(string reportCode, int marketNo)
+        {
+            return marketNo != 1 || !isKcbStock(reportCode, marketNo);
+        }
+
+        /// <summary>True for a buy of a Hong Kong Connect security moved from two-way to sell-only
+        /// trading (StockStatus '6').</summary>
+        public static bool IsDoubleTransferSingle(int marketNo, string reportCode, int direct)
+        {
+            return (marketNo == 35 || marketNo == 36) && IsBuyDirection(direct)
+                && GContext.Get<IClientCacheReader>().Stock.GetPK(reportCode, marketNo, false).StockStatus == '6';
+        }
+
+        /// <summary>Whether operator rights are checked per unit and portfolio: the host grants all.</summary>
+        public static bool OpenTradeCommonRights()
+        {
+            return false;
+        }
+
+        public static bool IsAssetCombiRightAvailable(int assetId, int combiId)
+        {
+            return !GContext.Get<IClientCacheReader>().Combi.GetPK(combiId, false).IsNull();
         }
 
         /// <summary>STAR market protect price: the reference price +2% for a buy, -2% for a sell.</summary>

@@ -19,12 +19,18 @@ namespace BRITEREX.EquityCommon
         Two
     }
 
-    /// <summary>How GetIncreasedPrice moves a price: by a ratio of the price or of the up/down range.</summary>
+    /// <summary>How GetIncreasedPrice moves a price: from the last price (Last) or the previous
+    /// close (Pre); by a ratio of the price or of the up/down range (Range); up (UpWith, 提高),
+    /// down (OffTo, 降低) or, for the others, up for a buy and down for a sell.</summary>
     public enum IncPriceType
     {
         Price,
         Range,
         UpWith,
-        OffTo
+        OffTo,
+        Pre,
+        Last,
+        提高 = UpWith,
+        降低 = OffTo
     }
 }

@@ -107,7 +107,10 @@ namespace BRITEREX.Service.EQ
         public char RiskWarningFlag { get; set; }
     }
 
-    public class hslz_insriskdetail : RiskRow { }
+    public class hslz_insriskdetail : RiskRow
+    {
+        public new string RuleId { get { return base.RuleId.ToString(); } }
+    }
 
     public class LSINPUT_篮子交易_指令风控试算
     {
@@ -283,7 +286,8 @@ namespace BRITEREX.Service.EQ
     {
         public int RiskSerialNo { get; set; }
         public int EntrustSerialNo { get; set; }
-        public string ExternalOrdid { get; set; }
+        /// <summary>Position (1-based) of the order in the request.</summary>
+        public int ExternalOrdid { get; set; }
         public double EntrustAmount { get; set; }
     }
 
@@ -291,10 +295,22 @@ namespace BRITEREX.Service.EQ
     public class hklz_entrustdetail : EntrustRow { }
     public class hslz_advise_entrustdetail_out : EntrustRow { }
     public class hklz_advise_entrustdetail_out : EntrustRow { }
-    public class hslz_riskdetail : RiskRow { }
-    public class hklz_riskdetail : RiskRow { }
-    public class hslz_advise_riskdetail_out : RiskRow { }
-    public class hklz_advise_riskdetail_out : RiskRow { }
+    public class hslz_riskdetail : RiskRow
+    {
+        public new string RuleId { get { return base.RuleId.ToString(); } }
+    }
+    public class hklz_riskdetail : RiskRow
+    {
+        public new string RuleId { get { return base.RuleId.ToString(); } }
+    }
+    public class hslz_advise_riskdetail_out : RiskRow
+    {
+        public new string RuleId { get { return base.RuleId.ToString(); } }
+    }
+    public class hklz_advise_riskdetail_out : RiskRow
+    {
+        public new string RuleId { get { return base.RuleId.ToString(); } }
+    }
 
     public class LSINPUT_篮子交易_委托下达
     {
@@ -378,10 +394,14 @@ namespace BRITEREX.Service.EQ
         public int AdviseId { get; set; }
     }
 
-    public class qypub_advisecancel_out : RowResult
+    /// <summary>Per advice stock result of an advice cancel.</summary>
+    public class hspub_advisecancelreturn : RowResult
     {
         public int AdviseId { get; set; }
+        public int EntrustSerialNo { get; set; }
     }
+
+    public class hkadv_sparam_cancelout : hspub_advisecancelreturn { }
 
     public class LSINPUT_沪深公共_按投资建议序号撤销
     {
@@ -392,10 +412,13 @@ namespace BRITEREX.Service.EQ
 
     public class LSOUTPUT_沪深公共_按投资建议序号撤销 : LSOUTPUT_Base
     {
-        public List<qypub_advisecancel_out> QypubAdvisecancelOut { get; } = new List<qypub_advisecancel_out>();
+        public List<hspub_advisecancelreturn> HspubAdvisecancelreturn { get; } = new List<hspub_advisecancelreturn>();
     }
 
-    public class LSOUTPUT_港股通投资建议_港股通投资建议撤销 : LSOUTPUT_沪深公共_按投资建议序号撤销 { }
+    public class LSOUTPUT_港股通投资建议_港股通投资建议撤销 : LSOUTPUT_Base
+    {
+        public List<hkadv_sparam_cancelout> HkadvSparamCancelout { get; } = new List<hkadv_sparam_cancelout>();
+    }
 
     public class qypub_osecupubserialno
     {

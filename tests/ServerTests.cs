@@ -49,7 +49,9 @@ namespace BatchConvert.Tests
             Assert.All(ins.AvailableShortList, a => Assert.Equal(0, a.ErrorNo));
             Assert.Equal('3', eq.EquityIns.GetPK(ins.InsId).InsStatus);
             Assert.Equal(new[] { "600519", "000001" }, eq.EquityInsStock.Get1(ins.InsId).Select(s => s.ReportCode));
-            Assert.Equal(2000000 - 102000, eq.ShszInsAvail.GetPK(1, 11).T1CashAvailableValue, 2);
+            var fund = new BatchConvertFundInfoModel { AssetNo = 11 };
+            Assert.Equal("稳健成长1号", fund.FundName);
+            Assert.Equal(2000000 - 102000, fund.AvailableMoney, 2);
             Assert.Equal(100, eq.SpotStockInsSellEnable.GetPK(111, 1, "600519", '1', 2, 1, 11, '0', true).AvailableAmount);
 
             req.InsId = ins.InsId;
@@ -94,7 +96,8 @@ namespace BatchConvert.Tests
             var eq = GContext.Get<EQ.IClientCacheReader>();
             int insId = new BatchConvertService().BasketInsComboOrder(Basket(Stock("000001", 2, 1, 2000, 10.2))).InsId;
             EQ.IEquityInsStockCache insStock = eq.EquityInsStock.Get1(insId).Single();
-            double cash = eq.ShszCash.GetPK(11, 1).CurrentCash;
+            var fund = new BatchConvertFundInfoModel { AssetNo = 11 };
+            double cash = fund.CurBalance, stocks = fund.StockAsset;
 
             var orders = new List<PackageOrderParamInModel>
             {
@@ -108,7 +111,8 @@ namespace BatchConvert.Tests
             Assert.Equal(new[] { '7', '2' }, entrusts.Select(e => e.EntrustStatus));
             Assert.Equal(result.HslzEntrustdetail.Select(d => d.EntrustSerialNo), entrusts.Select(e => e.EntrustSerialNo));
             Assert.Equal(51000, eq.SpotPosition.Find(p => p.CombiId == 111 && p.ReportCode == "000001").CurrentAmount);
-            Assert.Equal(cash - 10200, eq.ShszCash.GetPK(11, 1).CurrentCash, 2);
+            Assert.Equal(cash - 10200, fund.CurBalance, 2);
+            Assert.Equal(stocks + 10200, fund.StockAsset, 2);
             Assert.Equal(1000, insStock.TotalDealAmount);
             Assert.Equal(2000, insStock.TotalEntrustAmount);
 
@@ -139,11 +143,12 @@ namespace BatchConvert.Tests
             Assert.Equal('a', strategy.SchemeStatus);
             Assert.Equal(720022, panel.StrategyPause(rows).Single().ErrorNo);
 
-            double reserved = eq.ShszInsAvail.GetPK(1, 11).T1CashAvailableValue;
+            var fund = new BatchConvertFundInfoModel { AssetNo = 11 };
+            double reserved = fund.AvailableMoney;
             var cancel = panel.InsCancel(new List<EQ.IEquityInsCache> { ins }, "调仓取消", BatchConvertOrderMode.Trade);
             Assert.Equal(0, cancel.HspubOpubinscancelreturn.Single().ErrorNo);
             Assert.Equal('4', ins.InsStatus);
-            Assert.Equal(reserved + 102000, eq.ShszInsAvail.GetPK(1, 11).T1CashAvailableValue, 2);
+            Assert.Equal(reserved + 102000, fund.AvailableMoney, 2);
             Assert.Equal(740002, panel.InsCancel(new List<EQ.IEquityInsCache> { ins }, "", BatchConvertOrderMode.Trade).HspubOpubinscancelreturn.Single().ErrorNo);
         }
     }

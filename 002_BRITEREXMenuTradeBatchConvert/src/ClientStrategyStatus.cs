@@ -69,6 +69,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>
         /// 异常
         /// </summary>
-        异常 = 12
+        异常 = 12,
+
+        /// <summary>
+        /// 未下达: no strategy has been placed for the row yet, the same value as 无
+        /// </summary>
+        未下达 = 无
     }
 }

@@ -23,6 +23,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>
         /// 部分加载
         /// </summary>
-        部分加载
+        部分加载,
+
+        /// <summary>
+        /// 等待加载 (the state before any load, the same value as 未加载)
+        /// </summary>
+        等待加载 = 未加载
     }
 }

@@ -19,6 +19,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>
         /// 卖出方向
         /// </summary>
-        卖出 = 2
+        卖出 = 2,
+
+        /// <summary>
+        /// 无动向: the lines of a group do not share one direction
+        /// </summary>
+        无动向 = 0
     }
 }

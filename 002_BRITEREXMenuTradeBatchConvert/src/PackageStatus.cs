@@ -55,6 +55,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>
         /// 未生效
         /// </summary>
-        未生效 = 9
+        未生效 = 9,
+
+        /// <summary>
+        /// 申报 (a transitional status kept apart from 申报中; GetPackageStatus does not produce it)
+        /// </summary>
+        申报 = 10
     }
 }

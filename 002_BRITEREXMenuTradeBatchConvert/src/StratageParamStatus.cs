@@ -14,6 +14,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>
         /// 编辑中
         /// </summary>
-        Edit =1
+        Edit =1,
+
+        /// <summary>
+        /// 新增 (the view is read-only and only Save is shown)
+        /// </summary>
+        AddStratage = 2
     }
 }

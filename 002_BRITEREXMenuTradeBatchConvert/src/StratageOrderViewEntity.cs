@@ -718,7 +718,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 {
                     // Only the first interval returned is used. An empty list or any exception
                     // falls back to a spread of 0.01.
-                    IList<IPriceIntervalCache> list = GContext.Get<BRITEREX.Cache.IClientCacheReader>().PriceInterval.Get1(this.localInsStockCache.MarketNo, stockType, Common.Integer.Max, -1, -1);
+                    IList<IPriceIntervalCache> list = GContext.Get<BRITEREX.Cache.IClientCacheReader>().PriceInterval.Get1(this.localInsStockCache.MarketNo, stockType, Common.BriterexConst.CurrencyNo, -1, -1);
                     if (list.Count > 0)
                     {
                         return list[0].PriceInterval;

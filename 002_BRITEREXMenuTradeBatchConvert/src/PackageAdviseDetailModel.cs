@@ -31,7 +31,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
         private string localAdviseType;
         private string localAdviseStatus;
-        private Char localOldAdviseStatus;
+        private char localOldAdviseStatus;
         private string localOrderDateTime;
 
         private IAdviseApproveCache localAdviseApproveCache;
@@ -194,7 +194,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 return this.localAdviseStatus;
             }
         }
-        public Char AdviseStatus
+        public char AdviseStatus
         {
             get
             {

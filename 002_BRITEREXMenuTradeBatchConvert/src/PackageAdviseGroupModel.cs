@@ -40,7 +40,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// in the group is the same instruction; an empty list throws on first access.
         /// </summary>
         private IAdviseCache localAdviseCache;
-        private Char localOldAdviseStatus;
+        private char localOldAdviseStatus;
 
         private IAdviseApproveCache localAdviseApproveCache;
 
@@ -170,7 +170,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 return this.AdviseCache.AdviseId;
             }
         }
-        public Char AdviseStatus
+        public char AdviseStatus
         {
             get
             {

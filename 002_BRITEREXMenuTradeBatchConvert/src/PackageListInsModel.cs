@@ -9,6 +9,7 @@ using System.ComponentModel;
 using BRITEREX.GlobalContext;
 using BRITEREX.QuotationService;
 using BRITEREX.Cache;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 
 namespace BRITEREX.Menu.Trade.BatchConvert
 {

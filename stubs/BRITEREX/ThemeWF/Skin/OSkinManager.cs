@@ -126,14 +126,17 @@ namespace BRITEREX.ThemeWF.Skin
             黄色,
         }
 
-        /// <summary>Status images; 0 is "no image".</summary>
+        /// <summary>
+        /// Status images; 0 is "no image". StratageCreateNewForm casts 498 (a row warned or failed
+        /// on the server, cleared before a resend) and 499 (a row that cannot be sent).
+        /// </summary>
         public enum ImageSetEnum
         {
             成功_16 = 1,
             失败_16 = 2,
             交易_计算结果_无 = 497,
-            交易_计算结果_不通过 = 498,
-            交易_计算结果_通过 = 499,
+            交易_计算结果_通过 = 498,
+            交易_计算结果_不通过 = 499,
         }
 
         private static readonly Dictionary<ColorSetEnum, Color> localForeColors = new Dictionary<ColorSetEnum, Color>();

@@ -301,14 +301,19 @@ namespace BRITEREX.ThemeWF.Skin
             }
         }
 
-        /// <summary>The image behind a resource key of BRITEREX.Authority.OSkinManager ("Green16", "Red16").</summary>
+        /// <summary>
+        /// The image behind a result key: BRITEREX.Authority.OSkinManager's "Green16" / "Red16" and
+        /// EquityCommon.BatchOne.BatchDealResultImage's "成功" / "失败".
+        /// </summary>
         public static Image GetImage(string resourceKey)
         {
             switch (resourceKey)
             {
                 case "Green16":
+                case "成功":
                     return GetImage(ImageSetEnum.成功_16);
                 case "Red16":
+                case "失败":
                     return GetImage(ImageSetEnum.失败_16);
                 default:
                     return null;

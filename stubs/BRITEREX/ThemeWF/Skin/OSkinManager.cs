@@ -126,14 +126,17 @@ namespace BRITEREX.ThemeWF.Skin
             黄色,
         }
 
-        /// <summary>Status images; 0 is "no image".</summary>
+        /// <summary>
+        /// Status images; 0 is "no image". StratageCreateNewForm casts 498 (a row warned or failed
+        /// on the server, cleared before a resend) and 499 (a row that cannot be sent).
+        /// </summary>
         public enum ImageSetEnum
         {
             成功_16 = 1,
             失败_16 = 2,
             交易_计算结果_无 = 497,
-            交易_计算结果_不通过 = 498,
-            交易_计算结果_通过 = 499,
+            交易_计算结果_通过 = 498,
+            交易_计算结果_不通过 = 499,
         }
 
         private static readonly Dictionary<ColorSetEnum, Color> localForeColors = new Dictionary<ColorSetEnum, Color>();
@@ -298,14 +301,19 @@ namespace BRITEREX.ThemeWF.Skin
             }
         }
 
-        /// <summary>The image behind a resource key of BRITEREX.Authority.OSkinManager ("Green16", "Red16").</summary>
+        /// <summary>
+        /// The image behind a result key: BRITEREX.Authority.OSkinManager's "Green16" / "Red16" and
+        /// EquityCommon.BatchOne.BatchDealResultImage's "成功" / "失败".
+        /// </summary>
         public static Image GetImage(string resourceKey)
         {
             switch (resourceKey)
             {
                 case "Green16":
+                case "成功":
                     return GetImage(ImageSetEnum.成功_16);
                 case "Red16":
+                case "失败":
                     return GetImage(ImageSetEnum.失败_16);
                 default:
                     return null;

@@ -5,6 +5,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     using BRITEREX.Cache;
     using BRITEREX.Common;
     using BRITEREX.Cache.EquityCache;
+    using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
     using BRITEREX.EquityCommon;
     using BRITEREX.GlobalContext;
     using BRITEREX.Menu.Trade.BatchConvert.Properties;

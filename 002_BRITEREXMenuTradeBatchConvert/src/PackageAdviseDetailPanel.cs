@@ -8,6 +8,7 @@ using BRITEREX.BaseControlWF;
 using BRITEREX.BizControlWF.GridControls;
 using BRITEREX.Cache;
 using BRITEREX.Cache.EquityCache;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 using BRITEREX.Common;
 using BRITEREX.EquityCommon;
 using BRITEREX.GlobalContext;

@@ -9,6 +9,7 @@ using BRITEREX.Service.EQ;
 using BRITEREX.TaskWF;
 using BRITEREX.Cache;
 using BRITEREX.Cache.EquityCache;
+using IClientCacheReader = BRITEREX.Cache.EquityCache.IClientCacheReader;
 using BRITEREX.GlobalContext;
 
 namespace BRITEREX.Menu.Trade.BatchConvert

@@ -9,6 +9,7 @@ using BRITEREX.BaseControlWF.ExceptionLibrary;
 using BRITEREX.GlobalContext;
 using BRITEREX.Service;
 using BRITEREX.Cache.EquityCache;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 using BRITEREX.Cache;
 using BRITEREX.EquityCommon;
 using BRITEREX.QuotationService;

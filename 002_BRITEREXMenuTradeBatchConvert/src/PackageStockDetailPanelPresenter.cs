@@ -1,5 +1,6 @@
 using BRITEREX.Cache;
 using BRITEREX.Cache.EquityCache;
+using IClientCacheReader = BRITEREX.Cache.EquityCache.IClientCacheReader;
 using BRITEREX.Common;
 using BRITEREX.EquityCommon;
 using BRITEREX.GlobalContext;

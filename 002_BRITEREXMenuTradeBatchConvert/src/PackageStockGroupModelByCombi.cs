@@ -10,6 +10,7 @@ using BRITEREX.Common.BizModel.Equity;
 using BRITEREX.GlobalContext;
 using BRITEREX.Cache;
 using BRITEREX.Cache.EquityCache;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 
 namespace BRITEREX.Menu.Trade.BatchConvert
 {

@@ -3,6 +3,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     using BRITEREX.BizControlWF.GridControls;
     using BRITEREX.Cache;
     using BRITEREX.Cache.EquityCache;
+    using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
     using BRITEREX.Common;
     using BRITEREX.EquityCommon;
     using BRITEREX.GlobalContext;

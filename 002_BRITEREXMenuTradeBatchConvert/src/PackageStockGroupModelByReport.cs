@@ -6,6 +6,7 @@ using BRITEREX.BizControlWF.GridControls;
 using System.Linq;
 using BRITEREX.Cache;
 using BRITEREX.Cache.EquityCache;
+using IClientCacheReader = BRITEREX.Cache.IClientCacheReader;
 using BRITEREX.Common;
 using BRITEREX.EquityCommon;
 using BRITEREX.GlobalContext;

@@ -75,7 +75,7 @@ namespace Stubs.Server
     }
 
     /// <summary>A security. StockStatus: '0' normal, '2' ST, '4' suspended.</summary>
-    public class StockRow : Row, IStockCache, IEquityMarketStockCache
+    public class StockRow : Row, IStockCache
     {
         public string ReportCode { get; set; }
         public int MarketNo { get; set; }
@@ -261,7 +261,7 @@ namespace Stubs.Server
         public double Reserved { get; set; }
     }
 
-    public class DealRow : Row, ISpotDealCache
+    public class DealRow : Row
     {
         public int DealSerialNo { get; set; }
         public int EntrustSerialNo { get; set; }

@@ -40,11 +40,16 @@ namespace BRITEREX.Cache
         char CacheValidFlag { get; }
     }
 
-    public interface IStockCache : ICacheItem
+    /// <summary>The name of a security.</summary>
+    public interface IEquityMarketStockCache : ICacheItem
+    {
+        string StockName { get; }
+    }
+
+    public interface IStockCache : IEquityMarketStockCache
     {
         string ReportCode { get; }
         int MarketNo { get; }
-        string StockName { get; }
         int StockType { get; }
         char StockStatus { get; }
         string BoardType { get; }

@@ -151,14 +151,6 @@ namespace BRITEREX.Cache.EquityCache
         char EntrustStatus { get; }
     }
 
-    public interface ISpotDealCache : ICacheItem
-    {
-        int DealSerialNo { get; }
-        int EntrustSerialNo { get; }
-        double DealAmount { get; }
-        double DealPrice { get; }
-    }
-
     public interface IAdviseCache : ICacheItem
     {
         int AdviseId { get; }
@@ -191,11 +183,6 @@ namespace BRITEREX.Cache.EquityCache
         int AdviseId { get; }
         int ApproveOrder { get; }
         string ApproveRefuseReason { get; }
-    }
-
-    public interface IEquityMarketStockCache : ICacheItem
-    {
-        string StockName { get; }
     }
     #endregion
 
@@ -284,16 +271,6 @@ namespace BRITEREX.Cache.EquityCache
         public AdviseApproveCacheTable(TradingServer s) : base(s) { }
         public List<IAdviseApproveCache> Get1(int adviseId) { return Rows.Where(r => r.AdviseId == adviseId).ToList(); }
     }
-
-    public class EquityStockCacheTable : CacheTable<IEquityMarketStockCache>
-    {
-        public EquityStockCacheTable(TradingServer s) : base(s) { }
-
-        public IEquityMarketStockCache GetPK(string reportCode, int marketNo, bool reload = false)
-        {
-            return (IEquityMarketStockCache)Server.Stock(marketNo, reportCode) ?? One(r => false);
-        }
-    }
     #endregion
 
     public interface IClientCacheReader
@@ -311,7 +288,6 @@ namespace BRITEREX.Cache.EquityCache
         AdviseCacheTable Advise { get; }
         AdviseStockCacheTable AdviseStock { get; }
         AdviseApproveCacheTable AdviseApprove { get; }
-        EquityStockCacheTable Stock { get; }
     }
 
     /// <summary>The host's reader over the trading-server stand-in.</summary>
@@ -332,7 +308,6 @@ namespace BRITEREX.Cache.EquityCache
             Advise = new AdviseCacheTable(s);
             AdviseStock = new AdviseStockCacheTable(s);
             AdviseApprove = new AdviseApproveCacheTable(s);
-            Stock = new EquityStockCacheTable(s);
         }
 
         public SpotPositionCacheTable SpotPosition { get; private set; }
@@ -348,6 +323,5 @@ namespace BRITEREX.Cache.EquityCache
         public AdviseCacheTable Advise { get; private set; }
         public AdviseStockCacheTable AdviseStock { get; private set; }
         public AdviseApproveCacheTable AdviseApprove { get; private set; }
-        public EquityStockCacheTable Stock { get; private set; }
     }
 }

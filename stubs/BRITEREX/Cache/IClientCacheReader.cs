@@ -165,7 +165,7 @@ namespace BRITEREX.Cache
     public class StockQueryCacheTable : CacheTable<IStockQueryCache>
     {
         public StockQueryCacheTable(TradingServer s) : base(s) { }
-        public IStockQueryCache GetPK(int marketNo, string reportCode, bool reload = false)
+        public IStockQueryCache GetPK(int marketNo, string reportCode, bool forced = false)
         {
             return (IStockQueryCache)Server.Quote(marketNo, reportCode) ?? One(r => false);
         }

@@ -134,6 +134,13 @@ namespace Stubs.Server
         public double PriceInterval { get; set; }
     }
 
+    public class SpotTradeStockTypeRow : Row, ISpotTradeStockTypeCache
+    {
+        public int MarketNo { get; set; }
+        public int StockType { get; set; }
+        public string QuotationFormat { get; set; }
+    }
+
     public class SysParamRow : Row, ISysParamValueCache
     {
         public int ParamNo { get; set; }

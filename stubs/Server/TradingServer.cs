@@ -18,7 +18,7 @@ namespace Stubs.Server
         private static readonly Type[] RowTypes =
         {
             typeof(FundRow), typeof(AssetRow), typeof(CombiRow), typeof(MarketRow), typeof(StockRow), typeof(QuoteRow),
-            typeof(DictionaryCache), typeof(EntrustDirectionRow), typeof(PriceIntervalRow), typeof(SysParamRow), typeof(RateRow),
+            typeof(DictionaryCache), typeof(EntrustDirectionRow), typeof(PriceIntervalRow), typeof(SysParamRow), typeof(RateRow), typeof(SpotTradeStockTypeRow),
             typeof(PositionRow), typeof(InsRow), typeof(InsStockRow), typeof(StrategyRow), typeof(SpotEntrustRow), typeof(DealRow),
             typeof(AdviseRow), typeof(AdviseStockRow), typeof(AdviseApproveRow), typeof(BRITEREX.EquityCommon.InsBusinessEntity),
             typeof(StandardTableRow)

@@ -178,6 +178,12 @@ namespace BRITEREX.Cache.EquityCache
         int EntrustSerialNo { get; }
     }
 
+    /// <summary>Trade settings of a market's security type: the quote format its panel shows.</summary>
+    public interface ISpotTradeStockTypeCache : ICacheItem
+    {
+        string QuotationFormat { get; }
+    }
+
     public interface IAdviseApproveCache : ICacheItem
     {
         int AdviseId { get; }

@@ -68,9 +68,10 @@ namespace BRITEREX.Cache
             return Rows.ToList();
         }
 
+        /// <summary>The first row matching, or the empty row (IsNull() true, amounts 0).</summary>
         public T Find(Predicate<T> match)
         {
-            return Rows.FirstOrDefault(r => match(r));
+            return One(r => match(r));
         }
 
         /// <summary>Fills the list with the current rows and calls the handler on each later change.</summary>

@@ -294,7 +294,8 @@ namespace Stubs.Server
             {
                 return Error(740001, "指令{0}不存在", insId);
             }
-            if (ins.MarketNoList.Split(',').Any(m => IsHk(int.Parse(m)) != hk))
+            int[] markets = ins.MarketNoList.Split(',').Select(int.Parse).ToArray();
+            if (hk ? !markets.Any(IsHk) : markets.All(IsHk))
             {
                 return Error(740003, hk ? "指令{0}不是港股通指令" : "指令{0}不是沪深指令", insId);
             }

@@ -9,7 +9,6 @@ using BRITEREX.EquityCommon;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using BRITEREX.BizControl.Spot;
-using BRITEREX.EquityCache.Cache;
 using BRITEREX.ThemeWF.Skin;
 using DevExpress.XtraGrid.Views.Base;
 

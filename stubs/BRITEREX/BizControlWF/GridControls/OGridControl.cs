@@ -5,7 +5,7 @@ using DevExpress.XtraGrid;
 
 namespace BRITEREX.BizControlWF.GridControls
 {
-    public class OGridControl : GridControl
+    public class OGridControl : DevExpress.XtraGrid.GridControl
     {
         public Color BottomLineColor { get; set; }
 

@@ -26,7 +26,7 @@ namespace BRITEREX.BizControlWF.GridControls
         /// <summary>How each built column looks, by field name.</summary>
         private readonly Dictionary<string, ColumnLook> _looks = new Dictionary<string, ColumnLook>();
         private Type _builtFor;
-        private int _mouseRow = GridControl.InvalidRowHandle;
+        private int _mouseRow = DevExpress.XtraGrid.GridControl.InvalidRowHandle;
         private Font _boldFont;
 
         public OGridView()
@@ -269,7 +269,9 @@ namespace BRITEREX.BizControlWF.GridControls
                 {
                     handler(this, args);
                 }
-                image = args.ImageEnum == 0 ? null : OSkinManager.GetImage(args.ImageEnum);
+                // With no image chosen by a handler, a cell holding a result key ("成功" / "失败")
+                // shows that key's image.
+                image = args.ImageEnum != 0 ? OSkinManager.GetImage(args.ImageEnum) : OSkinManager.GetImage(Convert.ToString(e.CellValue));
                 text = args.DisplayText;
             }
             DataGridView grid = GridControl;
@@ -310,14 +312,14 @@ namespace BRITEREX.BizControlWF.GridControls
 
         #region Row mouse leave
 
-        internal override void AttachGrid(GridControl grid)
+        internal override void AttachGrid(DevExpress.XtraGrid.GridControl grid)
         {
             base.AttachGrid(grid);
             grid.CellMouseEnter += Grid_CellMouseEnter;
             grid.MouseLeave += Grid_MouseLeave;
         }
 
-        internal override void DetachGrid(GridControl grid)
+        internal override void DetachGrid(DevExpress.XtraGrid.GridControl grid)
         {
             base.DetachGrid(grid);
             grid.CellMouseEnter -= Grid_CellMouseEnter;
@@ -326,7 +328,7 @@ namespace BRITEREX.BizControlWF.GridControls
 
         private void Grid_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            int row = e.RowIndex >= 0 ? e.RowIndex : GridControl.InvalidRowHandle;
+            int row = e.RowIndex >= 0 ? e.RowIndex : DevExpress.XtraGrid.GridControl.InvalidRowHandle;
             if (row != _mouseRow)
             {
                 LeaveRow();
@@ -342,7 +344,7 @@ namespace BRITEREX.BizControlWF.GridControls
         private void LeaveRow()
         {
             int left = _mouseRow;
-            _mouseRow = GridControl.InvalidRowHandle;
+            _mouseRow = DevExpress.XtraGrid.GridControl.InvalidRowHandle;
             EventHandler<OGridViewRowMouseArgs> handler = RowMouseLeave;
             if (left >= 0 && handler != null)
             {

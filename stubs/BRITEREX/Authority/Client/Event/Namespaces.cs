@@ -1,0 +1,8 @@
+// Stand-in for the host framework namespace BRITEREX.Authority.Client.Event, which the plug-in imports but calls
+// nothing from; it holds only a marker that makes the namespace exist.
+namespace BRITEREX.Authority.Client.Event
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

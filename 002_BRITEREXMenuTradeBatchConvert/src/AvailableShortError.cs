@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace BRITEREX.Menu.Trade.BatchConvert
 {
     /// <summary>
@@ -12,6 +14,31 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public int InterCode { get; set; }
         public int ErrorNo { get; set; }
         public string ErrorInfo { get; set; }
+        public int MarketNo { get; set; }
+        public string ReportCode { get; set; }
+        public double EntrustPrice { get; set; }
+        public double MktEntrustAmount { get; set; }
+
+        private List<AvailableShortErrorInfo> localErrorInfoList;
+
+        /// <summary>
+        /// 该证券的各条错误 (最多10条); unset, it is the row's own ErrorNo / ErrorInfo.
+        /// </summary>
+        public List<AvailableShortErrorInfo> ErrorInfoList
+        {
+            get
+            {
+                return localErrorInfoList ?? new List<AvailableShortErrorInfo> { new AvailableShortErrorInfo { ErrorNo = ErrorNo, ErrorInfo = ErrorInfo } };
+            }
+            set { localErrorInfoList = value; }
+        }
+    }
+
+    public class AvailableShortErrorInfo
+    {
+        public int ErrorNo { get; set; }
+        public string ErrorInfo { get; set; }
+        public string ErrorPathInfo { get; set; }
     }
 
 }

@@ -64,5 +64,33 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         [System.ComponentModel.DisplayName("错误路径")]
         [System.ComponentModel.Browsable(false)]
         public string ErrorPathInfo { get; set; }
-    }
+    
+        [System.ComponentModel.Browsable(false)]
+        public double EntrustPrice { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public double MktEntrustAmount { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string EntrustMarket { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string FundAccount { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string FundAccountInfo { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string EntrustDirectText { get; set; }
+
+        [System.ComponentModel.DisplayName("委托数量")]
+        [System.ComponentModel.Browsable(true)]
+        public string EntrustAmountText { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public int StockStatus { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public bool Selected { get; set; }
+}
 }

@@ -333,10 +333,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // The strategy controls start from their defaults rather than from a template.
             SetValue(null);
 
-            this.cmbStratageTemplate.KeyName = "TemplateId";
-            this.cmbStratageTemplate.VisibleColumnNames = "TemplateName";
+            this.cmbStratageTemplate.KeyName = "StratageId";
+            this.cmbStratageTemplate.VisibleColumnNames = "StratageName";
             // The templates named 交易选项 and 拆分选项 are left out of the strategy template list.
-            this.cmbStratageTemplate.DataSource = StratageTemplateRecord.Instance.BatchConvertTemplates.FindAll(o => o.TemplateName != "交易选项" && o.TemplateName != "拆分选项");
+            this.cmbStratageTemplate.DataSource = StratageTemplateRecord.Instance.BatchConvertTemplates.FindAll(o => o.StratageName != "交易选项" && o.StratageName != "拆分选项");
         }
 
         /// <summary>

@@ -371,12 +371,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 SpotPosition.Find(delegate(ISpotPositionCache cache)
                 {
 
-                    return cache.allianceCode == _orderInEntity.AllianceCode
-                                            && cache.BusinessFlag == BusinessFlagDefine.PositionRecord
-                                            && cache.AssetNo == _orderInEntity.AssetId
-                                            && cache.FundCode == _orderInEntity.FundId
-                                            && cache.CombiNo == _orderInEntity.CombiId
-                                            && cache.StockCode == entity.ReportCode
+                    return cache.AssetId == _orderInEntity.AssetId
+                                            && cache.FundId == _orderInEntity.FundId
+                                            && cache.CombiId == _orderInEntity.CombiId
+                                            && cache.ReportCode == entity.ReportCode
                                             && cache.MarketNo == entity.MarketNo;
                 });
 

@@ -41,7 +41,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private DevExpress.XtraGrid.Columns.GridColumn _colProtectEntrustPriceBuy;
         private IBatchConvertOrderPresenter _pres;
         private AsyncManager _async;
-        private BatchConvertOrderMode _mode;
+        private BatchConvertOrderMode localOrderMode;
         private double _buyBalance;
         private double _sellBalance;
         private BatchConvertOrderInEntity _orderInEntity;
@@ -98,19 +98,29 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// </summary>
         public BatchConvertOrderMode OrderMode
         {
-            set { _mode = value; }
+            set { localOrderMode = value; }
         }
 
 
         [Category("扩展事件")]
         [Browsable(true)]
         [Description("下单按钮状态改变事件")]
-        public event Action<bool> BtnOrderEnableChangedEvent = null;
+        public event Action<bool> BtnOrderEnableChangedEvent
+        {
+            add { _btnOrderEnableChangedEvent += value; }
+            remove { _btnOrderEnableChangedEvent -= value; }
+        }
+        Action<bool> _btnOrderEnableChangedEvent;
 
         [Category("杂项")]
         [Description("界面需要跳转事件")]
         [Browsable(true)]
-        public event Action TabPageNeedChange = null;
+        public event Action TabPageNeedChange
+        {
+            add { localTabPageNeedChange += value; }
+            remove { localTabPageNeedChange -= value; }
+        }
+        private System.Action localTabPageNeedChange;
 
         public bool IsAssetChanged { get; set; }
 
@@ -363,8 +373,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 //获取持仓
                 ISpotPositionCache position =
                     GContext.Get<BRITEREX.Cache.EquityCache.IClientCacheReader>().SpotPosition.Find(
-                        p => p.AssetID == _orderInEntity.AssetId && p.ReportCode == dto.ReportCode &&
-                             p.MarketID == dto.MarketNo);
+                        p => p.AssetId == _orderInEntity.AssetId && p.ReportCode == dto.ReportCode &&
+                             p.MarketNo == dto.MarketNo);
                 // The position lookup result is used without a null check, so every row is assumed
                 // to have a position record in the cache.
                 dto.CurrentPositionAmount = position.CurrentAmount;

@@ -63,5 +63,23 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         [ColumnWidth(90)]
         [ColumnColor(OSkinManager.ColorSetEnum.紫色)]
         public string EntrustBalance { get; set; }
+        /// <summary>
+        /// 价格.
+        /// </summary>
+        [DisplayName("价格")]
+        [Browsable(false)]
+        public string Price { get; set; }
+        /// <summary>
+        /// 目标数量.
+        /// </summary>
+        [DisplayName("目标数量")]
+        [Browsable(false)]
+        public string HopeQty { get; set; }
+        /// <summary>
+        /// 目标金额.
+        /// </summary>
+        [DisplayName("目标金额")]
+        [Browsable(false)]
+        public string HopeTotal { get; set; }
     }
 }

@@ -635,5 +635,27 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 OrderStatus = "橙";
             }
         }
+    
+        #region 下达失败列表
+        /// <summary>交易市场 (文本)</summary>
+        [Browsable(false)]
+        public string EntrustMarket { get { return MarketName; } }
+
+        /// <summary>资金账户</summary>
+        [Browsable(false)]
+        public string FundAccount { get; set; }
+
+        /// <summary>资金账户信息</summary>
+        [Browsable(false)]
+        public string FundAccountInfo { get; set; }
+
+        /// <summary>委托方向 (文本)</summary>
+        [Browsable(false)]
+        public string EntrustDirectText { get { return EntrustDirectName; } }
+
+        /// <summary>委托数量 (文本)</summary>
+        [Browsable(false)]
+        public string EntrustAmountText { get { return EntrustAmount.ToString("N0"); } }
+        #endregion
     }
 }

@@ -13,6 +13,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     using BRITEREX.EquityCommon;
     using BRITEREX.GlobalContext;
     using BRITEREX.Menu.Trade.BatchConvert.Properties;
+    using Resources = BRITEREX.Menu.Trade.BatchConvert.Properties.Resources;
 
     /// <summary>
     /// 转换委托框

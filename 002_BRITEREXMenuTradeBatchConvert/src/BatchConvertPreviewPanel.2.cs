@@ -368,14 +368,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             entity.StockName = stock.StockName;
             entity.StockType = stock.StockType;
             ISpotPositionCache position = GContext.Get<BRITEREX.Cache.EquityCache.IClientCacheReader>().
-                SpotPosition.Find(delegate(ISpotPositionCache cache)
+                SpotPosition.Find(delegate(ISpotPositionCache positionCache)
                 {
 
-                    return cache.AssetId == _orderInEntity.AssetId
-                                            && cache.FundId == _orderInEntity.FundId
-                                            && cache.CombiId == _orderInEntity.CombiId
-                                            && cache.ReportCode == entity.ReportCode
-                                            && cache.MarketNo == entity.MarketNo;
+                    return positionCache.AssetId == _orderInEntity.AssetId
+                                            && positionCache.FundId == _orderInEntity.FundId
+                                            && positionCache.CombiId == _orderInEntity.CombiId
+                                            && positionCache.ReportCode == entity.ReportCode
+                                            && positionCache.MarketNo == entity.MarketNo;
                 });
 
             entity.CurrentPositionAmount = position.CurrentAmount;

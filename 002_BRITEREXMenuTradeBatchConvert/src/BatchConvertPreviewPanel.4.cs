@@ -9,6 +9,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     using BRITEREX.EquityCommon;
     using BRITEREX.GlobalContext;
     using BRITEREX.Menu.Trade.BatchConvert.Properties;
+    using Resources = BRITEREX.Menu.Trade.BatchConvert.Properties.Resources;
     using BRITEREX.Service.EQ;
     using BRITEREX.TaskWF;
     using DevExpress.XtraGrid.Views.Base.ViewInfo;

@@ -19,7 +19,7 @@ namespace BRITEREX.BizControlWF
         /// <summary>The market the directions are for (all directions apply to the markets here).</summary>
         public string MarketNo { get; set; }
 
-        public int StockTypeID { get; set; }
+        public string StockTypeID { get; set; }
 
         protected override IEnumerable<Item> LoadItems()
         {

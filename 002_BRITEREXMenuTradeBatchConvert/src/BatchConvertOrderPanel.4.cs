@@ -57,7 +57,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             switch (this.rblstOrderArbitrage.SelectedItem.ToString())
             {
 
-                case "":
+                case "不套利":
                     _orderInEntity.OrderArbitrage = "B";
                     // Each side reads its own trigger input: the first side uses nudTriggerValue1,
                     // the other two sides share nudTriggerValue2 and also take a second-flag

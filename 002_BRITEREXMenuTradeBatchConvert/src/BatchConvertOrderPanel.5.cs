@@ -1357,6 +1357,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.rblstOrderArbitrage.ForeColor = Color.FromArgb(221, 221, 221);
             this.rblstOrderArbitrage.FormattingEnabled = true;
             this.rblstOrderArbitrage.ItemHeight = 25;
+            this.rblstOrderArbitrage.Items.AddRange(new object[] { "不套利", "卖出盘成交", "卖出买入盘成交" });
             this.rblstOrderArbitrage.Location = new Point(78, 57);
             this.rblstOrderArbitrage.Name = "rblstOrderArbitrage";
             this.rblstOrderArbitrage.Size = new Size(271, 25);
@@ -1500,6 +1501,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.rbtlstEntrustTime.ForeColor = Color.FromArgb(221, 221, 221);
             this.rbtlstEntrustTime.FormattingEnabled = true;
             this.rbtlstEntrustTime.ItemHeight = 25;
+            this.rbtlstEntrustTime.Items.AddRange(new object[] { "T+0", "T+2" });
             this.rbtlstEntrustTime.Location = new Point(78, 103);
             this.rbtlstEntrustTime.Name = "rbtlstEntrustTime";
             this.rbtlstEntrustTime.Size = new Size(259, 25);

@@ -293,13 +293,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             _pres = new BatchConvertOrderViewPresenter(this);
             this.cmbFund.RefreshData();
             this.cmbAsset.RefreshData();
-            cmbTemplateType.KeyName = "ModelID";
-            cmbTemplateType.VisibleColumnNames = "OutputModelName";
+            cmbTemplateType.KeyName = "Key";
+            cmbTemplateType.VisibleColumnNames = "Value";
             cmbTemplateType.DataSource = _pres.GetImportModel();
 
             //列表
-            this.cmbPriceType.KeyName = "ModelID";
-            this.cmbPriceType.VisibleColumnNames = "OutputModelName";
+            this.cmbPriceType.KeyName = "Key";
+            this.cmbPriceType.VisibleColumnNames = "Value";
             this.cmbPriceType.DataSource = _pres.GetPriceTypeModel();
 
             this.cmbSH.RefreshData();
@@ -315,8 +315,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // selection does not raise a change. The entity is set to match by hand before the
             // handler is attached again.
             this.cmbBoundInType.ValueChanged -= cboBoundInType_ValueChanged;
-            this.cmbBoundInType.KeyName = "ModelID";
-            this.cmbBoundInType.VisibleColumnNames = "OutputModelName";
+            this.cmbBoundInType.KeyName = "Key";
+            this.cmbBoundInType.VisibleColumnNames = "Value";
             this.cmbBoundInType.DataSource = _pres.GetImportType();
             this.cmbBoundInType.ItemIndex = 0;
             _orderInEntity.BoundInType = ImportType.沪深股票基金;

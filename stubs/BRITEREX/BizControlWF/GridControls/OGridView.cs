@@ -21,7 +21,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace BRITEREX.BizControlWF.GridControls
 {
-    public class OGridView : GridView
+    public class OGridView : GridView, ISupportInitialize
     {
         /// <summary>How each built column looks, by field name.</summary>
         private readonly Dictionary<string, ColumnLook> _looks = new Dictionary<string, ColumnLook>();
@@ -52,6 +52,15 @@ namespace BRITEREX.BizControlWF.GridControls
 
         /// <summary>What the grid's refresh command runs.</summary>
         public Action RefreshDataAction { get; set; }
+
+        /// <summary>Designer initialisation brackets (nothing to defer).</summary>
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         public override void RefreshData()
         {

@@ -846,7 +846,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void gvPackage_CustomRowFilter(object sender, RowFilterEventArgs e)
+        private void gvPackage_CustomRowFilter(object sender, DevExpress.XtraGrid.Views.Base.RowFilterEventArgs e)
         {
 
             PackageListInsModel packageInsModel = this.gvPackage.GetRow(gvPackage.GetRowHandle(e.ListSourceRow)) as PackageListInsModel;

@@ -70,7 +70,7 @@ namespace BRITEREX.EquityCommon
 
         string ParentId { get; }
 
-        ConfirmType ConfirmResult { get; set; }
+        ConfirmType ConfirmResult { get; }
 
         string ConfirmStr { get; }
 

@@ -133,6 +133,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.batchConvertOrderPanel.LimitPriceRatioChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_LimitPriceRatioChangedEvent);
             this.batchConvertOrderPanel.PriceTypeChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_PriceTypeChangedEvent);
             this.batchConvertOrderPanel.PriceIntervalsChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_PriceIntervalsChangedEvent);
+            // The panel loads (and picks its first asset) before this view subscribes: pass that asset on now.
+            this.batchConvertOrderPanel.cmbAsset_ValueChanged(null, null);
 
 
         }

@@ -160,11 +160,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 // A share row is incomplete when both price and target quantity are empty. Then
                 // the partly built batch is discarded and the rows go to the completion dialog.
                 // The method returns false, so nothing is added to the model list yet.
-                if (impEntities.Exists(o => string.IsNullOrEmpty(o.Price) && string.IsNullOrEmpty(o.HopeQty)))
+                if (impEntities.Exists(o => !string.IsNullOrEmpty(o.ErrorInfo) || (string.IsNullOrEmpty(o.Price) && string.IsNullOrEmpty(o.HopeQty))))
                 {
 
                     entities.Clear();
-                    ShowDialog(importModel, impEntities, null);
+                    ShowDialog(ImportModel.数量, impEntities, null);
                     return false;
                 }
             }
@@ -200,7 +200,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                 // An amount row needs only the target amount. If any row lacks it, the rows go to
                 // the dialog as amount rows, which also covers the target amount template.
-                if (impEntities.Exists(o => string.IsNullOrEmpty(o.HopeTotal)))
+                if (impEntities.Exists(o => !string.IsNullOrEmpty(o.ErrorInfo) || string.IsNullOrEmpty(o.HopeTotal)))
                 {
                     entities.Clear();
 

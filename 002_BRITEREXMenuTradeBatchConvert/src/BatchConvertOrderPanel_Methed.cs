@@ -469,26 +469,32 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 
                 switch (dt.Columns[i].ColumnName)
                 {
+                    case "证券代码":
                     case "委托编号":
                         columnName = "ReportCode";
                         break;
                     case "市场代码":
                         columnName = "MarketNo";
                         break;
+                    case "委托数量":
                     case "张数":                      
                         columnName = "EntrustAmount";
                         break;
+                    case "委托金额":
                     case "金额":                    
                         columnName = "EntrustBalance";
                         break;
                     case "方向":       
                         columnName = "EntrustDirect";
                         break;
+                    case "价格":
+                        columnName = "Price";
+                        break;
                     case "错误信息":                       
                         columnName = "ErrorInfo"; 
                         break;
                     default:
-                        columnName = "NotCheck";
+                        columnName = "NotCheck" + i;
                         break;
                 }
 

@@ -70,16 +70,16 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         [Browsable(false)]
         public string Price { get; set; }
         /// <summary>
-        /// 目标数量.
+        /// 目标数量 (the 委托数量 column of a target template).
         /// </summary>
         [DisplayName("目标数量")]
         [Browsable(false)]
-        public string HopeQty { get; set; }
+        public string HopeQty { get { return EntrustAmount; } }
         /// <summary>
-        /// 目标金额.
+        /// 目标金额 (the 委托金额 column of a target template).
         /// </summary>
         [DisplayName("目标金额")]
         [Browsable(false)]
-        public string HopeTotal { get; set; }
+        public string HopeTotal { get { return EntrustBalance; } }
     }
 }

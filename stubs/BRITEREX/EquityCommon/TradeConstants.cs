@@ -181,7 +181,7 @@ namespace BRITEREX.EquityCommon
     /// </summary>
     public static class BizFiles
     {
-        private const string TemplateHeader = "证券代码,交易市场,委托方向,数量,金额";
+        private const string TemplateHeader = "交易账号,证券代码,市场代码,方向,价格,委托数量,委托金额";
 
         public static MemoryStream GetStream(string name)
         {
@@ -189,10 +189,10 @@ namespace BRITEREX.EquityCommon
             switch (name)
             {
                 case "TR_BatchOrderConvertCSV":
-                    text = TemplateHeader + "\r\n600000,1,1,1000,\r\n000001,2,2,500,\r\n";
+                    text = TemplateHeader + "\r\n,600000,1,1,7.50,1000,\r\n,000001,2,2,12.00,500,\r\n";
                     break;
                 case "TR_BatchOrderConvertX":
-                    text = TemplateHeader.Replace(',', '\t') + "\r\n600000\t1\t1\t1000\t\r\n000001\t2\t2\t500\t\r\n";
+                    text = TemplateHeader.Replace(',', '\t') + "\r\n\t600000\t1\t1\t7.50\t1000\t\r\n\t000001\t2\t2\t12.00\t500\t\r\n";
                     break;
                 default:
                     throw new FileNotFoundException("没有找到业务文件", name);

@@ -29,9 +29,9 @@ namespace BRITEREX.BizControl.Spot
 
     public enum EntrustSumMode { None, No, Total }
 
-    public enum ShowIns { AllIns }
+    public enum ShowIns { AllIns, All, OnlyTx }
 
-    public enum ShowScheme { Basket }
+    public enum ShowScheme { Basket, None, No }
 
     /// <summary>Menu-number lists the panels are opened under.</summary>
     public static class MenuEx

@@ -164,7 +164,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 {
 
                     entities.Clear();
-                    ShowDialog(importModel, impEntities, null);
+                    ShowDialog(ImportModel.数量, impEntities, null);
                     return false;
                 }
             }

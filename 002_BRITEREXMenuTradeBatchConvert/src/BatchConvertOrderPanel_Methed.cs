@@ -13,6 +13,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     using BRITEREX.EquityCommon;
     using BRITEREX.GlobalContext;
     using BRITEREX.Menu.Trade.BatchConvert.Properties;
+    using Resources = BRITEREX.Menu.Trade.BatchConvert.Properties.Resources;
 
     /// <summary>
     /// 转换委托框
@@ -468,16 +469,16 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 
                 switch (dt.Columns[i].ColumnName)
                 {
-                    case "委托编号":
+                    case "证券代码":
                         columnName = "ReportCode";
                         break;
                     case "市场代码":
                         columnName = "MarketNo";
                         break;
-                    case "张数":                      
+                    case "委托数量":                      
                         columnName = "EntrustAmount";
                         break;
-                    case "金额":                    
+                    case "委托金额":                    
                         columnName = "EntrustBalance";
                         break;
                     case "方向":       
@@ -486,8 +487,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     case "错误信息":                       
                         columnName = "ErrorInfo"; 
                         break;
+                    case "价格":
+                        columnName = "Price";
+                        break;
+                    case "备注":
+                        columnName = "Remark";
+                        break;
                     default:
-                        columnName = "NotCheck";
+                        columnName = "NotCheck" + i;
                         break;
                 }
 

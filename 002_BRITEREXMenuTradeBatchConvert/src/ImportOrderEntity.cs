@@ -63,5 +63,35 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         [ColumnWidth(90)]
         [ColumnColor(OSkinManager.ColorSetEnum.紫色)]
         public string EntrustBalance { get; set; }
+        /// <summary>  
+        /// 价格. 
+        /// </summary>
+        [DisplayName("价格")]
+        [Browsable(true)]
+        [ColumnWidth(75)]
+        public string Price { get; set; }
+        /// <summary>  
+        /// 备注. 
+        /// </summary>
+        [DisplayName("备注")]
+        [Browsable(true)]
+        [ColumnWidth(120)]
+        public string Remark { get; set; }
+        /// <summary>  
+        /// 数量 of a row that passed the import checks; empty while the row has an error. 
+        /// </summary>
+        [Browsable(false)]
+        public string HopeQty
+        {
+            get { return string.IsNullOrEmpty(ErrorInfo) ? EntrustAmount : null; }
+        }
+        /// <summary>  
+        /// 金额 of a row that passed the import checks; empty while the row has an error. 
+        /// </summary>
+        [Browsable(false)]
+        public string HopeTotal
+        {
+            get { return string.IsNullOrEmpty(ErrorInfo) ? EntrustBalance : null; }
+        }
     }
 }

@@ -61,6 +61,36 @@ namespace BRITEREX.Menu.Trade.BatchConvert.Properties {
         }
         
         /// <summary>
+        ///   查找类似 该证券不允许此委托方向 的本地化字符串。
+        /// </summary>
+        internal static string CellErrorDirectonNotAllow {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("CellErrorDirectonNotAllow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 委托数量为空或为0 的本地化字符串。
+        /// </summary>
+        internal static string CellErrorEntrustAmount {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("CellErrorEntrustAmount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 委托金额为空或为0 的本地化字符串。
+        /// </summary>
+        internal static string CellErrorEntrustBalance {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("CellErrorEntrustBalance", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   查找类似 证券账户或客户代码/证券账户与交易账户对应错误 的本地化字符串。
         /// </summary>
         internal static string CellErrorInterCode {
@@ -77,6 +107,16 @@ namespace BRITEREX.Menu.Trade.BatchConvert.Properties {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 return ResourceManager.GetString("CellErrorMarket", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 取不到行情，无法确定委托价格 的本地化字符串。
+        /// </summary>
+        internal static string CellErrorPlateNull {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("CellErrorPlateNull", resourceCulture);
             }
         }
         
@@ -111,6 +151,66 @@ namespace BRITEREX.Menu.Trade.BatchConvert.Properties {
         }
         
         /// <summary>
+        ///   查找类似 请先导入数据，再新增股票。 的本地化字符串。
+        /// </summary>
+        internal static string CellTipAvaiNoData {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("CellTipAvaiNoData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 风控提示 的本地化字符串。
+        /// </summary>
+        internal static string LabelRuleTradeCaptionTip {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("LabelRuleTradeCaptionTip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 大于 的本地化字符串。
+        /// </summary>
+        internal static string LabelRuleVolumeStatusBig {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("LabelRuleVolumeStatusBig", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 不在范围 的本地化字符串。
+        /// </summary>
+        internal static string LabelRuleVolumeStatusOut {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("LabelRuleVolumeStatusOut", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 等于 的本地化字符串。
+        /// </summary>
+        internal static string LabelRuleVolumeStatusSame {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("LabelRuleVolumeStatusSame", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 小于 的本地化字符串。
+        /// </summary>
+        internal static string LabelRuleVolumeStatusSmall {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("LabelRuleVolumeStatusSmall", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   查找类似 全选框勾选后才能进行保存持仓操作 的本地化字符串。
         /// </summary>
         internal static string NoneCheckedStock {
@@ -131,12 +231,42 @@ namespace BRITEREX.Menu.Trade.BatchConvert.Properties {
         }
         
         /// <summary>
+        ///   查找类似 冻结数量 的本地化字符串。
+        /// </summary>
+        internal static string PErrorMessage {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("PErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 委托数量 的本地化字符串。
+        /// </summary>
+        internal static string PErrorMessage1 {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("PErrorMessage1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   查找类似 原报单未成交，没有相对应的策略单可以撤销 的本地化字符串。
         /// </summary>
         internal static string PErrorStrategyOrder {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 return ResourceManager.GetString("PErrorStrategyOrder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 规则{0}【{1}】：计算值{2}，{3}设置值{4} 的本地化字符串。
+        /// </summary>
+        internal static string RuleStringResume {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("RuleStringResume", resourceCulture);
             }
         }
         
@@ -221,6 +351,86 @@ namespace BRITEREX.Menu.Trade.BatchConvert.Properties {
         }
         
         /// <summary>
+        ///   查找类似 科创板证券的保护价超出涨跌停价，是否按涨跌停价委托？ 的本地化字符串。
+        /// </summary>
+        internal static string TipKcb1H5EntrustPriceDirectNo {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipKcb1H5EntrustPriceDirectNo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 科创板证券【 的本地化字符串。
+        /// </summary>
+        internal static string TipKcbEntrustAmountAvailability1 {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipKcbEntrustAmountAvailability1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 】买入数量不能少于200股。 的本地化字符串。
+        /// </summary>
+        internal static string TipKcbEntrustAmountAvailability2 {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipKcbEntrustAmountAvailability2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 】可卖数量不少于200股时，卖出数量不能少于200股。 的本地化字符串。
+        /// </summary>
+        internal static string TipKcbEntrustAmountAvailability3 {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipKcbEntrustAmountAvailability3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 本次共{0}只证券， 的本地化字符串。
+        /// </summary>
+        internal static string TipKeyRiskMsg {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipKeyRiskMsg", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 触发{0}条风控规则（{1}），是否继续？ 的本地化字符串。
+        /// </summary>
+        internal static string TipKeyRiskMsgAddition {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipKeyRiskMsgAddition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 按单元控制 的本地化字符串。
+        /// </summary>
+        internal static string TipKeyRiskMsgAdditionCombiDisable {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipKeyRiskMsgAdditionCombiDisable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 按组合控制 的本地化字符串。
+        /// </summary>
+        internal static string TipKeyRiskMsgAdditionCombiEnable {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipKeyRiskMsgAdditionCombiEnable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   查找类似 最多支持1000个股票报单，请分开多次操作。 的本地化字符串。
         /// </summary>
         internal static string TipOrder1000More {
@@ -231,12 +441,32 @@ namespace BRITEREX.Menu.Trade.BatchConvert.Properties {
         }
         
         /// <summary>
+        ///   查找类似 触发风控警告：{1}{0} 的本地化字符串。
+        /// </summary>
+        internal static string TipRuleStr {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipRuleStr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   查找类似 目标账户、关联帐户、策略单设置失败， 的本地化字符串。
         /// </summary>
         internal static string TipStrategyNullFail {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 return ResourceManager.GetString("TipStrategyNullFail", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 策略单申报结果 的本地化字符串。
+        /// </summary>
+        internal static string TipStrategyOrderFail {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ResourceManager.GetString("TipStrategyOrderFail", resourceCulture);
             }
         }
         

@@ -73,6 +73,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 {
                     // The folder is remembered so the next dialog opens in the same place.
                     _browseInPath = Path.GetDirectoryName(jOpenFileDialog.FileName);
+                    BatchConvertOrderLastRecord.Instance.LastFilePath = _browseInPath;
 
                     ltbImportFile.Value = jOpenFileDialog.FileName;
                     // The old rows are cleared before parsing, so a second import replaces the
@@ -191,7 +192,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             {
                 radioCheck = true;
             }
-            if (rblstOrderArbitrage.SelectedItem.ToString() == "逆价差")
+            if (rblstOrderArbitrage.SelectedItem.ToString() == "不套利")
             {
                 this.pnlTriggerType1.Visible = true;
                 this.pnlTriggerType2.Visible = false;
@@ -207,13 +208,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     lbTriggerValueSuf1.Text = "万";
                 }
             }
-            else if (rblstOrderArbitrage.SelectedItem.ToString() == "个股期权"
-                    || rblstOrderArbitrage.SelectedItem.ToString() == "港股期权")
+            else if (rblstOrderArbitrage.SelectedItem.ToString() == "主次套利"
+                    || rblstOrderArbitrage.SelectedItem.ToString() == "顺序套利")
             {
                 this.pnlTriggerType1.Visible = false;
                 this.pnlTriggerType2.Visible = true;
                 this.pnlBottom.Location = new System.Drawing.Point(this.pnlBottom.Location.X, 188);
-                if (rblstOrderArbitrage.SelectedItem.ToString() == "个股期权")
+                if (rblstOrderArbitrage.SelectedItem.ToString() == "主次套利")
                 {
                     lbTriggerValuePre2.Text = "前";
                     lbTriggerValueSuf2.Text = radioCheck ? "%" : "张";
@@ -256,7 +257,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         //员价类型切换
         private void cmbPriceType_ValueChanged(object sender, EventArgs e)
         {
-            if (cmbPriceType.Value == "3")
+            if (cmbPriceType.Value == "1")
             {
                 this.pnlMarketPriceType.Visible = true;
                 this.pnlPrice.Location = new System.Drawing.Point(this.pnlPrice.Location.X, 197);
@@ -275,7 +276,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             _orderInEntity.EntrustPriceType = Convert.ToChar(cmbPriceType.Value);
             // The per-market price types (SH, SZ, KC) are copied only for market price "3". For
             // other types they keep their last values.
-            if (cmbPriceType.Value == "3")
+            if (cmbPriceType.Value == "1")
             {
                 _orderInEntity.SHPriceType = Convert.ToChar(cmbSH.Value);
                 _orderInEntity.SZPriceType = Convert.ToChar(cmbSZ.Value);
@@ -401,21 +402,21 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     double triggerValue = 0;
                     switch (rblstOrderArbitrage.SelectedItem.ToString())
                     {
-                        case "逆价差":
+                        case "不套利":
                             entity.OrderArbitrage = "1";
                             // 逆价差 input is scaled by 10000 here. In amount mode it is multiplied
                             // by 10000 again below, so 1.5 is stored as 150000000. In ratio mode
                             // it is divided by 100, so 1.5 is stored as 150.
-                            triggerValue = Convert.ToDouble(nudTriggerValue1.Value * 10000);
+                            triggerValue = Convert.ToDouble(nudTriggerValue1.Value);
                             break;
-                        case "个股期权":
+                        case "主次套利":
                             entity.OrderArbitrage = "2";
                             triggerValue = Convert.ToDouble(nudTriggerValue2.Value);
 
                             // The percent is stored as a fraction, so 100 becomes 1.0.
                             entity.SecondFlagTriggerPercent = Convert.ToDouble(nudSecondFlagTriggerPercent.Value) / 100;
                             break;
-                        case "港股期权":
+                        case "顺序套利":
                             entity.OrderArbitrage = "3";
                             triggerValue = Convert.ToDouble(nudTriggerValue2.Value);
                             entity.SecondFlagTriggerPercent =

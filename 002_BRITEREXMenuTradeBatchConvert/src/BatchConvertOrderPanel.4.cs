@@ -57,21 +57,21 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             switch (this.rblstOrderArbitrage.SelectedItem.ToString())
             {
 
-                case "":
-                    _orderInEntity.OrderArbitrage = "B";
+                case "不套利":
+                    _orderInEntity.OrderArbitrage = "1";
                     // Each side reads its own trigger input: the first side uses nudTriggerValue1,
                     // the other two sides share nudTriggerValue2 and also take a second-flag
                     // percent.
                     triggerValue = Convert.ToDouble(this.nudTriggerValue1.Value);
                     break;
-                case "卖出盘成交":
-                    _orderInEntity.OrderArbitrage = "S";
+                case "主次套利":
+                    _orderInEntity.OrderArbitrage = "2";
                     triggerValue = Convert.ToDouble(this.nudTriggerValue2.Value);
                     // Converts the percent to a fraction, e.g. 25 becomes 0.25.
                     _orderInEntity.SecondFlagTriggerPercent = Convert.ToDouble(this.nudSecondFlagTriggerPercent.Value) / 100;
                     break;
-                case "卖出买入盘成交":
-                    _orderInEntity.OrderArbitrage = "SB";
+                case "顺序套利":
+                    _orderInEntity.OrderArbitrage = "3";
                     triggerValue = Convert.ToDouble(this.nudTriggerValue2.Value);
                     _orderInEntity.SecondFlagTriggerPercent = Convert.ToDouble(this.nudSecondFlagTriggerPercent.Value) / 100;
                     break;
@@ -79,14 +79,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             if (this.rbTriggerTypeAmount.Checked)
             {
-                _orderInEntity.TriggerType = "B";
+                _orderInEntity.TriggerType = "1";
                 // Amount triggers are entered in units of ten thousand, e.g. 3.5 becomes 35000.
                 // Ratio triggers are passed through unchanged.
                 _orderInEntity.TriggerValue = triggerValue * 10000;
             }
             else if (this.rbTriggerTypeRatio.Checked)
             {
-                _orderInEntity.TriggerType = "S";
+                _orderInEntity.TriggerType = "2";
                 _orderInEntity.TriggerValue = triggerValue;
             }
             _orderInEntity.CancelIntervals = Convert.ToInt32(this.nudCancelIntervals.Value);
@@ -95,10 +95,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             _orderInEntity.EachFinishedPercent = Convert.ToDouble(this.nudEachFinishedPercent.Value / 100);
             switch (this.rbtlstEntrustTime.SelectedItem.ToString())
             {
-                case "T+0":
+                case "当日有效":
                     _orderInEntity.EntrustTime = 1;
                     break;
-                case "T+2":
+                case "本周有效":
                     _orderInEntity.EntrustTime = 2;
                     break;
             }

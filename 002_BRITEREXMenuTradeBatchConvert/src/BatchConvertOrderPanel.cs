@@ -293,13 +293,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             _pres = new BatchConvertOrderViewPresenter(this);
             this.cmbFund.RefreshData();
             this.cmbAsset.RefreshData();
-            cmbTemplateType.KeyName = "ModelID";
-            cmbTemplateType.VisibleColumnNames = "OutputModelName";
+            cmbTemplateType.KeyName = "Key";
+            cmbTemplateType.VisibleColumnNames = "Value";
             cmbTemplateType.DataSource = _pres.GetImportModel();
 
             //列表
-            this.cmbPriceType.KeyName = "ModelID";
-            this.cmbPriceType.VisibleColumnNames = "OutputModelName";
+            this.cmbPriceType.KeyName = "Key";
+            this.cmbPriceType.VisibleColumnNames = "Value";
             this.cmbPriceType.DataSource = _pres.GetPriceTypeModel();
 
             this.cmbSH.RefreshData();
@@ -315,8 +315,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // selection does not raise a change. The entity is set to match by hand before the
             // handler is attached again.
             this.cmbBoundInType.ValueChanged -= cboBoundInType_ValueChanged;
-            this.cmbBoundInType.KeyName = "ModelID";
-            this.cmbBoundInType.VisibleColumnNames = "OutputModelName";
+            this.cmbBoundInType.KeyName = "Key";
+            this.cmbBoundInType.VisibleColumnNames = "Value";
             this.cmbBoundInType.DataSource = _pres.GetImportType();
             this.cmbBoundInType.ItemIndex = 0;
             _orderInEntity.BoundInType = ImportType.沪深股票基金;
@@ -330,13 +330,15 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.nudEntrustRatio.Value = 100;
             this.cmbTemplateType.ItemIndex = 0;
 
+            this.rblstOrderArbitrage.Items.AddRange(new object[] { "不套利", "主次套利", "顺序套利" });
+            this.rbtlstEntrustTime.Items.AddRange(new object[] { "当日有效", "本周有效" });
             // The strategy controls start from their defaults rather than from a template.
             SetValue(null);
 
-            this.cmbStratageTemplate.KeyName = "TemplateId";
-            this.cmbStratageTemplate.VisibleColumnNames = "TemplateName";
+            this.cmbStratageTemplate.KeyName = "StratageId";
+            this.cmbStratageTemplate.VisibleColumnNames = "StratageName";
             // The templates named 交易选项 and 拆分选项 are left out of the strategy template list.
-            this.cmbStratageTemplate.DataSource = StratageTemplateRecord.Instance.BatchConvertTemplates.FindAll(o => o.TemplateName != "交易选项" && o.TemplateName != "拆分选项");
+            this.cmbStratageTemplate.DataSource = StratageTemplateRecord.Instance.BatchConvertTemplates.FindAll(o => o.StratageName != "交易选项" && o.StratageName != "拆分选项");
         }
 
         /// <summary>
@@ -381,10 +383,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             decimal secondFlagTriggerPercent = 100;
             switch (entity.OrderArbitrage)
             {
-                case "0":
+                case "1":
                     rblstOrderArbitrage.SelectedItem = "不套利";
                     break;
-                case "1":
+                case "2":
                     rblstOrderArbitrage.SelectedItem = "主次套利";
                     // SecondFlagTriggerPercent is stored as a fraction and shown as a percent, so
                     // 0.5 displays as 50.
@@ -400,7 +402,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             switch (entity.TriggerType)
             {
-                case "0":
+                case "1":
                     rbTriggerTypeAmount.Checked = true;
                     // Without arbitrage the trigger goes to the first trigger box; in the 主次 and
                     // 顺序 arbitrage modes it goes to the second one, so only one of the two boxes
@@ -416,7 +418,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         nudTriggerValue2.Value = Convert.ToDecimal(entity.TriggerValue / 10000);
                     }
                     break;
-                case "1":
+                case "2":
                     rbTriggerTypeRatio.Checked = true;
                     if (isFirstArbitrage)
                     {
@@ -433,7 +435,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             // When OrderArbitrage is "0" the second-flag box keeps whatever value it already had,
             // so the template's percent is not applied.
-            if (entity.OrderArbitrage != "0")
+            if (entity.OrderArbitrage != "1")
             {
                 nudSecondFlagTriggerPercent.Value = secondFlagTriggerPercent;
             }
@@ -485,10 +487,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             switch (entity.EntrustTime)
             {
                 case 1:
-                    this.rbtlstEntrustTime.SelectedItem = "新手枪";
+                    this.rbtlstEntrustTime.SelectedItem = "当日有效";
                     break;
                 case 2:
-                    this.rbtlstEntrustTime.SelectedItem = "普通委托";
+                    this.rbtlstEntrustTime.SelectedItem = "本周有效";
                     break;
             }
         }

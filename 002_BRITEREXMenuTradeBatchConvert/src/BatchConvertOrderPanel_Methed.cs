@@ -106,7 +106,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     }
 
                     //静态判断证券是否可以导入
-                    if (cmbBoundInType.Value == "仅港股通")
+                    if (cmbBoundInType.Value == "3")
                     {
                         _orderInEntity.BoundInType = ImportType.港股通;
                         if (marketNo == 1 || marketNo == 2)
@@ -115,7 +115,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             continue;
                         }
                     }
-                    else if (cmbBoundInType.Value == "仅A股")
+                    else if (cmbBoundInType.Value == "1")
                     {
                         _orderInEntity.BoundInType = ImportType.沪深股票基金;
                         if (marketNo == 35 || marketNo == 36)

@@ -312,6 +312,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this._orderInEntity = orderIn;
             this._previewPnl.OrderInEntity = orderIn;
             this._previewPnl.IsImportFileChanged = true;
+            this._previewPnl.IsPriceTypeChanged = true;
         }
 
         /// <summary>

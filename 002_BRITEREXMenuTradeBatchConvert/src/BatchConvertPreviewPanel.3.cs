@@ -19,6 +19,7 @@ using BRITEREX.EquityCommon;
 using BRITEREX.Service.EQ;
 using BRITEREX.Authority;
 using BRITEREX.Menu.Trade.BatchConvert.Properties;
+using Resources = BRITEREX.Menu.Trade.BatchConvert.Properties.Resources;
 using BRITEREX.TaskWF;
 using BRITEREX.QuotationService;
 

@@ -8,6 +8,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     using BRITEREX.EquityCommon;
     using BRITEREX.GlobalContext;
     using BRITEREX.Menu.Trade.BatchConvert.Properties;
+    using Resources = BRITEREX.Menu.Trade.BatchConvert.Properties.Resources;
     using BRITEREX.Service.EQ;
     using BRITEREX.TaskWF;
     using DevExpress.XtraGrid.Views.Base.ViewInfo;
@@ -411,18 +412,18 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             foreach (BatchConvertViewEntity item in this._SellEntityList)
             {
                 // Trade status is compared as the string form of the enum's integer value.
-                if (item.TradeStatus == ((int)StockTradeStatus.TradingSuspension).ToString())
+                if (item.TradeStatus == "停牌")
                 {
                     // Checking the box sets Selected to true on suspended rows, so the box's state
                     // is copied straight onto them.
-                    item.Selected = this.ckbExcludeStopLimit.Checked;
+                    item.Selected = !this.ckbExcludeStopLimit.Checked;
                 }
             }
             foreach (BatchConvertViewEntity item in this._BuyEntityList)
             {
-                if (item.TradeStatus == ((int)StockTradeStatus.TradingSuspension).ToString())
+                if (item.TradeStatus == "停牌")
                 {
-                    item.Selected = this.ckbExcludeStopLimit.Checked;
+                    item.Selected = !this.ckbExcludeStopLimit.Checked;
                 }
             }
             this.RefreshDataSource();
@@ -444,7 +445,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     && Common.NumberHelper.DoubleEqualZero(item.H5Cache.LastPrice - item.H5Cache.UplimitedPrice))
                 {
                     // This writes the suspension checkbox's state, not the limit-up checkbox's.
-                    item.Selected = this.ckbExcludeStopLimit.Checked;
+                    item.Selected = !this.ckbExcludeUpLimit.Checked;
                 }
             }
             foreach (BatchConvertViewEntity item in this._BuyEntityList)
@@ -457,7 +458,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     && item.EntrustDirect != (int)OpAction.OptionSell
                     && Common.NumberHelper.DoubleEqualZero(item.H5Cache.LastPrice - item.H5Cache.UplimitedPrice))
                 {
-                    item.Selected = this.ckbExcludeStopLimit.Checked;
+                    item.Selected = !this.ckbExcludeUpLimit.Checked;
                 }
             }
             this.RefreshDataSource();
@@ -470,27 +471,27 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             {
                 if (item.MarketNo != (int)MarketNo.基金市场
                     && item.MarketNo != (int)MarketNo.创业板市场
-                    && item.EntrustDirect != (int)OpAction.Sell
+                    && item.EntrustDirect != Direct.Buy
                     && item.EntrustDirect != (int)OpAction.ETFSellContrastPublish
                     && item.EntrustDirect != (int)OpAction.FuturesSell
                     && item.EntrustDirect != (int)OpAction.OptionSell
                     && NumberHelper.DoubleEqualZero(item.H5Cache.LastPrice - item.H5Cache.DownlimitedPrice))
                 {
                     // Also driven by the suspension checkbox's state.
-                    item.Selected = this.ckbExcludeStopLimit.Checked;
+                    item.Selected = !this.ckbExcludeDownLimit.Checked;
                 }
             }
             foreach (BatchConvertViewEntity item in this._BuyEntityList)
             {
                 if (item.MarketNo != (int)MarketNo.基金市场
                     && item.MarketNo != (int)MarketNo.创业板市场
-                    && item.EntrustDirect != (int)OpAction.Sell
+                    && item.EntrustDirect != Direct.Buy
                     && item.EntrustDirect != (int)OpAction.ETFSellContrastPublish
                     && item.EntrustDirect != (int)OpAction.FuturesSell
                     && item.EntrustDirect != (int)OpAction.OptionSell
                     && NumberHelper.DoubleEqualZero(item.H5Cache.LastPrice - item.H5Cache.DownlimitedPrice))
                 {
-                    item.Selected = this.ckbExcludeStopLimit.Checked;
+                    item.Selected = !this.ckbExcludeDownLimit.Checked;
                 }
             }
             this.RefreshDataSource();
@@ -626,7 +627,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private void grdcSell_MouseMove(object sender, MouseEventArgs e)
         {
             GridHitInfo hi = this.grdvSell.CalcHitInfo(new Point(e.X, e.Y));
-            if (hi == null || hi.Column == null || hi.Column.FieldName != "StockStatus")
+            if (hi == null || hi.Column == null || hi.Column.FieldName != "OrderStatus")
             {
                 return;
             }

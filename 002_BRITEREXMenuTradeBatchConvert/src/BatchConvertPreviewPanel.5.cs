@@ -20,7 +20,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private void grdcBuy_MouseMove(object sender, MouseEventArgs e)
         {
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hi = this.grdvBuy.CalcHitInfo(new System.Drawing.Point(e.X, e.Y));
-            if ((hi == null) || (hi.Column == null) || (hi.Column.FieldName != "OddType"))
+            if ((hi == null) || (hi.Column == null) || (hi.Column.FieldName != "OrderStatus"))
             {
                 return;
             }
@@ -180,7 +180,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         }
                     }
                     break;
-              case "TargetPriceReference":
+              case "LimitPrice":
                     if (item.EntrustDirect == 30 || item.EntrustDirect == 31)// 30买入可用 31 卖出可用
                     {
                         return;
@@ -282,7 +282,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         }
                     }
                     break;
-                case "TargetPriceReference":
+                case "LimitPrice":
                     if (item.EntrustDirect == 30 || item.EntrustDirect == 31)// 30买入可用 31 卖出可用
                     {
                         return;
@@ -312,7 +312,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             int rh = e.RowHandle;
             string stockCode = grdvSell.GetRowCellValue(rh, "ReportCode").ToString();
             int marketCode = Convert.ToInt32(grdvSell.GetRowCellValue(rh, "MarketNo"));
-            string stockName = grdvSell.GetRowCellValue(rh, "ReportName").ToString();
+            string stockName = grdvSell.GetRowCellValue(rh, "StockName").ToString();
             switch (e.Column.FieldName)
             {
                 case "EntrustAmount":
@@ -402,7 +402,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         }
                     }
                     break;
-                case "TargetPriceReference":
+                case "LimitPrice":
                     foreach (BatchConvertViewEntity item in _SellEntityList)
                     {
                         if (item.ReportCode == stockCode && item.MarketNo == marketCode)
@@ -412,13 +412,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             // MinPriceSpread.
                             if (item.MarketNo == 35 || item.MarketNo == 36)
                             {
-                                var targetPriceReference = Convert.ToDouble(grdvSell.GetRowCellValue(rh, "TargetPriceReference"));
+                                var targetPriceReference = Convert.ToDouble(grdvSell.GetRowCellValue(rh, "LimitPrice"));
                                 var unitPrice = HKTIntervalsHelperService.GetHongKongPriceInterval(item.MarketNo, targetPriceReference, item.StockType);
                                 item.LimitPrice = NumberHelper.MinPriceCut(targetPriceReference, unitPrice);
                             }
                             else
                             {
-                                item.LimitPrice = NumberHelper.MinPriceCut(Convert.ToDouble(grdvSell.GetRowCellValue(rh, "TargetPriceReference")), item.MinPriceSpread);
+                                item.LimitPrice = NumberHelper.MinPriceCut(Convert.ToDouble(grdvSell.GetRowCellValue(rh, "LimitPrice")), item.MinPriceSpread);
                             }
 
                             // When the cut limit price is zero, the target balance in

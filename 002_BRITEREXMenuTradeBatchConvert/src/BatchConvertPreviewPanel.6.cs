@@ -23,7 +23,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             int handle = e.RowHandle;
             // Rows are matched to list entries by code plus market, not by row handle. Every entry
             // with the same code and market gets the edit.
-            string sellStockCode = grdvBuy.GetRowCellValue(handle, "StockCode").ToString();
+            string sellStockCode = grdvBuy.GetRowCellValue(handle, "ReportCode").ToString();
             int sellmarket = Convert.ToInt32(grdvBuy.GetRowCellValue(handle, "MarketNo"));
 
             string sellStockType = grdvBuy.GetRowCellValue(handle, "StockType").ToString();
@@ -140,7 +140,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     }
                 }
             }
-            else if (e.Column.FieldName == "LastPrice")//现价
+            else if (e.Column.FieldName == "LimitPrice")//现价
             {
                 foreach (BatchConvertViewEntity entity in _BuyEntityList)
                 {
@@ -151,13 +151,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         // minimum spread.
                         if (entity.MarketNo == 35 || entity.MarketNo == 36)
                         {
-                            double lastpric = Convert.ToDouble(grdvBuy.GetRowCellValue(handle, "LastPrice"));
+                            double lastpric = Convert.ToDouble(grdvBuy.GetRowCellValue(handle, "LimitPrice"));
                             double spread = HKTIntervalsHelperService.GetHongKongPriceInterval(entity.MarketNo, lastpric, entity.StockType);
                             entity.LimitPrice = BRITEREX.Common.NumberHelper.MinPriceCut(lastpric, spread);
                         }
                         else
                         {
-                            entity.LimitPrice = BRITEREX.Common.NumberHelper.MinPriceCut(Convert.ToDouble(grdvBuy.GetRowCellValue(handle, "LastPrice")), entity.MinPriceSpread);
+                            entity.LimitPrice = BRITEREX.Common.NumberHelper.MinPriceCut(Convert.ToDouble(grdvBuy.GetRowCellValue(handle, "LimitPrice")), entity.MinPriceSpread);
                         }
                         //委托均价=委托价格*委托数量
                         if (entity.EntrustDirect == 30 || entity.EntrustDirect == 31)
@@ -415,7 +415,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// </summary>
         private void localOrderConfirmDialog_GridCustomDrawCellEvent(object arg1, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs arg2)
         {
-            if (arg2.Column.FieldName == "VarietyName")
+            if (arg2.Column.FieldName == "StockName")
             {
                 arg2.Appearance.Font = OSkinManager.FontPools.字体_默认;
             }
@@ -426,7 +426,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// </summary>
         private void localOrderConfirmDialog_DialogCustomColumnDisplayText(object sender, DialogCustomColumnDisplayTextArgs e)
         {
-            if (e.EventArgs.Column.FieldName == "EntrustPrice")
+            if (e.EventArgs.Column.FieldName == "EntrustPriceReference")
             {
                 var entity = e.RowData as BatchConvertViewConfirm;
                 if (entity != null)

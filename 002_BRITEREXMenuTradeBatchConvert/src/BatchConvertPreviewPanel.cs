@@ -41,7 +41,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private DevExpress.XtraGrid.Columns.GridColumn _colProtectEntrustPriceBuy;
         private IBatchConvertOrderPresenter _pres;
         private AsyncManager _async;
-        private BatchConvertOrderMode _mode;
+        private BatchConvertOrderMode localOrderMode;
         private double _buyBalance;
         private double _sellBalance;
         private BatchConvertOrderInEntity _orderInEntity;
@@ -98,19 +98,29 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// </summary>
         public BatchConvertOrderMode OrderMode
         {
-            set { _mode = value; }
+            set { localOrderMode = value; }
         }
 
 
         [Category("扩展事件")]
         [Browsable(true)]
         [Description("下单按钮状态改变事件")]
-        public event Action<bool> BtnOrderEnableChangedEvent = null;
+        public event Action<bool> BtnOrderEnableChangedEvent
+        {
+            add { _btnOrderEnableChangedEvent += value; }
+            remove { _btnOrderEnableChangedEvent -= value; }
+        }
+        private Action<bool> _btnOrderEnableChangedEvent;
 
         [Category("杂项")]
         [Description("界面需要跳转事件")]
         [Browsable(true)]
-        public event Action TabPageNeedChange = null;
+        public event Action TabPageNeedChange
+        {
+            add { localTabPageNeedChange += value; }
+            remove { localTabPageNeedChange -= value; }
+        }
+        private Action localTabPageNeedChange;
 
         public bool IsAssetChanged { get; set; }
 

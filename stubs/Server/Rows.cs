@@ -75,7 +75,7 @@ namespace Stubs.Server
     }
 
     /// <summary>A security. StockStatus: '0' normal, '2' ST, '4' suspended.</summary>
-    public class StockRow : Row, IStockCache, IEquityMarketStockCache
+    public class StockRow : Row, IStockCache
     {
         public string ReportCode { get; set; }
         public int MarketNo { get; set; }
@@ -132,6 +132,13 @@ namespace Stubs.Server
         public double BeginPrice { get; set; }
         public double EndPrice { get; set; }
         public double PriceInterval { get; set; }
+    }
+
+    public class SpotTradeStockTypeRow : Row, ISpotTradeStockTypeCache
+    {
+        public int MarketNo { get; set; }
+        public int StockType { get; set; }
+        public string QuotationFormat { get; set; }
     }
 
     public class SysParamRow : Row, ISysParamValueCache
@@ -261,7 +268,7 @@ namespace Stubs.Server
         public double Reserved { get; set; }
     }
 
-    public class DealRow : Row, ISpotDealCache
+    public class DealRow : Row
     {
         public int DealSerialNo { get; set; }
         public int EntrustSerialNo { get; set; }

@@ -64,5 +64,38 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         [System.ComponentModel.DisplayName("错误路径")]
         [System.ComponentModel.Browsable(false)]
         public string ErrorPathInfo { get; set; }
+
+        [System.ComponentModel.DisplayName("委托价格")]
+        [System.ComponentModel.Browsable(true)]
+        [BRITEREX.BizControlWF.GridControls.CellNumberDisplayFormat(BRITEREX.Common.NumberDisplayFormat.NAV, "{0:N3}")]
+        public double EntrustPrice { get; set; }
+
+        [System.ComponentModel.DisplayName("委托数量")]
+        [System.ComponentModel.Browsable(true)]
+        public double MktEntrustAmount { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string EntrustMarket { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string FundAccount { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string FundAccountInfo { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string EntrustDirectText { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string EntrustAmountText { get; set; }
+
+        /// <summary>
+        /// 4 = failed
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public int StockStatus { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public bool Selected { get; set; }
     }
 }

@@ -26,14 +26,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     /// <summary>
     /// 批量下单 模板下单界面
     /// </summary>
-    // Only InitializeComponent of this copy is built; the rest is the presenter-driven copy whose presenter is missing (see README).
-#if BATCHCONVERT_ORDER_PRESENTER
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
-#endif
     public partial class BatchConvertOrderPanel : OUserControl, IBatchConvertOrderView
     {
-#if BATCHCONVERT_ORDER_PRESENTER
         #region Field
         /// <summary>
         /// 已经加载的市场集合
@@ -938,9 +934,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         }
         #endregion
 
-#endif
         #region 组件设计器生成的代码
-#if BATCHCONVERT_ORDER_PRESENTER
 
         private System.ComponentModel.IContainer components = null;
 
@@ -1005,7 +999,6 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private OFlatButton btnAddTemplate;
         private OScrollbar scrollbarComponent;
 
-#endif
         /// <summary>
         /// 设计器支持所需的方法
         /// </summary>

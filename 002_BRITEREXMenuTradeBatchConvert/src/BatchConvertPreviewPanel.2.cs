@@ -368,16 +368,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             entity.StockName = stock.StockName;
             entity.StockType = stock.StockType;
             ISpotPositionCache position = GContext.Get<BRITEREX.Cache.EquityCache.IClientCacheReader>().
-                SpotPosition.Find(delegate(ISpotPositionCache cache)
+                SpotPosition.Find(delegate(ISpotPositionCache pos)
                 {
 
-                    return cache.allianceCode == _orderInEntity.AllianceCode
-                                            && cache.BusinessFlag == BusinessFlagDefine.PositionRecord
-                                            && cache.AssetNo == _orderInEntity.AssetId
-                                            && cache.FundCode == _orderInEntity.FundId
-                                            && cache.CombiNo == _orderInEntity.CombiId
-                                            && cache.StockCode == entity.ReportCode
-                                            && cache.MarketNo == entity.MarketNo;
+                    return pos.AssetId == _orderInEntity.AssetId
+                                            && pos.FundId == _orderInEntity.FundId
+                                            && pos.CombiId == _orderInEntity.CombiId
+                                            && pos.ReportCode == entity.ReportCode
+                                            && pos.MarketNo == entity.MarketNo;
                 });
 
             entity.CurrentPositionAmount = position.CurrentAmount;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BRITEREX.EquityCommon;
 using BRITEREX.Service.EQ;
 
@@ -39,6 +40,12 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private readonly Func<AvailableShortError, bool> afg = e => e.ErrorNo != 0;
         /// <summary>失败的方案行</summary>
         private readonly Func<qytccl_scheme_newretdetail, bool> afh = d => d.ErrorNo != 0;
+
+        /// <summary>第 i 只证券有第 t 条错误</summary>
+        private bool CheckIndexIsAdd(int i, int t, List<AvailableShortError> availableList)
+        {
+            return t < availableList[i].ErrorInfoList.Count;
+        }
         #endregion
     }
 }

@@ -373,8 +373,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 //获取持仓
                 ISpotPositionCache position =
                     GContext.Get<BRITEREX.Cache.EquityCache.IClientCacheReader>().SpotPosition.Find(
-                        p => p.AssetID == _orderInEntity.AssetId && p.ReportCode == dto.ReportCode &&
-                             p.MarketID == dto.MarketNo);
+                        p => p.AssetId == _orderInEntity.AssetId && p.ReportCode == dto.ReportCode &&
+                             p.MarketNo == dto.MarketNo);
                 // The position lookup result is used without a null check, so every row is assumed
                 // to have a position record in the cache.
                 dto.CurrentPositionAmount = position.CurrentAmount;

@@ -66,6 +66,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 obj.InterCode = item0.InsStockId;
                 obj.ErrorNo = item0.ErrorNo;
                 obj.ErrorInfo = item0.ErrorInfo;
+                if (item0.InsStockId > 0 && item0.InsStockId <= req.InsStockList.Count)
+                {
+                    InsOrderStockInEntity sent = req.InsStockList[item0.InsStockId - 1];
+                    obj.MarketNo = sent.MarketNo;
+                    obj.ReportCode = sent.ReportCode;
+                    obj.EntrustPrice = sent.EntrustPrice;
+                    obj.MktEntrustAmount = sent.EntrusValue;
+                }
                 return obj;
             }).ToList();
 

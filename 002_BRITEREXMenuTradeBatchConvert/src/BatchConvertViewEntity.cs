@@ -410,6 +410,45 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public int OrderIndex { get; set; } 
 
         /// <summary>
+        /// 交易市场（出错行显示用）
+        /// </summary>
+        [Browsable(false)]
+        public string EntrustMarket
+        {
+            get { return MarketName; }
+        }
+
+        /// <summary>
+        /// 资金账号（出错行显示用）
+        /// </summary>
+        [Browsable(false)]
+        public string FundAccount { get; set; }
+
+        /// <summary>
+        /// 资金账号说明（出错行显示用）
+        /// </summary>
+        [Browsable(false)]
+        public string FundAccountInfo { get; set; }
+
+        /// <summary>
+        /// 委托方向（出错行显示用）
+        /// </summary>
+        [Browsable(false)]
+        public string EntrustDirectText
+        {
+            get { return EntrustDirectName; }
+        }
+
+        /// <summary>
+        /// 委托数量（出错行显示用）
+        /// </summary>
+        [Browsable(false)]
+        public string EntrustAmountText
+        {
+            get { return EntrustAmount.ToString(); }
+        }
+
+        /// <summary>
         /// Re-runs the whole row check and rebuilds Enabled, OrderStatus and Remark from scratch.
         /// Each later step appends to Remark, so the reset at the top keeps repeated checks from
         /// piling up old messages. Steps that end in "红" clear Selected and Enabled. Two of them

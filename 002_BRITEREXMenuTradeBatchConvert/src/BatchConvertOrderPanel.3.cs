@@ -178,6 +178,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private void cmbStratageTemplate_ValueChanged(object sender, EventArgs e)
         {
             string id = cmbStratageTemplate.Value;
+            if (string.IsNullOrEmpty(id)) return;
             StratageTemplateEntity entity = StratageTemplateRecord.Instance.BatchConvertTemplates.Find(
                 x => x.StratageId == Convert.ToInt32(id));
             SetValue(entity);

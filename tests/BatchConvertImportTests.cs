@@ -68,7 +68,7 @@ namespace BatchConvert.Tests
             MethodInfo import = typeof(BatchConvertOrderPanel).GetMethod("GetImportInfo", BindingFlags.NonPublic | BindingFlags.Instance);
             ((OLabelComboBox)Field(panel, "cmbTemplateType")).Value = "3";
 
-            // Unit 11 holds 100000 600000 and 50000 000001: the targets sell 40000 and buy 10000.
+            // Unit 11 holds 100000 600000 and 50000 000001: the targets sell 90000 and buy 10000.
             string csv = Path.Combine(Path.GetTempPath(), "basket_target.csv");
             // The basket file is the import template (its header row) with two rows.
             string header;
@@ -76,7 +76,7 @@ namespace BatchConvert.Tests
             {
                 header = reader.ReadLine();
             }
-            File.WriteAllText(csv, header + "\r\n1,600000,1,,,60000,,\r\n1,000001,2,,,60000,,\r\n", new UTF8Encoding(true));
+            File.WriteAllText(csv, header + "\r\n1,600000,1,,,10000,,\r\n1,000001,2,,,60000,,\r\n", new UTF8Encoding(true));
             ((OLabelTextBox)Field(panel, "ltbImportFile")).Value = csv;
             List<string> dialogs = DialogCloser.Run(() =>
             {
@@ -88,7 +88,7 @@ namespace BatchConvert.Tests
             BatchConvertViewEntity sell = ((List<BatchConvertViewEntity>)Field(preview, "_SellEntityList")).Single();
             BatchConvertViewEntity buy = ((List<BatchConvertViewEntity>)Field(preview, "_BuyEntityList")).Single();
             Assert.Equal("600000", sell.ReportCode);
-            Assert.Equal(40000, sell.EntrustAmount);
+            Assert.Equal(90000, sell.EntrustAmount);
             Assert.Equal("000001", buy.ReportCode);
             Assert.Equal(10000, buy.EntrustAmount);
             Assert.True(buy.EntrustPriceReference > 0);

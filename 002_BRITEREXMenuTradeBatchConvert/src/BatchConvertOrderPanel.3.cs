@@ -110,6 +110,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     cmbFund.Value = _orderInEntity.FundId.ToString();
                 }
             }
+            _orderInEntity.FundId = cmbFund.FundID;
             cmbAsset.FundID = cmbFund.FundID.ToString();
             cmbAsset.RefreshData();
             // The asset list depends on the fund, so it is reloaded and the first asset is

@@ -310,9 +310,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                     // In target-quantity mode the volume is capped at the target value itself, not
                     // at the difference.
-                    if (_orderInEntity.TemplateType == ImportModel.目标数量 && importEntity.EntrustAmount > importEntity.TargetAmount)
+                    if (_orderInEntity.TemplateType == ImportModel.目标数量 && importEntity.EntrustAmount > importEntity.OldAmount)
                     {
-                        importEntity.EntrustAmount = importEntity.TargetAmount;
+                        importEntity.EntrustAmount = importEntity.OldAmount;
                     }
 
                     //获取最小变动价位

@@ -133,6 +133,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.batchConvertOrderPanel.LimitPriceRatioChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_LimitPriceRatioChangedEvent);
             this.batchConvertOrderPanel.PriceTypeChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_PriceTypeChangedEvent);
             this.batchConvertOrderPanel.PriceIntervalsChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_PriceIntervalsChangedEvent);
+            // The panel chose its fund and asset while loading, before these handlers were attached.
+            this.batchConvertOrderPanel.cmbAsset_ValueChanged(null, null);
 
 
         }

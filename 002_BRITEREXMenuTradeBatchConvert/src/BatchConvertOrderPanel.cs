@@ -330,6 +330,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.nudEntrustRatio.Value = 100;
             this.cmbTemplateType.ItemIndex = 0;
 
+            this.rblstOrderArbitrage.Items.AddRange(new object[] { "不套利", "主次套利", "顺序套利" });
+            this.rbtlstEntrustTime.Items.AddRange(new object[] { "当日有效", "本周有效" });
             // The strategy controls start from their defaults rather than from a template.
             SetValue(null);
 
@@ -381,10 +383,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             decimal secondFlagTriggerPercent = 100;
             switch (entity.OrderArbitrage)
             {
-                case "0":
+                case "1":
                     rblstOrderArbitrage.SelectedItem = "不套利";
                     break;
-                case "1":
+                case "2":
                     rblstOrderArbitrage.SelectedItem = "主次套利";
                     // SecondFlagTriggerPercent is stored as a fraction and shown as a percent, so
                     // 0.5 displays as 50.
@@ -400,7 +402,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             switch (entity.TriggerType)
             {
-                case "0":
+                case "1":
                     rbTriggerTypeAmount.Checked = true;
                     // Without arbitrage the trigger goes to the first trigger box; in the 主次 and
                     // 顺序 arbitrage modes it goes to the second one, so only one of the two boxes
@@ -416,7 +418,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         nudTriggerValue2.Value = Convert.ToDecimal(entity.TriggerValue / 10000);
                     }
                     break;
-                case "1":
+                case "2":
                     rbTriggerTypeRatio.Checked = true;
                     if (isFirstArbitrage)
                     {
@@ -433,7 +435,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             // When OrderArbitrage is "0" the second-flag box keeps whatever value it already had,
             // so the template's percent is not applied.
-            if (entity.OrderArbitrage != "0")
+            if (entity.OrderArbitrage != "1")
             {
                 nudSecondFlagTriggerPercent.Value = secondFlagTriggerPercent;
             }
@@ -485,10 +487,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             switch (entity.EntrustTime)
             {
                 case 1:
-                    this.rbtlstEntrustTime.SelectedItem = "新手枪";
+                    this.rbtlstEntrustTime.SelectedItem = "当日有效";
                     break;
                 case 2:
-                    this.rbtlstEntrustTime.SelectedItem = "普通委托";
+                    this.rbtlstEntrustTime.SelectedItem = "本周有效";
                     break;
             }
         }

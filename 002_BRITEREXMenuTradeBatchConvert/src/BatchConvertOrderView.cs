@@ -133,7 +133,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.batchConvertOrderPanel.LimitPriceRatioChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_LimitPriceRatioChangedEvent);
             this.batchConvertOrderPanel.PriceTypeChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_PriceTypeChangedEvent);
             this.batchConvertOrderPanel.PriceIntervalsChangedEvent += new Action<BatchConvertOrderInEntity>(batchConvertOrderPanel_PriceIntervalsChangedEvent);
-            // The panel loads (and picks its first asset) before this view subscribes: pass that asset on now.
+            // The panel chose its fund and asset while loading, before these handlers were attached.
             this.batchConvertOrderPanel.cmbAsset_ValueChanged(null, null);
 
 
@@ -314,6 +314,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this._orderInEntity = orderIn;
             this._previewPnl.OrderInEntity = orderIn;
             this._previewPnl.IsImportFileChanged = true;
+            this._previewPnl.IsPriceTypeChanged = true;
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace BatchConvert.Tests
             }
         }
 
-        [Fact(Skip = "waits for two stand-in mends: ComboComm.GetOrgStockTypes must list the tradeable stock types (the import refuses other types), SpotIDKey must read FundId+ReportCode+AssetId+MarketNo as the import looks it up")]
+        [Fact]
         public void TargetQuantityCsv_RowsGoToSellAndBuyByPosition_BadRowOpensTheCheckForm()
         {
             HostContext.Start();

@@ -170,7 +170,7 @@ namespace Stubs.Server
         public double CurrentAmount { get; set; }
         public double AvailableAmount { get; set; }
         public double Cost { get; set; }
-        public string SpotIDKey { get { return CombiId + "_" + MarketNo + "_" + ReportCode; } }
+        public string SpotIDKey { get { return FundId + ReportCode + AssetId + MarketNo; } }
     }
 
     /// <summary>An instruction. InsStatus: '3' executing, '4' cancelled.</summary>

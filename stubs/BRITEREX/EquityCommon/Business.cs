@@ -39,10 +39,10 @@ namespace BRITEREX.EquityCommon
 
     public static class ComboComm
     {
-        /// <summary>Shareholder account types of other systems, comma separated.</summary>
+        /// <summary>The stock types the organisation trades (those of the server's securities), comma separated.</summary>
         public static string GetOrgStockTypes()
         {
-            return "9,10";
+            return GetStockTypes();
         }
 
         /// <summary>Shareholder account types of this system, comma separated.</summary>

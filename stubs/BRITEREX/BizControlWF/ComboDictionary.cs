@@ -9,6 +9,12 @@ namespace BRITEREX.BizControlWF
 {
     public class ComboDictionary : CacheComboBox
     {
+        public ComboDictionary()
+        {
+            // A dictionary combo lists the dictionary's items only.
+            AllowEmpty = false;
+        }
+
         public int DictionaryNo { get; set; }
 
         protected override string EmptyText

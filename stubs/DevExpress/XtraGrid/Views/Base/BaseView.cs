@@ -324,7 +324,13 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private PropertyDescriptor Property(string fieldName)
         {
-            return _properties == null || fieldName == null ? null : _properties.Find(fieldName, false);
+            if (_properties == null || fieldName == null)
+            {
+                return null;
+            }
+            // The list's properties leave out those marked Browsable(false); the row still has them.
+            return _properties.Find(fieldName, false)
+                ?? TypeDescriptor.GetProperties(ListBindingHelper.GetListItemType(_list)).Find(fieldName, false);
         }
 
         private static IList ResolveList(object dataSource)

@@ -106,7 +106,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     }
 
                     //静态判断证券是否可以导入
-                    if (cmbBoundInType.Value == "仅港股通")
+                    if (cmbBoundInType.Value == "3")
                     {
                         _orderInEntity.BoundInType = ImportType.港股通;
                         if (marketNo == 1 || marketNo == 2)
@@ -115,7 +115,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             continue;
                         }
                     }
-                    else if (cmbBoundInType.Value == "仅A股")
+                    else if (cmbBoundInType.Value == "1")
                     {
                         _orderInEntity.BoundInType = ImportType.沪深股票基金;
                         if (marketNo == 35 || marketNo == 36)
@@ -310,9 +310,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                     // In target-quantity mode the volume is capped at the target value itself, not
                     // at the difference.
-                    if (_orderInEntity.TemplateType == ImportModel.目标数量 && importEntity.EntrustAmount > importEntity.TargetAmount)
+                    if (_orderInEntity.TemplateType == ImportModel.目标数量 && importEntity.EntrustAmount > importEntity.OldAmount)
                     {
-                        importEntity.EntrustAmount = importEntity.TargetAmount;
+                        importEntity.EntrustAmount = importEntity.OldAmount;
                     }
 
                     //获取最小变动价位
@@ -470,28 +470,28 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 switch (dt.Columns[i].ColumnName)
                 {
                     case "证券代码":
-                    case "委托编号":
                         columnName = "ReportCode";
                         break;
                     case "市场代码":
                         columnName = "MarketNo";
                         break;
-                    case "委托数量":
-                    case "张数":                      
+                    case "委托数量":                      
                         columnName = "EntrustAmount";
                         break;
-                    case "委托金额":
-                    case "金额":                    
+                    case "委托金额":                    
                         columnName = "EntrustBalance";
                         break;
                     case "方向":       
                         columnName = "EntrustDirect";
                         break;
+                    case "错误信息":                       
+                        columnName = "ErrorInfo"; 
+                        break;
                     case "价格":
                         columnName = "Price";
                         break;
-                    case "错误信息":                       
-                        columnName = "ErrorInfo"; 
+                    case "备注":
+                        columnName = "Remark";
                         break;
                     default:
                         columnName = "NotCheck" + i;

@@ -409,11 +409,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         // Mode "0" takes its type from the market combos: the 科创板 combo here, and
                         // the Shanghai combo for market 1 or the Shenzhen combo for the others
                         // below.
-                        m.PriceType = cboPriceMode2.Value == AppConstants.TradeStrategy_MonitorEntrust ? '0' : Convert.ToChar(cboKC2.Value);
+                        m.PriceType = cboPriceMode2.Value != "0" ? '0' : Convert.ToChar(cboKC2.Value);
                     }
                     else
                     {
-                        m.PriceType = cboPriceMode2.Value == AppConstants.TradeStrategy_MonitorEntrust ? '0' : Convert.ToChar(item.MarketNo == 1 ? cboSH2.Value : cboSZ2.Value);
+                        m.PriceType = cboPriceMode2.Value != "0" ? '0' : Convert.ToChar(item.MarketNo == 1 ? cboSH2.Value : cboSZ2.Value);
                     }
 
                     package.Add(m);
@@ -762,7 +762,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
                         // A Hong Kong amount not above one lot leaves the previous quantity in
                         // place.
-                        if (Convert.ToInt64(amount) > iAmountPerHand)//小于一手无法下单
+                        if (Convert.ToInt64(amount) >= iAmountPerHand)//小于一手无法下单
                         {
                             item.EntrustAmount = NumberHelper.StockNumberFormat(Convert.ToInt64(amount), numberMode, iAmountPerHand);
                         }
@@ -830,7 +830,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             //市价下单价格不可输入
             if (entity.EntrustDirection == 30 || entity.EntrustDirection == 31)
             {
-                editor.Enabled = false;
+                if (editor != null) editor.Enabled = false;
                 return;
             }
 

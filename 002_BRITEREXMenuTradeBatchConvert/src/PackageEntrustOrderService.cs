@@ -38,9 +38,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public LSOUTPUT_篮子交易_委托下达 BasketEntrustOreder(List<PackageOrderParamInModel> data, bool needRiskWarning, int tradeFormType)
         {
             LSINPUT_篮子交易_委托下达 input = new LSINPUT_篮子交易_委托下达();
-            // The risk-warning interaction flag is always sent as '0', whatever value the caller
-            // passes.
-            input.RiskWarningInteractive = '0';
+            // '1' keeps the risk warnings (the pre-check stops at them), '0' sends past them.
+            input.RiskWarningInteractive = needRiskWarning ? '1' : '0';
             hslz_entrustorder item;
             foreach (PackageOrderParamInModel rowItem in data)
             {
@@ -79,7 +78,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public LSOUTPUT_港股通篮子_委托下达 HkBasketEntrustOreder(List<PackageOrderParamInModel> data, bool needRiskWarning, int tradeFormType)
         {
             LSINPUT_港股通篮子_委托下达 input = new LSINPUT_港股通篮子_委托下达();
-            input.RiskWarningInteractive = '0';
+            input.RiskWarningInteractive = needRiskWarning ? '1' : '0';
             hklz_entrustorder item;
             foreach (PackageOrderParamInModel rowItem in data)
             {
@@ -111,7 +110,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public LSOUTPUT_篮子交易_投资建议委托 BasketAdviceEntrustOreder(List<PackageOrderParamInModel> data, bool needRiskWarning, int tradeFormType)
         {
             LSINPUT_篮子交易_投资建议委托 input = new LSINPUT_篮子交易_投资建议委托();
-            input.RiskWarningInteractive = '0';
+            input.RiskWarningInteractive = needRiskWarning ? '1' : '0';
             hslz_entrustorder item;
             foreach (PackageOrderParamInModel rowItem in data)
             {
@@ -143,7 +142,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public LSOUTPUT_港股通篮子_投资建议委托 HkBasketAdviceEntrustOreder(List<PackageOrderParamInModel> data, bool needRiskWarning, int tradeFormType)
         {
             LSINPUT_港股通篮子_投资建议委托 input = new LSINPUT_港股通篮子_投资建议委托();
-            input.RiskWarningInteractive = '0';
+            input.RiskWarningInteractive = needRiskWarning ? '1' : '0';
             hklz_entrustorder item;
             foreach (PackageOrderParamInModel rowItem in data)
             {

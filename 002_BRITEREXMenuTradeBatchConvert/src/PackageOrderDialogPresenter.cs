@@ -163,6 +163,12 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
                         paramOut = this.localService.BasketEntrustOreder(data, false, tradeFormType);
                     }
+                    else
+                    {
+                        // Declined: nothing was placed by the pre-check, so the dialog stays open.
+                        this.localAsync.CallView(new Action(this.localView.SetViewByFail));
+                        return;
+                    }
                 }
 
                 // These throws sit inside the try, so the catch below wraps them a second time in
@@ -207,6 +213,12 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
                         paramOut = this.localService.HkBasketEntrustOreder(data, false, tradeFormType);
                     }
+                    else
+                    {
+                        // Declined: nothing was placed by the pre-check, so the dialog stays open.
+                        this.localAsync.CallView(new Action(this.localView.SetViewByFail));
+                        return;
+                    }
                 }
 
                 if (paramOut == null)
@@ -248,6 +260,12 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
                         paramOut = this.localService.BasketAdviceEntrustOreder(data, false, tradeFormType);
                     }
+                    else
+                    {
+                        // Declined: nothing was placed by the pre-check, so the dialog stays open.
+                        this.localAsync.CallView(new Action(this.localView.SetViewByFail));
+                        return;
+                    }
                 }
 
                 if (paramOut == null)
@@ -287,6 +305,12 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     if (localView.RiskConfirm(ruleList, data.Count))
                     {
                         paramOut = this.localService.HkBasketAdviceEntrustOreder(data, false, tradeFormType);
+                    }
+                    else
+                    {
+                        // Declined: nothing was placed by the pre-check, so the dialog stays open.
+                        this.localAsync.CallView(new Action(this.localView.SetViewByFail));
+                        return;
                     }
                 }
 

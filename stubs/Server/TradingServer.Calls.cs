@@ -539,38 +539,67 @@ namespace Stubs.Server
         public LSOUTPUT_篮子交易_委托下达 BasketEntrust(LSINPUT_篮子交易_委托下达 input, int companyId)
         {
             var output = new LSOUTPUT_篮子交易_委托下达();
-            Entrust(input.HslzEntrustorder, false, output.HslzEntrustdetail, output.HslzRiskdetail);
+            Entrust(input.HslzEntrustorder, input.RiskWarningInteractive, false, output.HslzEntrustdetail, output.HslzRiskdetail);
             return output;
         }
 
         public LSOUTPUT_篮子交易_投资建议委托 BasketAdvise(LSINPUT_篮子交易_投资建议委托 input, int companyId)
         {
             var output = new LSOUTPUT_篮子交易_投资建议委托();
-            Entrust(input.HslzEntrustorder, true, output.HslzAdviseEntrustdetailOut, output.HslzAdviseRiskdetailOut);
+            Entrust(input.HslzEntrustorder, input.RiskWarningInteractive, true, output.HslzAdviseEntrustdetailOut, output.HslzAdviseRiskdetailOut);
             return output;
         }
 
         public LSOUTPUT_港股通篮子_委托下达 HkBasketEntrust(LSINPUT_港股通篮子_委托下达 input, int companyId)
         {
             var output = new LSOUTPUT_港股通篮子_委托下达();
-            Entrust(input.HklzEntrustorder, false, output.HklzEntrustdetail, output.HklzRiskdetail);
+            Entrust(input.HklzEntrustorder, input.RiskWarningInteractive, false, output.HklzEntrustdetail, output.HklzRiskdetail);
             return output;
         }
 
         public LSOUTPUT_港股通篮子_投资建议委托 HkBasketAdvise(LSINPUT_港股通篮子_投资建议委托 input, int companyId)
         {
             var output = new LSOUTPUT_港股通篮子_投资建议委托();
-            Entrust(input.HklzEntrustorder, true, output.HklzAdviseEntrustdetailOut, output.HklzAdviseRiskdetailOut);
+            Entrust(input.HklzEntrustorder, input.RiskWarningInteractive, true, output.HklzAdviseEntrustdetailOut, output.HklzAdviseRiskdetailOut);
             return output;
         }
 
         /// <summary>Checks each order; a good one becomes an entrust (dealt at once when its price
-        /// reaches the last price) or, for advices, a waiting advice stock. A detail per order.</summary>
-        private void Entrust<TDetail, TRisk>(IEnumerable<hslz_entrustorder> orders, bool advise, List<TDetail> details, List<TRisk> risks)
+        /// reaches the last price) or, for advices, a waiting advice stock. A detail per order.
+        /// With RiskWarningInteractive '1' any rule hit holds the whole basket: the hits and a
+        /// detail per order come back and nothing is placed, for the caller to confirm and resend
+        /// with '0'.</summary>
+        private void Entrust<TDetail, TRisk>(IEnumerable<hslz_entrustorder> orders, char riskWarningInteractive, bool advise, List<TDetail> details, List<TRisk> risks)
             where TDetail : EntrustRow, new() where TRisk : RiskRow, new()
         {
             using (Session())
             {
+                if (riskWarningInteractive == '1')
+                {
+                    int n = 0;
+                    var held = new List<TRisk>();
+                    foreach (hslz_entrustorder o in orders)
+                    {
+                        n++;
+                        held.AddRange(Rules<TRisk>(new Line
+                        {
+                            FundId = o.FundId, AssetId = o.AssetId, CombiId = o.CombiId, MarketNo = o.MarketNo, Code = o.ReportCode,
+                            Direction = o.EntrustDirection, Amount = o.EntrustAmount, Price = o.EntrustPrice, InsId = o.InsId, InsStockId = o.InsStockId
+                        }, n));
+                    }
+                    if (held.Count > 0)
+                    {
+                        risks.AddRange(held);
+                        n = 0;
+                        foreach (hslz_entrustorder o in orders)
+                        {
+                            n++;
+                            RowResult h = Error(730011, "证券{0}触发风控，待确认后委托", o.ReportCode);
+                            details.Add(new TDetail { RiskSerialNo = n, EntrustAmount = o.EntrustAmount, ExternalOrdid = n, ErrorNo = h.ErrorNo, ErrorInfo = h.ErrorInfo });
+                        }
+                        return;
+                    }
+                }
                 int serial = 0;
                 var advises = new Dictionary<string, AdviseRow>();
                 foreach (hslz_entrustorder o in orders)

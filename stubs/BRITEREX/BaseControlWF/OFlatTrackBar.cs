@@ -8,6 +8,13 @@ namespace BRITEREX.BaseControlWF
     {
         public int MinimumSelect { get; set; }
 
+        // The flat bar is drawn over its panel: designers give it a transparent back colour.
+        public override System.Drawing.Color BackColor
+        {
+            get { return base.BackColor; }
+            set { base.BackColor = value.A < 255 ? System.Drawing.SystemColors.Control : value; }
+        }
+
         protected override void OnValueChanged(EventArgs e)
         {
             if (Value < MinimumSelect && MinimumSelect <= Maximum)

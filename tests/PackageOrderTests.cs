@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRITEREX.GlobalContext;
+using BRITEREX.Host;
+using BRITEREX.Menu.Trade.BatchConvert;
+using Xunit;
+using EQ = BRITEREX.Cache.EquityCache;
+
+namespace BatchConvert.Tests
+{
+    /// <summary>The package order dialog (打包下单) on a basket placed through the server stand-in.</summary>
+    public class PackageOrderTests
+    {
+        private static int PlaceBasket(params InsOrderStockInEntity[] stocks)
+        {
+            var req = new InsBatchOrderInEntity
+            {
+                FundId = 1, AssetId = 11, CombiId = 111, OrderMode = BatchConvertOrderMode.Trade, InsType = '4', TargetType = '1',
+                RiskWarning = '0', OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(),
+                InsDisplayType = 59, TradeInterfaceType = 161, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
+                InsStockList = stocks.ToList()
+            };
+            return new BatchConvertService().BasketInsComboOrder(req).InsId;
+        }
+
+        private static InsOrderStockInEntity Stock(string code, int market, int direction, double amount, double price)
+        {
+            return new InsOrderStockInEntity
+            {
+                ReportCode = code, MarketNo = market, EntrustDirection = direction, InvestType = '1', EntrusValue = amount,
+                LimitPrice = price, EntrustPrice = price, EntrustPriceType = '0', AlgoEntrustPriceType = '1'
+            };
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Opens the dialog on the basket's rows still to order, sets the ratio, presses 确定 and
+        /// answers every dialog it raises (confirm, risk, result) with answer.</summary>
+        private static DialogResult Order(int insId, int ratio, DialogResult riskAnswer, List<string> seen, out List<PackageBatchOrderViewEntity> rows)
+        {
+            var eq = GContext.Get<EQ.IClientCacheReader>();
+            rows = PackageBatchOrderViewEntity.ConverToViewData(eq.EquityInsStock.Get1(insId))
+                .FindAll(p => p.StrategyStatus == ClientStrategyStatus.未下达);
+            DialogResult result = DialogResult.None;
+            bool pressed = false;
+            using (var dialog = new PackageBatchOrderDialog(rows, BatchConvertOrderMode.Trade, StratageType.BatchConvert))
+            {
+                seen.AddRange(DialogCloser.Run(() => result = dialog.ShowDialog(), form =>
+                {
+                    if (form == dialog)
+                    {
+                        if (!pressed)
+                        {
+                            pressed = true;
+                            Field<TrackBar>(dialog, "tBarEntrustRatio").Value = ratio;
+                            // Clicked after this tick returns: a dialog opened inside a timer tick stops the ticks.
+                            dialog.BeginInvoke(new System.Action(() => Field<Button>(dialog, "btnOK").PerformClick()));
+                        }
+                        else if (Field<Button>(dialog, "btnOK").Enabled)
+                        {
+                            dialog.Close();
+                        }
+                        return;
+                    }
+                    form.DialogResult = form.Text.Contains("风控") ? riskAnswer : DialogResult.OK;
+                }));
+            }
+            return result;
+        }
+
+        [Fact]
+        public void RowsStillToOrder_PriceRuleAndRatio_OkPlacesEntrustsInTheCaches()
+        {
+            HostContext.Start();
+            int insId = PlaceBasket(Stock("600000", 1, 1, 1000, 0), Stock("000001", 2, 1, 2000, 0));
+            var seen = new List<string>();
+            List<PackageBatchOrderViewEntity> rows;
+
+            DialogResult result = Order(insId, 5, DialogResult.OK, seen, out rows);
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(2, rows.Count);
+            Assert.All(rows, r => Assert.True(r.EntrustPrice > 0));
+            Assert.Equal(new[] { 500d, 1000d }, rows.Select(r => r.EntrustAmount));
+            Assert.Equal(5, PackageParamIntance.Intance.barEntrustRatioValue);
+            var entrusts = GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().FindAll(e => e.InsId == insId);
+            Assert.Equal(new[] { 500d, 1000d }, entrusts.OrderBy(e => e.InsStockId).Select(e => e.EntrustAmount));
+        }
+
+        [Fact]
+        public void RiskHitDeclined_NothingPlacedAndTheDialogStaysOpen()
+        {
+            HostContext.Start();
+            // A buy of more than 20% of the unit's net value is a warning rule hit on the server.
+            int insId = PlaceBasket(Stock("600519", 1, 1, 1000, 0));
+            var seen = new List<string>();
+            List<PackageBatchOrderViewEntity> rows;
+
+            DialogResult result = Order(insId, 10, DialogResult.Cancel, seen, out rows);
+
+            Assert.Contains(seen, s => s.Contains("风控"));
+            Assert.NotEqual(DialogResult.OK, result);
+            Assert.Empty(GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().FindAll(e => e.InsId == insId));
+        }
+    }
+}

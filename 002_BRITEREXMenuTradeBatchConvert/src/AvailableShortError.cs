@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace BRITEREX.Menu.Trade.BatchConvert
 {
     /// <summary>
@@ -14,31 +12,21 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public int InterCode { get; set; }
         public int ErrorNo { get; set; }
         public string ErrorInfo { get; set; }
+        public string ErrorPathInfo { get; set; }
+        /// <summary>
+        /// The stock the error belongs to, as it was sent.
+        /// </summary>
         public int MarketNo { get; set; }
         public string ReportCode { get; set; }
         public double EntrustPrice { get; set; }
         public double MktEntrustAmount { get; set; }
-
-        private List<AvailableShortErrorInfo> localErrorInfoList;
-
         /// <summary>
-        /// 该证券的各条错误 (最多10条); unset, it is the row's own ErrorNo / ErrorInfo.
+        /// The errors of this stock; the server reports one per stock.
         /// </summary>
-        public List<AvailableShortErrorInfo> ErrorInfoList
+        public System.Collections.Generic.List<AvailableShortError> ErrorInfoList
         {
-            get
-            {
-                return localErrorInfoList ?? new List<AvailableShortErrorInfo> { new AvailableShortErrorInfo { ErrorNo = ErrorNo, ErrorInfo = ErrorInfo } };
-            }
-            set { localErrorInfoList = value; }
+            get { return new System.Collections.Generic.List<AvailableShortError> { this }; }
         }
-    }
-
-    public class AvailableShortErrorInfo
-    {
-        public int ErrorNo { get; set; }
-        public string ErrorInfo { get; set; }
-        public string ErrorPathInfo { get; set; }
     }
 
 }

@@ -110,7 +110,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             add { _btnOrderEnableChangedEvent += value; }
             remove { _btnOrderEnableChangedEvent -= value; }
         }
-        Action<bool> _btnOrderEnableChangedEvent;
+        private Action<bool> _btnOrderEnableChangedEvent;
 
         [Category("杂项")]
         [Description("界面需要跳转事件")]
@@ -120,7 +120,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             add { localTabPageNeedChange += value; }
             remove { localTabPageNeedChange -= value; }
         }
-        private System.Action localTabPageNeedChange;
+        private Action localTabPageNeedChange;
 
         public bool IsAssetChanged { get; set; }
 

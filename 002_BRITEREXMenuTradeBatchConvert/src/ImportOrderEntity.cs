@@ -63,23 +63,35 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         [ColumnWidth(90)]
         [ColumnColor(OSkinManager.ColorSetEnum.紫色)]
         public string EntrustBalance { get; set; }
-        /// <summary>
-        /// 价格.
+        /// <summary>  
+        /// 价格. 
         /// </summary>
         [DisplayName("价格")]
-        [Browsable(false)]
+        [Browsable(true)]
+        [ColumnWidth(75)]
         public string Price { get; set; }
-        /// <summary>
-        /// 目标数量 (the 委托数量 column of a target template).
+        /// <summary>  
+        /// 备注. 
         /// </summary>
-        [DisplayName("目标数量")]
-        [Browsable(false)]
-        public string HopeQty { get { return EntrustAmount; } }
-        /// <summary>
-        /// 目标金额 (the 委托金额 column of a target template).
+        [DisplayName("备注")]
+        [Browsable(true)]
+        [ColumnWidth(120)]
+        public string Remark { get; set; }
+        /// <summary>  
+        /// 数量 of a row that passed the import checks; empty while the row has an error. 
         /// </summary>
-        [DisplayName("目标金额")]
         [Browsable(false)]
-        public string HopeTotal { get { return EntrustBalance; } }
+        public string HopeQty
+        {
+            get { return string.IsNullOrEmpty(ErrorInfo) ? EntrustAmount : null; }
+        }
+        /// <summary>  
+        /// 金额 of a row that passed the import checks; empty while the row has an error. 
+        /// </summary>
+        [Browsable(false)]
+        public string HopeTotal
+        {
+            get { return string.IsNullOrEmpty(ErrorInfo) ? EntrustBalance : null; }
+        }
     }
 }

@@ -26,14 +26,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     /// <summary>
     /// 批量下单 模板下单界面
     /// </summary>
-    // Only InitializeComponent of this copy is built; the rest is the presenter-driven copy whose presenter is missing (see README).
-#if BATCHCONVERT_ORDER_PRESENTER
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
-#endif
     public partial class BatchConvertOrderPanel : OUserControl, IBatchConvertOrderView
     {
-#if BATCHCONVERT_ORDER_PRESENTER
         #region Field
         /// <summary>
         /// 已经加载的市场集合
@@ -938,9 +934,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         }
         #endregion
 
-#endif
         #region 组件设计器生成的代码
-#if BATCHCONVERT_ORDER_PRESENTER
 
         private System.ComponentModel.IContainer components = null;
 
@@ -1005,7 +999,6 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private OFlatButton btnAddTemplate;
         private OScrollbar scrollbarComponent;
 
-#endif
         /// <summary>
         /// 设计器支持所需的方法
         /// </summary>
@@ -1357,7 +1350,6 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.rblstOrderArbitrage.ForeColor = Color.FromArgb(221, 221, 221);
             this.rblstOrderArbitrage.FormattingEnabled = true;
             this.rblstOrderArbitrage.ItemHeight = 25;
-            this.rblstOrderArbitrage.Items.AddRange(new object[] { "不套利", "卖出盘成交", "卖出买入盘成交" });
             this.rblstOrderArbitrage.Location = new Point(78, 57);
             this.rblstOrderArbitrage.Name = "rblstOrderArbitrage";
             this.rblstOrderArbitrage.Size = new Size(271, 25);
@@ -1501,7 +1493,6 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.rbtlstEntrustTime.ForeColor = Color.FromArgb(221, 221, 221);
             this.rbtlstEntrustTime.FormattingEnabled = true;
             this.rbtlstEntrustTime.ItemHeight = 25;
-            this.rbtlstEntrustTime.Items.AddRange(new object[] { "T+0", "T+2" });
             this.rbtlstEntrustTime.Location = new Point(78, 103);
             this.rbtlstEntrustTime.Name = "rbtlstEntrustTime";
             this.rbtlstEntrustTime.Size = new Size(259, 25);

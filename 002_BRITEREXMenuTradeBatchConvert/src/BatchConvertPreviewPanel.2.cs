@@ -368,14 +368,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             entity.StockName = stock.StockName;
             entity.StockType = stock.StockType;
             ISpotPositionCache position = GContext.Get<BRITEREX.Cache.EquityCache.IClientCacheReader>().
-                SpotPosition.Find(delegate(ISpotPositionCache positionCache)
+                SpotPosition.Find(delegate(ISpotPositionCache pos)
                 {
 
-                    return positionCache.AssetId == _orderInEntity.AssetId
-                                            && positionCache.FundId == _orderInEntity.FundId
-                                            && positionCache.CombiId == _orderInEntity.CombiId
-                                            && positionCache.ReportCode == entity.ReportCode
-                                            && positionCache.MarketNo == entity.MarketNo;
+                    return pos.AssetId == _orderInEntity.AssetId
+                                            && pos.FundId == _orderInEntity.FundId
+                                            && pos.CombiId == _orderInEntity.CombiId
+                                            && pos.ReportCode == entity.ReportCode
+                                            && pos.MarketNo == entity.MarketNo;
                 });
 
             entity.CurrentPositionAmount = position.CurrentAmount;

@@ -120,5 +120,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// 获取、设置 是否允许委托
         /// </summary>
         public bool AllowOrder { get; set; }
+
+        /// <summary>
+        /// 获取、设置 委托价格币种
+        /// </summary>
+        public string CurrencyNo { get; set; }
     }
 }

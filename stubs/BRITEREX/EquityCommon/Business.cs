@@ -8,7 +8,7 @@ using Stubs.Server;
 
 namespace BRITEREX.EquityCommon
 {
-    public class BusinessEntity
+    public class BusinessEntity : BusinessBaseEntity
     {
         public int MarketNo { get; set; }
         public int TradePlatform { get; set; }

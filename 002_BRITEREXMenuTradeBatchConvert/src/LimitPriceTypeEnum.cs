@@ -1,0 +1,18 @@
+namespace BRITEREX.Menu.Trade.BatchConvert
+{
+    /// <summary>
+    /// 限价类型 (dictionary 400021) that need no limit ratio
+    /// </summary>
+    public enum LimitPriceTypeEnum
+    {
+        /// <summary>
+        /// 无 (400021 "0")
+        /// </summary>
+        无 = 0,
+
+        /// <summary>
+        /// 按实时价格 (400021 "3")
+        /// </summary>
+        按实时价格 = 3
+    }
+}

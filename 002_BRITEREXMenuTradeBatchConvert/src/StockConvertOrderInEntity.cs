@@ -65,7 +65,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>
         /// 获取、设置 下单比例
         /// </summary>
-        public int EntrustRatio { get; set; }
+        public double EntrustRatio { get; set; }
 
         /// <summary>
         /// 获取、设置 卖出数量

@@ -166,7 +166,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.cmbBuyStock.StockTypeLimit = "'E','F','B','C','j'";
             this.cmbBuyStock.MarketLimit = "'1','2'";
 
-            this.cmbPriceType.KeyName = "Price_Type";
+            this.cmbPriceType.KeyName = "Key";
             this.cmbPriceType.VisibleColumnNames = "key_name,value";
             this.cmbPriceType.DataSource = _pres.GetPriceTypeModel();
 
@@ -318,13 +318,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             if (!_isContainsHKT)
             {
-                this.cmbPriceType.Value = "0";
+                this.cmbPriceType.Value = "2";
                 this.cmbPriceType.Includes = string.Empty;
             }
             else
             {
-                this.cmbPriceType.Value = "0";
-                this.cmbPriceType.Includes = "'0','1'";
+                this.cmbPriceType.Value = "2";
+                this.cmbPriceType.Includes = "'2'";
             }
         }
 
@@ -832,7 +832,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
         private void nudEntrustRatio_ValueChanged(object sender, EventArgs e)
         {
-            _orderInEntity.EntrustRatio = Convert.ToInt32(nudEntrustRatio.Value);
+            _orderInEntity.EntrustRatio = Convert.ToDouble(nudEntrustRatio.Value / 100);
             if (_entrustAmountChangedEvent != null)
             {
 
@@ -899,7 +899,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             if (this.Size.Height > 800)
             {
-                if (this.cmbPriceType.Value == "3")
+                if (this.cmbPriceType.Value == "1")
                 {
                     this.oPanel2.AutoScroll = true;
                 }
@@ -921,7 +921,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// </summary>
         private void cmbPriceType_ValueChanged(object sender, EventArgs e)
         {
-            if (this.cmbPriceType.Value == "3")
+            if (this.cmbPriceType.Value == "1")
             {
                 this.pnlMarketPriceType.Visible = true;
                 this.pnlPrice.Location = new Point(this.pnlPrice.Location.X, 222);
@@ -929,7 +929,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 this.chkPriceOffset.Checked = false;
                 this.chkPriceOffset.Enabled = false;
             }
-            else if (this.cmbPriceType.Value == "1")
+            else if (this.cmbPriceType.Value == "2")
             {//指定价
                 this.nudPriceOffset.Value = 0;
                 this.pnlMarketPriceType.Visible = false;
@@ -945,8 +945,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 this.chkPriceOffset.Enabled = true;
             }
 
-            this._orderInEntity.EntrustPriceType = Convert.ToChar(this.cmbPriceType.Value);
-            if (this.cmbPriceType.Value == "3")
+            this._orderInEntity.EntrustPriceType = this.cmbPriceType.Value == "1" ? 'S' : this.cmbPriceType.Value == "2" ? '0' : Convert.ToChar(this.cmbPriceType.Value);
+            if (this.cmbPriceType.Value == "1")
             {
                 this._orderInEntity.SHPriceType = Convert.ToChar(this.cmbSH.Value);
                 this._orderInEntity.SZPriceType = Convert.ToChar(this.cmbSZ.Value);
@@ -998,7 +998,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private void nudSellPrice_ValueChanged(object sender, EventArgs e)
         {
             // Converting to int drops any fraction of the typed price.
-            this._orderInEntity.SellPrice = Convert.ToInt32(this.nudSellPrice.Value);
+            this._orderInEntity.SellPrice = Convert.ToDouble(this.nudSellPrice.Value);
             if (_priceChangedEvent != null)
             {
                 _priceChangedEvent(_orderInEntity);
@@ -1007,7 +1007,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
         private void nudBuyPrice_ValueChanged(object sender, EventArgs e)
         {
-            this._orderInEntity.BuyPrice = Convert.ToInt32(this.nudBuyPrice.Value);
+            this._orderInEntity.BuyPrice = Convert.ToDouble(this.nudBuyPrice.Value);
             if (_priceChangedEvent != null)
             {
                 _priceChangedEvent(_orderInEntity);

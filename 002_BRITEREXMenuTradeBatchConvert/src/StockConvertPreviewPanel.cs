@@ -500,11 +500,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         }
                         else
                         {
-                            if (entity.EntrustDirect == 1)
+                            if (entity.MarketNo == 1)
                             {
                                 exchangeId = _orderInEntity.SHPriceType.ToString();
                             }
-                            else if (entity.EntrustDirect == 2)
+                            else if (entity.MarketNo == 2)
                             {
                                 exchangeId = _orderInEntity.SZPriceType.ToString();
                             }
@@ -585,7 +585,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // TriggerType "1" sizes by quantity: the buy quantity equals the sell quantity,
             // re-rounded to the buy stock's lot size. TriggerType "2" sizes by amount: both legs
             // get the same cash amount, each converted at its own price and exchange rate.
-            if (_orderInEntity.TriggerType == "1")
+            if (_orderInEntity.TriggerType == "0")
             {
                 switch (_orderInEntity.TargetMode)
                 {
@@ -658,7 +658,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     }
                 }
             }
-            else if (_orderInEntity.TriggerType == "2")
+            else if (_orderInEntity.TriggerType == "1")
             {
                 switch (_orderInEntity.TargetMode)
                 {
@@ -880,6 +880,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         entity.H5Cache, GetPriceInterval(entity.MarketNo, entity.StockType), _orderInEntity.LimitPrice, entity.MarketNo, entity.ReportCode);
 
                     double tmpPrice = 0;
+                    entity.IsKcb = CommFunc.isKcbStock(entity.ReportCode, entity.MarketNo);
                     switch (_orderInEntity.EntrustPriceType.ToString())
                     {
                         case "0":
@@ -947,11 +948,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             }
                             else
                             {
-                                if (entity.EntrustDirect == 1)
+                                if (entity.MarketNo == 1)
                                 {
                                     exchangeId = _orderInEntity.SHPriceType.ToString();
                                 }
-                                else if (entity.EntrustDirect == 2)
+                                else if (entity.MarketNo == 2)
                                 {
                                     exchangeId = _orderInEntity.SZPriceType.ToString();
                                 }
@@ -982,7 +983,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                     // The tick uses CurrencyTypeID, which is only assigned further down. The value
                     // it holds at this point is whatever the entity had before.
-                    entity.MinPriceSpread = GetPriceInterval(entity.MarketNo, entity.StockType, -1, -1, entity.CurrencyTypeID);
+                    entity.MinPriceSpread = GetPriceInterval(entity.MarketNo, entity.StockType, -1, -1, entity.MarketNo == 35 || entity.MarketNo == 36 ? CurrencyConst.HKD : CurrencyConst.RMB);
                     // Reference price = base price + PriceIntervals ticks. For example, a base of
                     // 10.00 with 2 intervals and a 0.01 tick gives 10.02. A negative number of
                     // intervals moves the price below the base.
@@ -990,7 +991,6 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                     // IsKcb is set after the price switch above. On the first build, the "S"
                     // branch's IsKcb test sees the entity's earlier value.
-                    entity.IsKcb = CommFunc.isKcbStock(entity.ReportCode, entity.MarketNo);
                     if (_orderInEntity.EntrustPriceType.ToString() == "S" && entity.IsKcb)
                     {
                         entity.ProtectEntrustPrice = CommFunc.GetKcbProtectPrice(entity.ReportCode, entity.MarketNo, entity.H5Cache, entity.EntrustDirect);
@@ -1770,7 +1770,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 // reverse of the ST and shortage filters, where ticking unselects.
                 if (assetTemp.TradeStatus == "临")
                 {
-                    assetTemp.Selected = ckbExcludeStopLimit.Checked;
+                    assetTemp.Selected = !ckbExcludeStopLimit.Checked;
                 }
             }
             RefreshDataSource();
@@ -1785,7 +1785,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 {
                     if (NumberHelper.DoubleEqualZero(assetTemp.H5Cache.LastPrice - assetTemp.H5Cache.UplimitedPrice))
                     {
-                        assetTemp.Selected = ckbExcludeUpLimit.Checked;
+                        assetTemp.Selected = !ckbExcludeUpLimit.Checked;
                     }
                 }                
             }
@@ -1800,7 +1800,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 {
                     if (NumberHelper.DoubleEqualZero(assetTemp.H5Cache.LastPrice - assetTemp.H5Cache.DownlimitedPrice))
                     {
-                        assetTemp.Selected = ckbExcludeDownLimit.Checked;
+                        assetTemp.Selected = !ckbExcludeDownLimit.Checked;
                     }
                 }
             }
@@ -1865,7 +1865,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private void grdcStock_MouseMove(object sender, MouseEventArgs e)
         {
             GridHitInfo info = grdvStock.CalcHitInfo(new Point(e.X, e.Y));
-            if (info == null || info.Column == null || info.Column.FieldName != "EntrustSign")
+            if (info == null || info.Column == null || info.Column.FieldName != "OrderStatus")
             {
                 return;
             }
@@ -1901,7 +1901,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
         private void grdvStock_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
         {
-            if (e.Column.FieldName == "EntrustSign")
+            if (e.Column.FieldName == "OrderStatus")
             {
                 if (e.Value == null)
                 {
@@ -1917,7 +1917,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                 if (e.Value.ToString() == "2")
                 {
-                    e.DisplayText = "通过";
+                    e.DisplayText = "不通过";
                     return;
                 }
                 e.DisplayText = string.Empty;
@@ -2161,7 +2161,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // Ticking one row ticks or unticks every row of the same combination, so a sell and
             // buy pair always move together. The choice is kept in FundAssetCombiSelectedStatus so
             // it survives a rebuild in CalculateAfterStockChanged.
-            if (e.Column.FieldName == "IsSelected")
+            if (e.Column.FieldName == "Selected")
             {
                 bool isSelectd = Convert.ToBoolean(e.Value);
                 int combiId =Convert.ToInt32(grdvStock.GetRowCellValue(e.RowHandle,"CombiId"));
@@ -2184,7 +2184,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             {
                 return;
             }
-            if (e.Column.FieldName == "EntrustSign")
+            if (e.Column.FieldName == "OrderStatus")
             {
                 if (entity.OrderStatus == null)
                 {
@@ -2197,8 +2197,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         e.DisplayText = "警告";
                         break;
                     case "2":
-                        e.ImageEnum = OSkinManager.ImageSetEnum.交易_计算结果_通过;
-                        e.DisplayText = "通过";
+                        e.ImageEnum = OSkinManager.ImageSetEnum.交易_计算结果_不通过;
+                        e.DisplayText = "不通过";
                         break;
                     default:
                         e.ImageEnum = OSkinManager.ImageSetEnum.交易_计算结果_无;

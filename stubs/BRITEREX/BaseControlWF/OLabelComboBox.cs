@@ -1,7 +1,7 @@
 // Stand-in for the host framework's captioned combo box: a caption label and a drop-down ComboBox
 // listing the rows of DataSource (or Items). KeyName names the row property that is the Value;
 // VisibleColumnNames (comma or '|' separated property names) make up the shown text; Includes /
-// Excludes (comma separated keys) filter the rows. ValueChanged is raised when Value changes.
+// Excludes (comma separated keys, quoted or not) filter the rows. ValueChanged is raised when Value changes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -288,7 +288,7 @@ namespace BRITEREX.BaseControlWF
 
         private static HashSet<string> SplitKeys(string keys)
         {
-            return new HashSet<string>((keys ?? string.Empty)
+            return new HashSet<string>((keys ?? string.Empty).Replace("'", string.Empty)
                 .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()));
         }
     }

@@ -9,6 +9,12 @@ namespace BRITEREX.BizControlWF
 {
     public class ComboDictionary : CacheComboBox
     {
+        /// <summary>No empty first item unless asked for: callers pick item 0 and read it as a dictionary code.</summary>
+        public ComboDictionary()
+        {
+            AllowEmpty = false;
+        }
+
         public int DictionaryNo { get; set; }
 
         protected override string EmptyText

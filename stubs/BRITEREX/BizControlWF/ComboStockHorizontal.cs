@@ -125,7 +125,8 @@ namespace BRITEREX.BizControlWF
         private List<IStockCache> Stocks()
         {
             HashSet<string> markets = Keys(MarketLimit);
-            HashSet<string> types = Keys(StockTypeLimit);
+            // Letter keys (security classes such as 'E','F') are not carried by the seed's securities: only number keys filter.
+            HashSet<string> types = new HashSet<string>(Keys(StockTypeLimit).Where(k => k.All(char.IsDigit)));
             return GContext.Get<IClientCacheReader>().Stock.GetAll()
                 .Where(s => (markets.Count == 0 || markets.Contains(s.MarketNo.ToString()))
                     && (types.Count == 0 || types.Contains(s.StockType.ToString())))

@@ -154,10 +154,17 @@ namespace BRITEREX.BaseControlWF
             }
         }
 
+        /// <summary>The chosen position; a position past the last choice (a filtered list) leaves the choice as it is.</summary>
         public int SelectedIndex
         {
             get { return _comboBox.SelectedIndex; }
-            set { _comboBox.SelectedIndex = value < _comboBox.Items.Count ? value : -1; }
+            set
+            {
+                if (value < _comboBox.Items.Count)
+                {
+                    _comboBox.SelectedIndex = value;
+                }
+            }
         }
 
         public int ItemIndex

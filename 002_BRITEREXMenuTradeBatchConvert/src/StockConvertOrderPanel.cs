@@ -184,7 +184,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.SetValue(null);
 
 
-            this.cmbStratageTemplate.KeyName = "StratageName";
+            this.cmbStratageTemplate.KeyName = "StratageId";
             this.cmbStratageTemplate.VisibleColumnNames = "StratageName,Value";
             this.cmbStratageTemplate.DataSource = StratageTemplateRecord.Instance.StockConvertTemplates;
         }

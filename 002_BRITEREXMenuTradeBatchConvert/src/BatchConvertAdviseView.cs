@@ -115,7 +115,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
             else if (tcBatchConvert.SelectedTabPage == tpMonitor)  //调仓监控界面
             {
-                _batchConvertMonitorPanel.RefreshData();
+                _batchConvertMonitorPanel?.RefreshData();
             }
         }
         #endregion

@@ -120,7 +120,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
             else if (tcBatchConvert.SelectedTabPage == tpMonitor)  //调仓监控界面
             {
-                _batchConvertMonitorPanel.RefreshData();
+                _batchConvertMonitorPanel?.RefreshData();
             }
         }
         #endregion

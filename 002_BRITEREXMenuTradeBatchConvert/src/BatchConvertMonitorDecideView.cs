@@ -21,6 +21,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
 		private const string cnsPackageCanceling = "篮子撤销中，请稍等";
 
+		private const string cnsFont = "Microsoft YaHei UI";
+
 		private IContainer components;
 
 		private OSplitContainer oSplitContainer1;

@@ -119,7 +119,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             if (tcBatchConvert.SelectedTabPage == tpMonitor)
             {
-                _batchConvertMonitorPanel.RefreshData();
+                _batchConvertMonitorPanel?.RefreshData();
                 return;
             }
         }

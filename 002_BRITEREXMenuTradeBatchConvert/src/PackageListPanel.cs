@@ -809,7 +809,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             {
                 return;
             }
-            if (e.Column.FieldName != "SchemeStatusStr")
+            if (e.Column.FieldName != "PackageStautsStr")
             {
                 return;
             }
@@ -896,7 +896,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <param name="e"></param>
         private void gvPackage_RowCellClick(object sender, RowCellClickEventArgs e)
         {
-            if (e.Column.FieldName == "ExecParam")
+            if (e.Column.FieldName == "StratageTypeName")
             {
                 PackageListInsModel package = gvPackage.GetRow(e.RowHandle) as PackageListInsModel;
                 // A missing row and a package with no strategy give the same tip.

@@ -921,7 +921,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     // base price of 0.
                     switch (entity.EntrustPriceType.ToString())
                     {
-                        case "指定价":
+                        case PriceType.CNS_0_指定价:
                             temEntity.EntrustPriceType = '0';
                             // With a fixed price, directions other than 1 or 2 keep a base price
                             // of 0.
@@ -934,51 +934,51 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                                 localEntrustPrice = entity.SellPrice;
                             }
                             break;
-                        case "自动": //as 跟随成交价
+                        case PriceType.CNS_1_最新价: //as 跟随成交价
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 0);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "本方一档":
+                        case PriceType.CNS_7_本方一档:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 1);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "本方二档":
+                        case PriceType.CNS_8_本方二档:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 2);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "本方三档":
+                        case PriceType.CNS_9_本方三档:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 3);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "本方四档":
+                        case PriceType.CNS_a_本方四档:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 4);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "本方五档":
+                        case PriceType.CNS_b_本方五档:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 5);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "对方一档":
+                        case PriceType.CNS_2_对手盘一档:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 1);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "对方二档":
+                        case PriceType.CNS_3_对手盘二档:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 2);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "对方三档":
+                        case PriceType.CNS_4_对手盘三档:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 3);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "对方四档":
+                        case PriceType.CNS_5_对手盘四档:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 4);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "对方五档":
+                        case PriceType.CNS_6_对手盘五档:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 5);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case "市价":
+                        case PriceType.CNS_c_市价:
                             {
                                 String priceType = string.Empty;
                                 // A STAR Market stock uses the STAR price type for either
@@ -1035,8 +1035,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     IStockCache stockCache = GContext.Get<BRITEREX.Cache.IClientCacheReader>().Stock.GetPK(temp.ReportCode, temp.MarketNo);
                     // The price is shifted by `PriceIntervals` ticks of the smallest price step.
                     // For example, with a base of 10.00, 2 ticks and a step of 0.01, the price is
-                    // 10.02. Markets 35 and 36 look up the step in CNY and all others in HKD.
-                    temEntity.EntrustPrice = localEntrustPrice + entity.PriceIntervals * GetPriceInterval(temp.MarketNo, stockCache.StockType, currencyNo: temp.MarketNo == 35 || temp.MarketNo == 36 ? "CNY" : "HKD");
+                    // 10.02. Markets 35 and 36 look up the step in HKD and all others in CNY.
+                    temEntity.EntrustPrice = localEntrustPrice + entity.PriceIntervals * GetPriceInterval(temp.MarketNo, stockCache.StockType, currencyNo: temp.MarketNo == 35 || temp.MarketNo == 36 ? "HKD" : "CNY");
                     temEntity.EntrustAmount = temp.EntrustAmount;
                     temEntity.SchemeCode = temp.SchemeCode;
                     temEntity.SchemeInsCode = temp.SchemeInsSerialNo.ToString();
@@ -1098,7 +1098,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                             // The protect price is cut to a multiple of the same tick size used
                             // for the entrust price.
-                            temEntity.LimitPrice = NumberHelper.MinPriceCut(localPrice, GetPriceInterval(temp.MarketNo, stockCache.StockType, currencyNo: temp.MarketNo == 35 || temp.MarketNo == 36 ? "CNY" : "HKD"));
+                            temEntity.LimitPrice = NumberHelper.MinPriceCut(localPrice, GetPriceInterval(temp.MarketNo, stockCache.StockType, currencyNo: temp.MarketNo == 35 || temp.MarketNo == 36 ? "HKD" : "CNY"));
                             break;
 
                         case "3":

@@ -564,6 +564,13 @@ namespace DevExpress.XtraGrid.Views.Base
             DataGridView grid = (DataGridView)sender;
             if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
             {
+                // A tick is a change of the editor's value: CellValueChanging comes before the value is posted.
+                CellValueChangedEventHandler handler = CellValueChanging;
+                GridColumn column = ColumnOf(grid.CurrentCell.ColumnIndex);
+                if (handler != null && column != null)
+                {
+                    handler(this, new CellValueChangedEventArgs(grid.CurrentCell.RowIndex, column, grid.CurrentCell.EditedFormattedValue));
+                }
                 grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
         }

@@ -347,7 +347,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // sent and the order list is not.
             if (adviceCancelByAdvice.Count != 0)
                 localPres.AdviseCancelByIns(adviceCancelByAdvice, false, DataSource);
-            else if (adviceCancelByOrder.Count != 0)
+            if (adviceCancelByOrder.Count != 0)
                 localPres.AdviseCancelByEntrust(adviceCancelByOrder, DataSource, BatchConvertOrderMode.Advise);
         }
         private void btnCancel_Click(object sender, System.EventArgs e)
@@ -444,7 +444,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             IPackageAdviseModel model = treeAdvise.GetDataRecordByNode(e.Node) as IPackageAdviseModel;
             //获取不到记录 结束编辑
             if (model == null) return;
-            if (e.Column.FieldName == "AdviseStatusName")
+            if (e.Column.FieldName == "AdviseStatusStr")
             {
                 // Status colouring applies only to top-level rows. Any status not listed keeps the
                 // default colour.

@@ -443,7 +443,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 // this click.
                 localPres.AdviseCancelByIns(inses, false, DataSource);
             }
-            else if (entrusts.Count != 0)
+            if (entrusts.Count != 0)
             {
                 localPres.AdviseCancelByEntrust(entrusts, DataSource, BatchConvertOrderMode.Decide);
             }
@@ -609,7 +609,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     case OBrokerMsgFieldConst.PackageName:
                         // AdviseType is compared with a relate-type constant here. JHSB rows get
                         // the relation label in the text swapped for the strategy label.
-                        if (model.AdviseType == (char)PackageRelateAdviseType.JHSB)
+                        if (model.AdviseCache.AdviseRelateType == (char)PackageRelateAdviseType.JHSB)
                         {
                             string record = model.AdviseTypeStr;
                             e.CellText = record.Replace(Resources.LabelRelation, Resources.StftForStrategy);
@@ -628,7 +628,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             ((CustomDrawEventArgs)e).Appearance.Font = localSystemFont;
                             break;
                         case OBrokerMsgFieldConst.PackageName:
-                            if (model.AdviseType == (char)PackageRelateAdviseType.JHSB)
+                            if (model.AdviseCache.AdviseRelateType == (char)PackageRelateAdviseType.JHSB)
                             {
                                 string record = model.AdviseTypeStr;
                                 e.CellText = record.Replace(Resources.LabelRelation, Resources.StftForStrategy);
@@ -678,7 +678,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             int[] currentInsIdArray = (null == insIdArray || insIdArray.Length <= 0) ? new[] { -1 } : insIdArray;
 
             //判断产品Id数组是否有变化
-            if (currentInsIdArray.IntArrayEqual(localInsIdArray))
+            if (HelperClass.IntArrayEqual(currentInsIdArray, localInsIdArray))
             {
                 return;
             }

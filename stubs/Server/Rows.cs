@@ -288,7 +288,7 @@ namespace Stubs.Server
         public int AdviseDate { get; set; }
         public int AdviseTime { get; set; }
         public int InsId { get; set; }
-        public char AdviseRelateType { get; set; }
+        public int AdviseRelateType { get; set; }
         public int TradeInterfaceType { get; set; }
     }
 

@@ -357,6 +357,7 @@ namespace Stubs.Server
         {
             using (Session())
             {
+                var advises = new Dictionary<string, AdviseRow>();
                 for (int i = 0; i < input.QytcclSchemeNew.Count; i++)
                 {
                     qytccl_scheme_new r = input.QytcclSchemeNew[i];
@@ -386,6 +387,14 @@ namespace Stubs.Server
                         st.SchemeCode = "FA" + st.StrategySerialNo;
                         Apply(st, r);
                         Insert(st);
+                        if (advise)
+                        {
+                            NewAdvise(advises, new Line
+                            {
+                                FundId = r.FundId, AssetId = r.AssetId, CombiId = s.CombiId, MarketNo = s.MarketNo, Code = s.ReportCode,
+                                Direction = s.EntrustDirection, Amount = r.EntrustAmount, Price = r.EntrustPrice, InsId = s.InsId
+                            }, r.TradeInterfaceType, 4);
+                        }
                         d.StrategySerialNo = st.StrategySerialNo;
                         d.UsableVol = s.InsAmount - s.TotalDealAmount;
                     }
@@ -592,7 +601,9 @@ namespace Stubs.Server
                     }
                     if (e.ErrorNo == 0 && advise)
                     {
-                        d.EntrustSerialNo = NewAdvise(advises, line).AdviseId;
+                        AdviseRow a = NewAdvise(advises, line, InterfaceType(o.ThirdRemark), 0);
+                        d.EntrustSerialNo = a.AdviseId;
+                        Approve(a, hits);
                     }
                     else if (e.ErrorNo == 0)
                     {
@@ -720,8 +731,11 @@ namespace Stubs.Server
             }
         }
 
-        /// <summary>One waiting advice per portfolio and instruction of a call, one advice stock per order.</summary>
-        private AdviseRow NewAdvise(Dictionary<string, AdviseRow> advises, Line l)
+        /// <summary>One waiting advice per portfolio and instruction of a call, one advice stock per order.
+        /// interfaceType: the trade interface type the order stamps (163 / 164 advice, 165 / 166
+        /// decision); relateType: 4 for a strategy advice, 0 to take it from the interface type
+        /// (1 for 163 / 165, the 组合调仓 order; 2 for 164 / 166, the 互换单).</summary>
+        private AdviseRow NewAdvise(Dictionary<string, AdviseRow> advises, Line l, int interfaceType, int relateType)
         {
             string key = l.CombiId + "_" + l.InsId;
             AdviseRow a;
@@ -730,7 +744,8 @@ namespace Stubs.Server
                 a = new AdviseRow
                 {
                     AdviseId = NewId(), AdviseStatus = '1', AdviseType = 1, FundId = l.FundId, AssetId = l.AssetId, CombiId = l.CombiId,
-                    AdviseDate = BusinessDate, AdviseTime = int.Parse(DateTime.Now.ToString("HHmmss")), InsId = l.InsId, AdviseRelateType = '1'
+                    AdviseDate = BusinessDate, AdviseTime = int.Parse(DateTime.Now.ToString("HHmmss")), InsId = l.InsId,
+                    AdviseRelateType = relateType != 0 ? relateType : (interfaceType % 2 == 1 ? 1 : 2), TradeInterfaceType = interfaceType
                 };
                 advises[key] = a;
                 Insert(a);
@@ -738,9 +753,40 @@ namespace Stubs.Server
             Insert(new AdviseStockRow
             {
                 AdviseId = a.AdviseId, AdviseStockId = NewId(), MarketNo = l.MarketNo, ReportCode = l.Code,
-                EntrustDirection = l.Direction, EntrustAmount = l.Amount, EntrustPrice = l.Price
+                EntrustDirection = l.Direction, EntrustAmount = l.Amount, EntrustPrice = l.Price, EntrustSerialNo = NewId()
             });
             return a;
+        }
+
+        /// <summary>The trade interface type an order's ThirdRemark stamps after its "42" prefix ("42163" gives 163).</summary>
+        private static int InterfaceType(string thirdRemark)
+        {
+            int type;
+            return thirdRemark != null && thirdRemark.StartsWith("42") && int.TryParse(thirdRemark.Substring(2), out type) ? type : 0;
+        }
+
+        /// <summary>The approval of a waiting advice: an order with a warning rule hit gets the
+        /// advice refused (status '3'), the rules as the first approver's reason.</summary>
+        private void Approve<TRisk>(AdviseRow a, List<TRisk> hits) where TRisk : RiskRow
+        {
+            List<TRisk> warned = hits.Where(h => h.WarnOperation == 1).ToList();
+            if (warned.Count == 0)
+            {
+                return;
+            }
+            AdviseApproveRow approve = RowsOf<AdviseApproveRow>().FirstOrDefault(x => x.AdviseId == a.AdviseId && x.ApproveOrder == 1);
+            string reason = string.Join("；", warned.Select(h => h.RemarkShort));
+            if (approve == null)
+            {
+                Insert(new AdviseApproveRow { AdviseId = a.AdviseId, ApproveOrder = 1, ApproveRefuseReason = reason });
+            }
+            else
+            {
+                approve.ApproveRefuseReason += "；" + reason;
+                Changed(approve, CacheOperateType.Update);
+            }
+            a.AdviseStatus = '3';
+            Changed(a, CacheOperateType.Update);
         }
         #endregion
 

@@ -69,5 +69,55 @@ namespace BRITEREX.EquityCommon
         {
             get { return "获取业务信息列表失败"; }
         }
+
+        public static string CaptionInsName
+        {
+            get { return "指令名称"; }
+        }
+
+        public static string PackageCancelMsgTitle
+        {
+            get { return "委托撤销结果"; }
+        }
+
+        public static string StftCancel
+        {
+            get { return "交易"; }
+        }
+
+        public static string LabelRequest
+        {
+            get { return "笔"; }
+        }
+
+        public static string AggregateAction
+        {
+            get { return "撤单"; }
+        }
+
+        public static string StftNoConvert
+        {
+            get { return "没有数据可操作！"; }
+        }
+
+        public static string MsgNoSelectOrder
+        {
+            get { return "没有可撤销的委托单！"; }
+        }
+
+        public static string MsgAle_1
+        {
+            get { return "确认要撤销吗？"; }
+        }
+
+        public static string LabelRelation
+        {
+            get { return "关联"; }
+        }
+
+        public static string StftForStrategy
+        {
+            get { return "策略"; }
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace DevExpress.XtraTreeList
     public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
 
     /// <summary>Raised before a node's cell is drawn: change CellText or Appearance, or draw it and set Handled.</summary>
-    public class CustomDrawNodeCellEventArgs : EventArgs
+    public class CustomDrawNodeCellEventArgs : CustomDrawEventArgs
     {
         public CustomDrawNodeCellEventArgs(TreeListNode node, TreeListColumn column, object cellValue, string cellText,
             AppearanceObject appearance, Graphics graphics, Rectangle bounds)
@@ -42,7 +42,7 @@ namespace DevExpress.XtraTreeList
             Column = column;
             CellValue = cellValue;
             CellText = cellText;
-            Appearance = appearance;
+            SetAppearance(appearance);
             Graphics = graphics;
             Bounds = bounds;
         }
@@ -54,8 +54,6 @@ namespace DevExpress.XtraTreeList
         public object CellValue { get; private set; }
 
         public string CellText { get; set; }
-
-        public AppearanceObject Appearance { get; private set; }
 
         public Graphics Graphics { get; private set; }
 

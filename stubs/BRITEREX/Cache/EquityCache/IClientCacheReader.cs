@@ -162,7 +162,7 @@ namespace BRITEREX.Cache.EquityCache
         int AdviseDate { get; }
         int AdviseTime { get; }
         int InsId { get; }
-        char AdviseRelateType { get; }
+        int AdviseRelateType { get; }
         int TradeInterfaceType { get; }
     }
 

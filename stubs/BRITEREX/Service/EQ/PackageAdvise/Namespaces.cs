@@ -1,8 +1,0 @@
-// Stand-in for the host framework namespace BRITEREX.Service.EQ.PackageAdvise: the plug-in imports it without using any of
-// its types, so only the namespace is given.
-namespace BRITEREX.Service.EQ.PackageAdvise
-{
-    internal static class NamespaceMarker
-    {
-    }
-}

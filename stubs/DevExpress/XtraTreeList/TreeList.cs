@@ -250,7 +250,7 @@ namespace DevExpress.XtraTreeList
         {
             PropertyDescriptor key = Property(KeyFieldName);
             PropertyDescriptor parent = Property(ParentFieldName);
-            HashSet<object> keys = new HashSet<object>(rows.Select(r => key == null ? null : key.GetValue(r)).Where(k => k != null));
+            HashSet<object> keys = new HashSet<object>(rows.Select(r => key == null ? null : ValueOf(key, r)).Where(k => k != null));
             Dictionary<object, TreeListNode> byKey = new Dictionary<object, TreeListNode>();
             List<object> pending = new List<object>(rows);
             bool added = true;
@@ -259,9 +259,9 @@ namespace DevExpress.XtraTreeList
                 added = false;
                 foreach (object row in pending.ToList())
                 {
-                    object parentKey = parent == null ? null : parent.GetValue(row);
+                    object parentKey = parent == null ? null : ValueOf(parent, row);
                     TreeListNode parentNode = null;
-                    bool isRoot = parentKey == null || !keys.Contains(parentKey) || Equals(parentKey, key == null ? null : key.GetValue(row));
+                    bool isRoot = parentKey == null || !keys.Contains(parentKey) || Equals(parentKey, key == null ? null : ValueOf(key, row));
                     if (!isRoot && !byKey.TryGetValue(parentKey, out parentNode))
                     {
                         continue;
@@ -278,7 +278,7 @@ namespace DevExpress.XtraTreeList
                         parentNode.TreeNode.Nodes.Add(treeNode);
                         parentNode.Nodes.Add(node);
                     }
-                    object rowKey = key == null ? null : key.GetValue(row);
+                    object rowKey = key == null ? null : ValueOf(key, row);
                     if (rowKey != null && !byKey.ContainsKey(rowKey))
                     {
                         byKey.Add(rowKey, node);
@@ -306,7 +306,18 @@ namespace DevExpress.XtraTreeList
         private object Key(object row)
         {
             PropertyDescriptor key = Property(KeyFieldName);
-            return key == null || row == null ? row : key.GetValue(row);
+            return key == null || row == null ? row : ValueOf(key, row);
+        }
+
+        /// <summary>A row's value of the property; rows of another type than the list's first
+        /// (a group row and its detail rows under one interface) are read by the property's name.</summary>
+        private static object ValueOf(PropertyDescriptor property, object row)
+        {
+            if (row != null && !property.ComponentType.IsInstanceOfType(row))
+            {
+                property = TypeDescriptor.GetProperties(row).Find(property.Name, false);
+            }
+            return property == null ? null : property.GetValue(row);
         }
 
         private PropertyDescriptor Property(string name)
@@ -323,7 +334,7 @@ namespace DevExpress.XtraTreeList
         private string CellText(object row, TreeListColumn column)
         {
             PropertyDescriptor property = Property(column.FieldName);
-            return property == null ? string.Empty : Convert.ToString(property.GetValue(row), CultureInfo.CurrentCulture);
+            return property == null ? string.Empty : Convert.ToString(ValueOf(property, row), CultureInfo.CurrentCulture);
         }
 
         private string RowText(object row)
@@ -363,7 +374,7 @@ namespace DevExpress.XtraTreeList
                 Rectangle bounds = new Rectangle(left, e.Bounds.Y, Math.Max(x + column.Width - left, 0), e.Bounds.Height);
                 x += column.Width;
                 PropertyDescriptor property = Property(column.FieldName);
-                object value = property == null ? null : property.GetValue(node.Row);
+                object value = property == null ? null : ValueOf(property, node.Row);
                 AppearanceObject appearance = new AppearanceObject();
                 CustomDrawNodeCellEventArgs args = new CustomDrawNodeCellEventArgs(node, column, value,
                     Convert.ToString(value, CultureInfo.CurrentCulture), appearance, e.Graphics, bounds);

@@ -55,13 +55,26 @@ namespace BRITEREX.BizControlWF.GridControls
             get { return base.DataSource; }
             set
             {
-                Type rowType = value == null || value is IListSource ? null : ListBindingHelper.GetListItemType(value);
+                Type rowType = value == null || value is IListSource ? null : ItemType(value);
                 if (rowType != null && rowType != typeof(object) && rowType != _builtFor && (Columns.Count == 0 || _builtFor != null))
                 {
                     BuildColumns(rowType);
                 }
                 base.DataSource = value;
             }
+        }
+
+        /// <summary>The list's declared row type (an interface for rows of several classes), else its items' type.</summary>
+        private static Type ItemType(object list)
+        {
+            foreach (Type type in list.GetType().GetInterfaces())
+            {
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IList<>))
+                {
+                    return type.GetGenericArguments()[0];
+                }
+            }
+            return ListBindingHelper.GetListItemType(list);
         }
 
         public void BeginInit()

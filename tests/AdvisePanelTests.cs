@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using BRITEREX.GlobalContext;
+using BRITEREX.Host;
+using BRITEREX.Menu.Trade.BatchConvert;
+using Xunit;
+using EQ = BRITEREX.Cache.EquityCache;
+
+namespace BatchConvert.Tests
+{
+    /// <summary>The monitor's 投资建议 / 投资决策 panels on advices placed through the advise-mode
+    /// order services.</summary>
+    public class AdvisePanelTests
+    {
+        private static InsOrderStockInEntity Stock(string code, int market, int direction, double amount, double price)
+        {
+            return new InsOrderStockInEntity
+            {
+                ReportCode = code, MarketNo = market, EntrustDirection = direction, InvestType = '1', EntrusValue = amount,
+                LimitPrice = price, EntrustPrice = price, EntrustPriceType = '0', AlgoEntrustPriceType = '1'
+            };
+        }
+
+        /// <summary>A basket in the mode; a strategy advice on its two sells (interface type
+        /// strategyType), then one order advice per buy (orderType): 000001, and 000004 (ST, refused
+        /// at approval). Gives the basket's id.</summary>
+        private static int PlaceAdvices(BatchConvertOrderMode mode, int strategyType, int orderType)
+        {
+            HostContext.Start();
+            var req = new InsBatchOrderInEntity
+            {
+                FundId = 1, AssetId = 11, CombiId = 111, OrderMode = mode, InsType = '4', TargetType = '1', RiskWarning = '0',
+                OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(), InsDisplayType = 59,
+                TradeInterfaceType = strategyType, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
+                InsStockList = new List<InsOrderStockInEntity>
+                {
+                    Stock("600519", 1, 2, 100, 1680), Stock("300750", 2, 2, 500, 180.5), Stock("000001", 2, 1, 10000, 10.2), Stock("000004", 2, 1, 1000, 3.2)
+                }
+            };
+            var service = new BatchConvertService();
+            int insId = service.BasketInsComboOrder(req).InsId;
+            req.InsId = insId;
+            req.InsStockList = req.InsStockList.Take(2).ToList();
+            Assert.All(service.AdviseBatchConvertOrder(req).QytcclSchemeAdviseretdet, d => Assert.Equal(0, d.ErrorNo));
+            var orders = new PackageEntrustOrderService(mode);
+            foreach (EQ.IEquityInsStockCache s in GContext.Get<EQ.IClientCacheReader>().EquityInsStock.Get1(insId).Skip(2))
+            {
+                var row = new PackageOrderParamInModel(s) { EntrustAmount = s.InsAmount, EntrustPrice = s.InsPrice, PriceType = '0' };
+                Assert.Equal(0, orders.BasketAdviceEntrustOreder(new List<PackageOrderParamInModel> { row }, false, orderType).ErrorNo);
+            }
+            return insId;
+        }
+
+        private static void Pump(Func<bool> until)
+        {
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return MonitorTests.Field<T>(owner, name);
+        }
+
+        /// <summary>Shows the panel on the basket and focuses the top row whose advice has the relate type.</summary>
+        private static List<IPackageAdviseModel> ShowAndFocus(Form form, Control panel, int insId, int relateType)
+        {
+            form.Controls.Add(panel);
+            form.Show();
+            panel.GetType().GetMethod("DataInit").Invoke(panel, new object[] { new[] { insId } });
+            var rows = (List<IPackageAdviseModel>)panel.GetType().GetProperty("DataSource").GetValue(panel, null);
+            var tree = Field<BRITEREX.BizControlWF.GridControls.OTreeList>(panel, "treeAdvise");
+            TreeView view = tree.Controls.OfType<TreeView>().Single();
+            view.SelectedNode = view.Nodes[tree.Nodes.ToList().FindIndex(n => tree.GetDataRecordByNode(n) is PackageAdviseGroupModel
+                && ((IPackageAdviseModel)tree.GetDataRecordByNode(n)).AdviseCache.AdviseRelateType == relateType)];
+            return rows;
+        }
+
+        private static char Status(int adviseId)
+        {
+            return GContext.Get<EQ.IClientCacheReader>().Advise.GetAll().Single(a => a.AdviseId == adviseId).AdviseStatus;
+        }
+
+        [Fact]
+        public void FocusingABasket_FillsTheAdviceTree_GroupsWithCountsAndSums_ChildrenWithNames_RefusalReason()
+        {
+            int insId = PlaceAdvices(BatchConvertOrderMode.Advise, 163, 163);
+            using (Form form = new Form())
+            {
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insId, 4);
+
+                List<PackageAdviseGroupModel> groups = rows.OfType<PackageAdviseGroupModel>().ToList();
+                Assert.Equal(3, groups.Count);
+                PackageAdviseGroupModel strategy = groups.Single(g => g.AdviseCache.AdviseRelateType == 4);
+                Assert.Equal("2只", strategy.ReportCode);
+                Assert.Equal(600, strategy.EntrustAmount);
+                Assert.Equal(100 * 1680 + 500 * 180.5, strategy.EntrustBalance, 2);
+                Assert.Equal(new[] { "贵州茅台", "宁德时代" }, rows.OfType<PackageAdviseDetailModel>()
+                    .Where(d => d.AdviseId == strategy.AdviseId).Select(d => d.StockName).OrderBy(n => n == "宁德时代"));
+                PackageAdviseDetailModel st = rows.OfType<PackageAdviseDetailModel>().Single(d => d.ReportCode == "000004");
+                Assert.Equal("深交所A", st.MarketName);
+                Assert.Equal("已拒绝", st.AdviseStatusStr);
+                Assert.Contains("买入ST证券预警", groups.Single(g => g.AdviseId == st.AdviseId).ApproveRefuseReason);
+                panel.Close();
+            }
+        }
+
+        [Fact]
+        public void CancelSelected_CancelsTheAdviceOnTheServer_AndShowsTheResult()
+        {
+            int insId = PlaceAdvices(BatchConvertOrderMode.Advise, 163, 163);
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Advise;
+            PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
+            PackageParamIntance.Intance.EntrustCancelNeedTip = true;
+            using (Form form = new Form())
+            {
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insId, 1);
+                int adviseId = rows.OfType<PackageAdviseDetailModel>().Single(d => d.ReportCode == "000001").AdviseId;
+
+                List<string> dialogs = DialogCloser.Run(() =>
+                {
+                    Field<Button>(panel, "btnCancel").PerformClick();
+                    Pump(() => Status(adviseId) == '4' && Application.OpenForms.Count > 1);
+                    Pump(() => Application.OpenForms.Count == 1);
+                }, dialog => dialog.DialogResult = dialog.Text == "确认" ? DialogResult.Yes : DialogResult.OK);
+
+                Assert.Equal('4', Status(adviseId));
+                Assert.Contains(dialogs, d => d.StartsWith("确认|") && d.Contains("确认要撤销吗？"));
+                Assert.Contains(dialogs, d => d.StartsWith("委托撤销结果|") && d.Contains("撤销交易全部成功，共2笔"));
+                panel.Close();
+            }
+        }
+
+        [Fact]
+        public void CancelAll_CancelsTheStrategyAdviceThroughItsBasket_AndTheOrderAdvices()
+        {
+            int insId = PlaceAdvices(BatchConvertOrderMode.Advise, 163, 163);
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Advise;
+            PackageParamIntance.Intance.EntrustCancelNeedConfirm = false;
+            PackageParamIntance.Intance.EntrustCancelNeedTip = true;
+            using (Form form = new Form())
+            {
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insId, 1);
+                int[] ids = rows.OfType<PackageAdviseGroupModel>().Select(g => g.AdviseId).ToArray();
+
+                List<string> dialogs = DialogCloser.Run(() =>
+                {
+                    Field<Button>(panel, "btnAllCancel").PerformClick();
+                    Pump(() => TwoCancelled(ids) && Application.OpenForms.Count == 1);
+                });
+
+                // The strategy advice goes with its basket; the order advice is cancelled by its
+                // number; the refused one stays refused.
+                Assert.Equal(new[] { '3', '4', '4' }, ids.Select(Status).OrderBy(c => c));
+                Assert.Equal('4', GContext.Get<EQ.IClientCacheReader>().EquityIns.GetPK(insId).InsStatus);
+                Assert.Equal(2, dialogs.Count(d => d.StartsWith("委托撤销结果|")));
+                panel.Close();
+            }
+        }
+
+        private static bool TwoCancelled(int[] ids)
+        {
+            return ids.Count(i => Status(i) == '4') == 2;
+        }
+
+        [Fact]
+        public void DecisionTree_ShowsDecisions_AndCancelAllCancelsThem()
+        {
+            int insId = PlaceAdvices(BatchConvertOrderMode.Decide, 165, 165);
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Decide;
+            PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
+            PackageParamIntance.Intance.EntrustCancelNeedTip = true;
+            using (Form form = new Form())
+            {
+                var panel = new PackageDecideDetailPanel { Dock = DockStyle.Fill };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insId, 1);
+                Assert.Equal(3, rows.OfType<PackageAdviseGroupModel>().Count());
+                Assert.Equal(new[] { "000001", "000004", "300750", "600519" }, rows.OfType<PackageAdviseDetailModel>().Select(d => d.ReportCode).OrderBy(c => c));
+                Assert.Equal("决策状态", Field<BRITEREX.BizControlWF.GridControls.OTreeList>(panel, "treeAdvise").Columns["AdviseStatusStr"].Caption);
+
+                List<string> dialogs = DialogCloser.Run(() =>
+                {
+                    Field<Button>(panel, "btnAllCancel").PerformClick();
+                    Pump(() => TwoCancelled(rows.OfType<PackageAdviseGroupModel>().Select(g => g.AdviseId).ToArray()) && Application.OpenForms.Count == 1);
+                }, dialog => dialog.DialogResult = dialog.Text == "确认" ? DialogResult.Yes : DialogResult.OK);
+
+                Assert.Contains(dialogs, d => d.StartsWith("确认|") && d.Contains("确认要撤销吗？"));
+                Assert.Equal(2, dialogs.Count(d => d.StartsWith("委托撤销结果|") && d.Contains("撤单交易全部成功")));
+                panel.Close();
+            }
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Trade;
+        }
+    }
+}

@@ -357,16 +357,16 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
             bool isFirst = true;
             //开启第一笔 
             switch (entity1.OrderArbitrage) {
-                case 'N':
+                case '1':
                     rblstOrderArbitrage.SelectedItem = "买卖套利";
                     break;
-                case 'A':
+                case '2':
                     rblstOrderArbitrage.SelectedItem = "先买后卖套利";
                     // Stored as a fraction and shown as a percent, e.g. 0.8 becomes 80.
                     second = Convert.ToDecimal(entity1.SecondFlagTriggerPercent * 100);
                     isFirst = false;
                     break;
-                case 'B':
+                case '3':
                     rblstOrderArbitrage.SelectedItem = "先卖后买套利";
                     second = Convert.ToDecimal(entity1.SecondFlagTriggerPercent * 100);
                     isFirst = false;
@@ -375,7 +375,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
                     break;
             }
             switch (entity1.TriggerType) {
-                case 'N':
+                case '1':
                     rbTriggerTypeAmount.Checked = true;
                     if (isFirst) {
                         // Amounts are stored in units of one and shown in units of ten thousand,
@@ -385,7 +385,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
                         nudTriggerValue2.Value = Convert.ToDecimal(entity1.TriggerValue / 10000);
                     }
                     break;
-                case 'A':
+                case '2':
                     rbTriggerTypeRatio.Checked = true;
                     if (isFirst) {
                         nudTriggerValue1.Value = Convert.ToDecimal(entity1.TriggerValue);
@@ -397,7 +397,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
 
             // In 买卖套利 mode the second-flag percent is not written; it keeps the 100 set by the
             // mode handler.
-            if (entity1.OrderArbitrage.ToString() != "N")
+            if (entity1.OrderArbitrage.ToString() != "1")
                 nudSecondFlagTriggerPercent.Value = second;  // 这样MantisBug:11933中的bug是被修复了，但是先买后先卖都是设置100
 
             // Fraction to percent, e.g. 0.5 becomes 50.
@@ -483,15 +483,15 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
             bool isFirst = true;
             //开启第一笔 
             switch (entity.OrderArbitrage) {
-                case "N":
+                case "1":
                     rblstOrderArbitrage.SelectedItem = "买卖套利";
                     break;
-                case "A":
+                case "2":
                     rblstOrderArbitrage.SelectedItem = "先买后卖套利";
                     second = Convert.ToDecimal(entity.SecondFlagTriggerPercent * 100);
                     isFirst = false;
                     break;
-                case "B":
+                case "3":
                     rblstOrderArbitrage.SelectedItem = "先卖后买套利";
                     second = Convert.ToDecimal(entity.SecondFlagTriggerPercent * 100);
                     isFirst = false;
@@ -500,7 +500,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
                     break;
             }
             switch (entity.TriggerType) {
-                case "N":
+                case "1":
                     rbTriggerTypeAmount.Checked = true;
                     if (isFirst) {
                         nudTriggerValue1.Value = Convert.ToDecimal(entity.TriggerValue / 10000);
@@ -508,7 +508,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
                         nudTriggerValue2.Value = Convert.ToDecimal(entity.TriggerValue / 10000);
                     }
                     break;
-                case "A":
+                case "2":
                     rbTriggerTypeRatio.Checked = true;
                     if (isFirst) {
                         // Ratio templates store a fraction and show a percent, e.g. 0.05 becomes
@@ -520,7 +520,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
                     break;
             }
 
-            if (entity.OrderArbitrage != "N")
+            if (entity.OrderArbitrage != "1")
                 nudSecondFlagTriggerPercent.Value = second;  // 这样MantisBug:11933中的bug是被修复了，但是先买后先卖都是设置100
 
             nudEachFinishedPercent.Value = Convert.ToDecimal(entity.EachFinishedPercent * 100);
@@ -603,16 +603,16 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
             //开启第一笔 
             switch (this.rblstOrderArbitrage.SelectedItem.ToString()) {
                 case "买卖套利":
-                    entity.OrderArbitrage = "N";
+                    entity.OrderArbitrage = "1";
                     value = Convert.ToDouble(this.nudTriggerValue1.Value);
                     break;
                 case "先买后卖套利":
-                    entity.OrderArbitrage = "A";
+                    entity.OrderArbitrage = "2";
                     value = Convert.ToDouble(this.nudTriggerValue2.Value);
                     entity.SecondFlagTriggerPercent = Convert.ToDouble(this.nudSecondFlagTriggerPercent.Value / 100);
                     break;
                 case "先卖后买套利":
-                    entity.OrderArbitrage = "B";
+                    entity.OrderArbitrage = "3";
                     value = Convert.ToDouble(this.nudTriggerValue2.Value);
                     entity.SecondFlagTriggerPercent = Convert.ToDouble(this.nudSecondFlagTriggerPercent.Value / 100);
                     break;
@@ -620,11 +620,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
                     break;
             }
             if (this.rbTriggerTypeAmount.Checked) {
-                entity.TriggerType = "N";
+                entity.TriggerType = "1";
                 // Shown in units of ten thousand, stored in units of one, e.g. 5 becomes 50000.
                 entity.TriggerValue = value * 10000;
             } else if (this.rbTriggerTypeRatio.Checked) {
-                entity.TriggerType = "A";
+                entity.TriggerType = "2";
                 entity.TriggerValue = value;
             }
             entity.EachFinishedPercent = Convert.ToDouble(nudEachFinishedPercent.Value / 100);

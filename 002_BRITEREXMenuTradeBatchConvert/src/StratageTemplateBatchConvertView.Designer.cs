@@ -369,6 +369,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.cmbLimitPriceType.Name = "cmbLimitPriceType";
             this.cmbLimitPriceType.Size = new System.Drawing.Size(264, 32);
             this.cmbLimitPriceType.TabIndex = 3;
+            this.cmbLimitPriceType.ValueChanged += new System.EventHandler<HSUCF.Controls.ComboBoxValueChangedEventArgs>(this.cmbLimitPriceType_ValueChanged);
             // 
             // lbPriceOffsetUnit
             // 

@@ -85,15 +85,15 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             decimal SecondFlagTriggerValue = 100;
             switch (entity.OrderArbitrage)
             {
-                case "0":
+                case "1":
                     rblstOrderArbitrage.SelectedItem = "全部指令";
                     break;
-                case "1":
+                case "2":
                     rblstOrderArbitrage.SelectedItem = "套利指令";
                     SecondFlagTriggerValue = Convert.ToDecimal(entity.SecondFlagTriggerPercent * 100);
                     bFristBool = false;
                     break;
-                case "2":
+                case "3":
                     rblstOrderArbitrage.SelectedItem = "套保指令";
                     SecondFlagTriggerValue = Convert.ToDecimal(entity.SecondFlagTriggerPercent * 100);
                     bFristBool = false;
@@ -104,7 +104,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             switch (entity.TriggerType)
             {
-                case "0":
+                case "1":
                     // Checking this radio fires rbTriggerTypeAmount_CheckedChanged, which resets
                     // the trigger inputs. The value has to be assigned after the check, never
                     // before.
@@ -119,7 +119,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         nudTriggerValue2.Value = Convert.ToDecimal(entity.TriggerValue / 10000);
                     }
                     break;
-                case "1":
+                case "2":
                     rbTriggerTypeRatio.Checked = true;
                     if (bFristBool)
                     {
@@ -135,7 +135,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 default:
                     break;
             }
-            if (entity.OrderArbitrage != "0")
+            if (entity.OrderArbitrage != "1")
             {
                 // This runs after the trigger radios have fired their handlers, so the stored
                 // percent survives. For all orders the control keeps the default 100 set by the
@@ -369,18 +369,18 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             switch (rblstOrderArbitrage.SelectedItem.ToString())
             {
                 case "全部指令":
-                    entity.OrderArbitrage = "0";
+                    entity.OrderArbitrage = "1";
                     dTriggerValue = Convert.ToDouble(nudTriggerValue1.Value);
                     break;
                 case "套利指令":
-                    entity.OrderArbitrage = "1";
+                    entity.OrderArbitrage = "2";
                     dTriggerValue = Convert.ToDouble(nudTriggerValue2.Value);
                     // The percent is stored as a fraction. 80 is saved as 0.8. For all orders the
                     // stored value is left untouched.
                     entity.SecondFlagTriggerPercent = Convert.ToDouble(nudSecondFlagTriggerPercent.Value / 100);
                     break;
                 case "套保指令":
-                    entity.OrderArbitrage = "2";
+                    entity.OrderArbitrage = "3";
                     dTriggerValue = Convert.ToDouble(nudTriggerValue2.Value);
                     entity.SecondFlagTriggerPercent = Convert.ToDouble(nudSecondFlagTriggerPercent.Value / 100);
                     break;
@@ -390,14 +390,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             if (rbTriggerTypeAmount.Checked)
             {
-                entity.TriggerType = "0";
+                entity.TriggerType = "1";
                 // This is the inverse of the load. 5 万 is saved as 50000, and 25 % is saved as
                 // 0.25.
                 entity.TriggerValue = dTriggerValue * 10000;
             }
             else if (rbTriggerTypeRatio.Checked)
             {
-                entity.TriggerType = "1";
+                entity.TriggerType = "2";
                 entity.TriggerValue = dTriggerValue / 100;
             }
 

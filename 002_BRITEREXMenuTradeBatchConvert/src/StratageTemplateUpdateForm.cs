@@ -190,7 +190,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             StratageTemplateEntity selectEntity = this.grdvStratage.GetRow(e.RowHandle) as StratageTemplateEntity;
             // Operation cells are told apart by the column FieldName; only the delete column acts.
-            if (e.Column.FieldName == "删除")
+            if (e.Column.FieldName == "Del")
             {
                 this.DelFunc(selectEntity);
             }
@@ -204,10 +204,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // The edited row is found by its template ID, not by handle, because the handle does
             // not identify the entity in the backup list.
             int handle = e.RowHandle;
-            int selectedStratageId = Convert.ToInt32(this.grdvStratage.GetRowCellValue(handle, "策略模板ID"));
+            int selectedStratageId = Convert.ToInt32(this.grdvStratage.GetRowCellValue(handle, "StratageId"));
             switch (e.Column.FieldName)
             {
-                case "策略名称":
+                case "StratageName":
                     // The value in the bound entity has already changed by now, so a duplicate can
                     // only be undone, not prevented.
                     foreach (var item in _entityList)

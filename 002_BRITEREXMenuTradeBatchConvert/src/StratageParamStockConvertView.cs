@@ -43,8 +43,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             _pres = new StockConvertOrderViewPresenter(this);
             _orderInEntity = new StockConvertOrderInEntity();
             #region 属性初始化
-            cmbPriceType.KeyName = "PriceType";
-            cmbPriceType.VisibleColumnNames = "1";
+            cmbPriceType.KeyName = "Key";
+            cmbPriceType.VisibleColumnNames = "Value";
             cmbPriceType.DataSource = _pres.GetPriceTypeModel();
             cmbSH.RefreshData();
             this.cmbSZ.RefreshData();
@@ -53,7 +53,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.cmbLimitPriceType.Excludes = ((int)AmountForm.商品模式2计算价格).ToString();
             this.cmbLimitPriceType.RefreshData();
             cmbStratageTemplate.KeyName = EntityFieldConst.StratageId;
-            cmbStratageTemplate.VisibleColumnNames = "1|4";
+            cmbStratageTemplate.VisibleColumnNames = "StratageName";
             cmbStratageTemplate.DataSource = StratageTemplateRecord.Instance.StockConvertTemplates;
             // The entrust-time row stays hidden unless the constructor asked for it, and when
             // shown it defaults to the first option.
@@ -374,16 +374,16 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             switch (values.OrderArbitrage.ToString())
             {
-                case "C":
+                case "0":
                     this.rblstOrderArbitrage.SelectedItem = "本端跟随";
                     break;
-                case "D":
+                case "1":
                     this.rblstOrderArbitrage.SelectedItem = "跨市套利";
                     // The cached ratio is a fraction and the box shows a percentage, so 0.8
                     // appears as 80.00.
                     this.nudSecondFlagTriggerPercent.Value = Convert.ToDecimal(values.SecondFlagTriggerPercent * 100);
                     break;
-                case "3":
+                case "2":
                     this.rblstOrderArbitrage.SelectedItem = "跨交易所套利";
                     this.nudSecondFlagTriggerPercent.Value = Convert.ToDecimal(values.SecondFlagTriggerPercent * 100);
                     break;
@@ -512,14 +512,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.cmbKC.Value = entity.KCPriceType.ToString();
             switch(entity.OrderArbitrage)
             {
-                case "C":
+                case "0":
                     this.rblstOrderArbitrage.SelectedItem = "本端跟随";
                     break;
-                case "D":
+                case "1":
                     this.rblstOrderArbitrage.SelectedItem = "跨市套利";
                     this.nudSecondFlagTriggerPercent.Value = Convert.ToDecimal(entity.SecondFlagTriggerPercent*100);
                     break;
-                case "3":
+                case "2":
                     this.rblstOrderArbitrage.SelectedItem = "跨交易所套利";
                     this.nudSecondFlagTriggerPercent.Value = Convert.ToDecimal(entity.SecondFlagTriggerPercent*100);
                     break;
@@ -649,14 +649,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             switch (this.rblstOrderArbitrage.SelectedItem.ToString())
             {
                 case ("本端跟随"):
-                    values.OrderArbitrage = "C";
+                    values.OrderArbitrage = "0";
                     break;
                 case ("跨市套利"):
-                    values.OrderArbitrage = "D";
+                    values.OrderArbitrage = "1";
                     values.SecondFlagTriggerPercent = Convert.ToDouble(this.nudSecondFlagTriggerPercent.Value) / 100;
                     break;
                 case ("跨交易所套利"):
-                    values.OrderArbitrage = "3";
+                    values.OrderArbitrage = "2";
                     values.SecondFlagTriggerPercent = Convert.ToDouble(this.nudSecondFlagTriggerPercent.Value / 100);
                     break;
                 default:

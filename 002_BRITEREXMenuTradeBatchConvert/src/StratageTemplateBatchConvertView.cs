@@ -27,8 +27,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             // The presenter must exist before the price-type list is loaded from it.
             _pres = new BatchConvertOrderViewPresenter(this);
-            cmbPriceType.KeyName = "EntrustPriceType";
-            cmbPriceType.VisibleColumnNames = "DictEntryName,";
+            cmbPriceType.KeyName = "Key";
+            cmbPriceType.VisibleColumnNames = "Value";
             cmbPriceType.DataSource = _pres.GetPriceTypeModel();
             cmbSH.RefreshData();
             cmbSZ.RefreshData();

@@ -36,7 +36,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private void Init()
         {
             _pres = new StockConvertOrderViewPresenter(this);
-            cmbPriceType.KeyName = "PriceType";
+            cmbPriceType.KeyName = "Key";
             cmbPriceType.VisibleColumnNames = "Value";
             cmbPriceType.DataSource = _pres.GetPriceTypeModel();
             cmbSH.RefreshData();
@@ -96,14 +96,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // the previous selection and values in place.
             switch (entity.OrderArbitrage)
             {
-                case "N":
+                case "0":
                     rblstOrderArbitrage.SelectedItem = "不设价差";
                     break;
-                case "A":
+                case "1":
                     rblstOrderArbitrage.SelectedItem = "资讯价差比例";
                     nudSecondFlagTriggerPercent.Value = Convert.ToDecimal(entity.SecondFlagTriggerPercent*100);
                     break;
-                case "B":
+                case "2":
                     rblstOrderArbitrage.SelectedItem = "买一卖一价差";
                     nudSecondFlagTriggerPercent.Value = Convert.ToDecimal(entity.SecondFlagTriggerPercent*100);
                     break;
@@ -382,14 +382,14 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             switch (rblstOrderArbitrage.SelectedItem.ToString())
             {
                 case "不设价差":
-                    tpl.OrderArbitrage = "N";
+                    tpl.OrderArbitrage = "0";
                     break;
                 case "资讯价差比例":
-                    tpl.OrderArbitrage = "A";
+                    tpl.OrderArbitrage = "1";
                     tpl.SecondFlagTriggerPercent = Convert.ToDouble(nudSecondFlagTriggerPercent.Value)/100;
                     break;
                 case "买一卖一价差":
-                    tpl.OrderArbitrage = "B";
+                    tpl.OrderArbitrage = "2";
                     tpl.SecondFlagTriggerPercent = Convert.ToDouble(nudSecondFlagTriggerPercent.Value/(decimal) 100);
                     break;
             }

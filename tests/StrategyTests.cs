@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRITEREX.BaseControlWF;
+using BRITEREX.GlobalContext;
+using BRITEREX.Host;
+using BRITEREX.Menu.Trade.BatchConvert;
+using Xunit;
+
+namespace BatchConvert.Tests
+{
+    /// <summary>Strategy templates: the store, the save-name dialog, the update form, and one
+    /// template read the same by the template editor and the parameter view.</summary>
+    public class StrategyTests
+    {
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Call(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>Drops the cached record and the file, so the next use reads an empty store.</summary>
+        private static StratageTemplateRecord FreshStore()
+        {
+            HostContext.Start();
+            File.Delete(StorePath());
+            Forget();
+            return StratageTemplateRecord.Instance;
+        }
+
+        private static void Forget()
+        {
+            typeof(StratageTemplateRecord).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        private static string StorePath()
+        {
+            return Path.Combine(GContext.Get<IAppPath>().ConfigPath, "StratageTemplate.xml");
+        }
+
+        /// <summary>A template as the order panel saves it: 主次套利 (2), by ratio (2), 5%, second leg 80%.</summary>
+        private static StratageTemplateEntity OrderPanelTemplate(int id, string name)
+        {
+            return new StratageTemplateEntity
+            {
+                StratageId = id, StratageName = name, OrderArbitrage = "2", TriggerType = "2", TriggerValue = 0.05,
+                SecondFlagTriggerPercent = 0.8, EachFinishedPercent = 0.5, EntrustIntervalEx = 30, EntrustPriceType = '2',
+                SHPriceType = 'b', SZPriceType = 'C', KCPriceType = 'A', LimitPriceType = '3', LimitPrice = 0.02, EntrustTime = 1,
+                TemplateType = ImportType.沪深股票基金
+            };
+        }
+
+        /// <summary>Shows a dialog; once it is up, runs steps on it; every other dialog is answered OK.</summary>
+        private static DialogResult Drive(Form dialog, Action steps, List<string> seen)
+        {
+            DialogResult result = DialogResult.None;
+            bool started = false;
+            seen.AddRange(DialogCloser.Run(() => result = dialog.ShowDialog(), form =>
+            {
+                if (form != dialog)
+                {
+                    form.DialogResult = DialogResult.OK;
+                }
+                else if (!started)
+                {
+                    started = true;
+                    dialog.BeginInvoke(new Action(() => { steps(); if (dialog.Visible) dialog.Close(); }));
+                }
+            }));
+            return result;
+        }
+
+        [Fact]
+        public void TemplateStore_WrittenOnSave_ReadAtFirstUse_BatchAndStockApart()
+        {
+            StratageTemplateRecord store = FreshStore();
+            store.BatchConvertTemplates.Add(OrderPanelTemplate(1, "批量模板"));
+            store.StockConvertTemplates.Add(new StratageTemplateEntity { StratageId = 2, StratageName = "互换模板", OrderArbitrage = "1", TemplateType = ImportType.沪深股票基金 });
+            store.Save();
+            Forget();
+
+            StratageTemplateRecord back = StratageTemplateRecord.Instance;
+
+            Assert.True(File.Exists(StorePath()));
+            Assert.Equal(new[] { "批量模板" }, back.BatchConvertTemplates.Select(t => t.StratageName));
+            Assert.Equal(new[] { "互换模板" }, back.StockConvertTemplates.Select(t => t.StratageName));
+            Assert.Equal(0.05, back.BatchConvertTemplates[0].TriggerValue);
+        }
+
+        [Fact]
+        public void SaveTemplateForm_RefusesEmptyAndTakenNames_ReturnsANewOne()
+        {
+            FreshStore().BatchConvertTemplates.Add(OrderPanelTemplate(1, "已有模板"));
+            var seen = new List<string>();
+            using (var form = new SaveStratageTemplateForm(StratageTemplateType.BatchConvert))
+            {
+                DialogResult result = Drive(form, () =>
+                {
+                    var name = Field<OLabelTextBox>(form, "txtStratageName");
+                    var ok = Field<Button>(form, "btnOk");
+                    name.Value = "";
+                    ok.PerformClick();
+                    name.Value = "已有模板";
+                    ok.PerformClick();
+                    name.Value = "新模板";
+                    ok.PerformClick();
+                }, seen);
+
+                Assert.Contains(seen, t => t.Contains("SpreadWithFormTestLabelText"));
+                Assert.Contains(seen, t => t.Contains("StratageExsitTr"));
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal("新模板", form.StratageName);
+            }
+        }
+
+        [Fact]
+        public void UpdateForm_SavesTheEditedTemplate_RefusesATakenName_DeletesAfterAsking()
+        {
+            StratageTemplateRecord store = FreshStore();
+            store.BatchConvertTemplates.Add(OrderPanelTemplate(1, "模板一"));
+            store.BatchConvertTemplates.Add(OrderPanelTemplate(2, "模板二"));
+            var seen = new List<string>();
+            using (var form = new StratageTemplateUpdateForm(StratageTemplateType.BatchConvert))
+            {
+                Drive(form, () =>
+                {
+                    var grid = Field<BRITEREX.BizControlWF.GridControls.OGridView>(form, "grdvStratage");
+                    grid.FocusedRowHandle = 1;
+                    grid.FocusedRowHandle = 0;
+                    object view = Field<IStratageTemplateView>(form, "_view");
+                    Field<OLabelNumericUpDown>(view, "nudEachFinishedPercent").Value = 40;
+                    Field<Button>(view, "btnSave").PerformClick();
+
+                    grid.SetRowCellValue(1, "StratageName", "模板一");
+
+                    Call(form, "DelFunc", store.BatchConvertTemplates[1]);
+                }, seen);
+            }
+            Forget();
+
+            Assert.Contains(seen, s => s.Contains("保存成功"));
+            Assert.Contains(seen, s => s.Contains("已经存在"));
+            Assert.Contains(seen, s => s.Contains("确认要删除"));
+            StratageTemplateEntity kept = StratageTemplateRecord.Instance.BatchConvertTemplates.Single();
+            Assert.Equal("模板一", kept.StratageName);
+            Assert.Equal(0.4, kept.EachFinishedPercent, 6);
+            Assert.Equal("2", kept.OrderArbitrage);
+        }
+
+        [Fact]
+        public void OrderPanelTemplate_LoadsTheSameInTheTemplateEditorAndTheParameterView()
+        {
+            StratageTemplateRecord store = FreshStore();
+            store.BatchConvertTemplates.Add(OrderPanelTemplate(7, "主次比例"));
+            using (var host = new Form())
+            {
+                var editor = new StratageTemplateBatchConvertView();
+                var param = new StratageParamBatchConvertView(StratageParamStatus.Edit);
+                host.Controls.Add(editor);
+                host.Controls.Add(param);
+                host.Show();
+                Application.DoEvents();
+
+                ((IStratageTemplateView)editor).SetValue(store.BatchConvertTemplates[0]);
+                Field<OLabelComboBox>(param, "cmbStratageTemplate").Value = "7";
+                StratageTemplateEntity read = ((IStratageParamView)param).GetValue();
+
+                // The second of the three arbitrage choices, by ratio, 5 %, second leg 80 %, in both.
+                Assert.Equal(1, Field<ORadioButtonList>(editor, "rblstOrderArbitrage").SelectedIndex);
+                Assert.Equal(1, Field<ORadioButtonList>(param, "rblstOrderArbitrage").SelectedIndex);
+                Assert.True(Field<ORadioButton>(editor, "rbTriggerTypeRatio").Checked);
+                Assert.Equal(5, Field<OLabelNumericUpDown>(editor, "nudTriggerValue2").Value);
+                Assert.Equal(5, Field<OLabelNumericUpDown>(param, "nudTriggerValue2").Value);
+                Assert.Equal("2", read.OrderArbitrage);
+                Assert.Equal("2", read.TriggerType);
+                Assert.Equal(0.8, read.SecondFlagTriggerPercent, 6);
+                Assert.Equal(0.5, read.EachFinishedPercent, 6);
+            }
+        }
+    }
+}

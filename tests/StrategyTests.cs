@@ -184,5 +184,47 @@ namespace BatchConvert.Tests
                 Assert.Equal(0.5, read.EachFinishedPercent, 6);
             }
         }
+
+        [Fact]
+        public void DetailDialog_Edit_ShowsTheLiveStrategyAndItsTemplate_ReturnsTheChangedValues()
+        {
+            FreshStore().BatchConvertTemplates.Add(OrderPanelTemplate(7, "主次比例"));
+            var req = new InsBatchOrderInEntity
+            {
+                FundId = 1, AssetId = 11, CombiId = 111, OrderMode = BatchConvertOrderMode.Trade, InsType = '4', TargetType = '1',
+                RiskWarning = '0', OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(),
+                InsDisplayType = 59, TradeInterfaceType = 161, SchemeType = '4', LimitPriceType = '3', EntrustTime = 1,
+                Remark = "组合调仓1-7", OrderArbitrage = '2', TriggerType = '1', TriggerValue = 50000, SecondFlagTriggerPercent = 0.8,
+                EachFinishedPercent = 0.5, EntrustIntervalEx = 20,
+                InsStockList = new List<InsOrderStockInEntity> { new InsOrderStockInEntity { ReportCode = "600000", MarketNo = 1,
+                    EntrustDirection = 1, InvestType = '1', EntrusValue = 1000, EntrustPrice = 7.5, LimitPrice = 7.6,
+                    EntrustPriceType = '2', AlgoEntrustPriceType = '2' } }
+            };
+            var service = new BatchConvertService();
+            req.InsId = service.BasketInsComboOrder(req).InsId;
+            Assert.Equal(0, service.BatchConvertOrder(req).ErrorNo);
+            var eq = GContext.Get<BRITEREX.Cache.EquityCache.IClientCacheReader>();
+            var seen = new List<string>();
+            using (var dialog = new StratageParamDetailDialog(eq.SpotStrategy.Get1(req.InsId),
+                new List<BRITEREX.Cache.EquityCache.IEquityInsCache> { eq.EquityIns.GetPK(req.InsId) }, StratageType.BatchConvert, StratageParamStatus.Edit))
+            {
+                string template = null;
+                DialogResult result = Drive(dialog, () =>
+                {
+                    object view = Field<IStratageParamView>(dialog, "_view");
+                    template = Field<OLabelComboBox>(view, "cmbStratageTemplate").Value;
+                    Assert.Equal(1, Field<ORadioButtonList>(view, "rblstOrderArbitrage").SelectedIndex);
+                    Assert.Equal(5, Field<OLabelNumericUpDown>(view, "nudTriggerValue2").Value);
+                    Field<OLabelNumericUpDown>(view, "nudEachFinishedPercent").Value = 60;
+                    Field<Button>(dialog, "btnSave").PerformClick();
+                }, seen);
+
+                Assert.Equal("7", template);
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal("2", dialog.TemplateAfterUpdate.OrderArbitrage);
+                Assert.Equal(50000, dialog.TemplateAfterUpdate.TriggerValue);
+                Assert.Equal(0.6, dialog.TemplateAfterUpdate.EachFinishedPercent, 6);
+            }
+        }
     }
 }

@@ -317,7 +317,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
             // Requires at least one instruction, or indexing throws. The Remark is split on '|'
             // and the second field, when present, is taken as the template id; with fewer than two
             // fields the template combo is left unchanged.
-            string[] picktype = InsCacheList[0].Remark.Split('|');
+            string[] picktype = InsCacheList[0].Remark.Split('|', '-', '#');
             if (picktype.Length >= 2) {
                 id = picktype[1];
             }

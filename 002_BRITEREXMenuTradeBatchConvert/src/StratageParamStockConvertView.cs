@@ -311,7 +311,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // The template id is the second '|'-separated field of the first instruction's Remark.
             // With fewer than two fields, or an empty field, the template combo is left unchanged.
             // An empty InsCacheList throws here.
-            string[] pnum = InsCacheList[0].Remark.Split('|');
+            string[] pnum = InsCacheList[0].Remark.Split('|', '-', '#');
             if (pnum.Length >= 2)
             {
                 str = pnum[1];

@@ -324,7 +324,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private PropertyDescriptor Property(string fieldName)
         {
-            return _properties == null || fieldName == null ? null : _properties.Find(fieldName, false);
+            PropertyDescriptor found = _properties == null || fieldName == null ? null : _properties.Find(fieldName, false);
+            // Fields hidden from the grid (Browsable(false)) are still read and written by name.
+            return found ?? (_list == null || fieldName == null ? null : TypeDescriptor.GetProperties(ListBindingHelper.GetListItemType(_list)).Find(fieldName, false));
         }
 
         private static IList ResolveList(object dataSource)

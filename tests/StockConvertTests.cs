@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRITEREX.Cache;
+using BRITEREX.EquityCommon;
+using BRITEREX.GlobalContext;
+using BRITEREX.Host;
+using BRITEREX.Menu.Trade.BatchConvert;
+using Xunit;
+using EQ = BRITEREX.Cache.EquityCache;
+
+namespace BatchConvert.Tests
+{
+    /// <summary>The 互换单 tab (StockConvertOrderView) on the seed data: entry panel, preview, 执行.</summary>
+    public class StockConvertTests : IDisposable
+    {
+        private readonly Form _form = new Form { Width = 1500, Height = 900 };
+        private readonly StockConvertOrderView _view;
+        private readonly BatchConvertOrderOption _option;
+        private bool _monitorAsked;
+
+        public StockConvertTests()
+        {
+            HostContext.Start();
+            _option = BatchConvertOrderOption.Read("7042");
+            _option.ConfirmBeforeOrder = true;
+            _option.TipAfterOrder = true;
+            _option.GotoMonitorAfterOrder = true;
+            _view = new StockConvertOrderView(BatchConvertOrderMode.Trade) { Dock = DockStyle.Fill };
+            _view.SetParam(_option);
+            _view.TabPageNeedChange += () => _monitorAsked = true;
+            _form.Controls.Add(_view);
+            _form.Show();
+            Pump(300);
+        }
+
+        public void Dispose()
+        {
+            _view.Close();
+            _form.Dispose();
+        }
+
+        private object Panel
+        {
+            get { return Field(_view, "stockConvertOrderPanel1"); }
+        }
+
+        private List<StockConvertViewEntity> Rows
+        {
+            get { return (List<StockConvertViewEntity>)Field(Field(_view, "_previewPnl"), "_entityList"); }
+        }
+
+        private dynamic Control(string name)
+        {
+            return Field(Panel, name);
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Runs the UI for a while: the preview recomputes on a one-second timer.</summary>
+        private static void Pump(int ms)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Puts a security (or an amount) in a box and leaves it, as the user tabbing on does.</summary>
+        private List<string> Enter(string box, object value)
+        {
+            dynamic control = Control(box);
+            if (value is decimal)
+            {
+                control.Value = (decimal)value;
+            }
+            else
+            {
+                control.SelectedStockCache = (IStockCache)value;
+            }
+            MethodInfo onLeave = typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance);
+            return DialogCloser.Run(() => onLeave.Invoke((object)control, new object[] { EventArgs.Empty }));
+        }
+
+        private static IStockCache Stock(string code, int market)
+        {
+            return GContext.Get<IClientCacheReader>().Stock.GetPK(code, market, false);
+        }
+
+        /// <summary>Sells 600000 and buys 000001 at the chosen price type, 1,050 shares typed.</summary>
+        private void Pair(string priceType)
+        {
+            Enter("cmbSellStock", Stock("600000", 1));
+            Enter("cmbBuyStock", Stock("000001", 2));
+            // Picking a security puts the price type back to 限价委托, so it is chosen after.
+            Control("cmbPriceType").Value = priceType;
+            Enter("nudSellAmount", 1050m);
+            Pump(1500);
+        }
+
+        private static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control inner in All(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        private static void Press(Form dialog, string text)
+        {
+            All(dialog).OfType<Button>().First(b => b.Text.StartsWith(text)).PerformClick();
+        }
+
+        [Fact]
+        public void SameSecurityOnBothSides_IsRefused()
+        {
+            Enter("cmbSellStock", Stock("600000", 1));
+            List<string> seen = Enter("cmbBuyStock", Stock("600000", 1));
+
+            Assert.Contains(seen, d => d.Contains("标的证券 与 证券的市场以及报价码不能相同"));
+            Assert.Null(Control("cmbBuyStock").SelectedStockCache);
+        }
+
+        [Fact]
+        public void StockConnectSell_ShowsTheHkdRates_AndValueConvertsToLots()
+        {
+            Enter("cmbSellStock", Stock("00700", 35));
+            Enter("cmbBuyStock", Stock("600000", 1));
+            Enter("nudSellBalance", 100000m);
+
+            Assert.Equal("0.91", Control("ltbExchangeRateBuy").Value);
+            Assert.Equal("0.92", Control("ltbExchangeRateSell").Value);
+            // 100,000 / 320.00 / 0.91 = 343.4 shares, down to the 100-share lot.
+            Assert.Equal(300m, Control("nudSellAmount").Value);
+        }
+
+        [Fact]
+        public void SellAmount_IsLotRounded_AndBothLegsPreviewed_AtTheMarketLimits()
+        {
+            Pair("1");
+
+            Assert.Equal(1000m, Control("nudSellAmount").Value);
+            Assert.Equal(7500m, Control("nudSellBalance").Value);
+            StockConvertViewEntity sell = Rows.Single(r => r.EntrustDirect == 2);
+            StockConvertViewEntity buy = Rows.Single(r => r.EntrustDirect == 1);
+            Assert.Equal(new[] { "600000", "000001" }, Rows.Select(r => r.ReportCode));
+            Assert.Equal(1000, sell.EntrustAmount);
+            Assert.Equal(1000, buy.EntrustAmount);
+            // 市价委托: per-market type by market, sell valued at the down limit, buy at the up limit.
+            Assert.Equal("沪市最优五档即成剩撤", sell.EntrustPrice);
+            Assert.Equal("深市最优五档即成剩撤", buy.EntrustPrice);
+            Assert.Equal(6.71, sell.EntrustPriceReference, 3);
+            Assert.Equal(11.11, buy.EntrustPriceReference, 3);
+        }
+
+        [Fact]
+        public void ExitTrigger_SizesBothLegsByValue_AtTheSpecifiedPrices()
+        {
+            Control("rblstTriggerType").SelectedIndex = 1;
+            Control("nudSellPrice").Value = 7.55m;
+            Control("nudBuyPrice").Value = 10.25m;
+            Enter("cmbSellStock", Stock("600000", 1));
+            Enter("cmbBuyStock", Stock("000001", 2));
+            Enter("nudSellBalance", 20000m);
+            Pump(1500);
+
+            Assert.Equal(7.55, Rows[0].EntrustPriceReference, 3);
+            Assert.Equal(2600, Rows[0].EntrustAmount);
+            Assert.Equal(1900, Rows[1].EntrustAmount);
+        }
+
+        [Fact]
+        public void ProductGroup_GivesOnePairPerPortfolio()
+        {
+            ContextMenuStrip menu = (ContextMenuStrip)Field(Panel, "cmsFundChange");
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "多产品组合").PerformClick();
+            Pair("1");
+
+            Assert.Equal(new[] { 111, 111, 112, 112, 211, 211 }, Rows.Select(r => r.CombiId));
+            Assert.Equal(new[] { 2, 1, 2, 1, 2, 1 }, Rows.Select(r => r.EntrustDirect));
+        }
+
+        [Fact]
+        public void EditedQuantity_IsLotRounded_AndRevalued()
+        {
+            Pair("1");
+            DevExpress.XtraGrid.Views.Grid.GridView grid = (DevExpress.XtraGrid.Views.Grid.GridView)Field(Field(_view, "_previewPnl"), "grdvStock");
+
+            grid.SetRowCellValue(1, "EntrustAmount", 2345);
+
+            Assert.Equal(2300, Rows[1].EntrustAmount);
+            Assert.Equal(2300 * 11.11, Rows[1].EntrustBalance, 2);
+        }
+
+        [Fact]
+        public void ExcludeSt_UnticksTheStRows()
+        {
+            Enter("cmbSellStock", Stock("600000", 1));
+            Enter("cmbBuyStock", Stock("000004", 2));
+            Pump(1500);
+
+            ((CheckBox)Field(Field(_view, "_previewPnl"), "ckbExcludeSTLimit")).Checked = true;
+
+            Assert.Equal(new[] { true, false }, Rows.Select(r => r.Selected));
+        }
+
+        [Fact]
+        public void Order_PlacesInstructionAndSchemes_SeenInTheCaches()
+        {
+            Pair("1");
+            var eq = GContext.Get<EQ.IClientCacheReader>();
+            Button order = (Button)Field(Panel, "btnOrder");
+
+            List<string> seen = DialogCloser.Run(() => { order.PerformClick(); Pump(3000); }, d => Press(d, "确定"));
+
+            Assert.Contains(seen, d => d.Contains("确认下达资产组合2笔"));
+            Assert.Contains(seen, d => d.StartsWith("资产组合调仓委托结果") && d.Contains("成功2笔"));
+            EQ.IEquityInsCache ins = eq.EquityIns.GetAll().Single();
+            Assert.Equal(new[] { "600000", "000001" }, eq.EquityInsStock.Get1(ins.InsId).Select(s => s.ReportCode));
+            Assert.Equal(new[] { 1000.0, 1000.0 }, eq.SpotStrategy.Get1(ins.InsId).Select(s => s.EntrustAmount));
+            Assert.True(_monitorAsked);
+        }
+
+        [Fact]
+        public void Template_SavedAsNew_IsAppliedBack()
+        {
+            Control("nudTriggerValue").Value = 12.5m;
+            Button add = (Button)Field(Panel, "btnAddTemplate");
+            DialogCloser.Run(() => add.PerformClick(), d => Press(d, "确认"));
+            string id = Control("cmbStratageTemplate").Value;
+            Control("nudTriggerValue").Value = 33m;
+
+            Control("cmbStratageTemplate").Value = string.Empty;
+            Control("cmbStratageTemplate").Value = id;
+
+            Assert.Equal(0.125, StratageTemplateRecord.Instance.StockConvertTemplates.Single(t => t.StratageId.ToString() == id).TriggerValue);
+            Assert.Equal(12.5m, Control("nudTriggerValue").Value);
+        }
+
+        [Fact]
+        public void Reset_ClearsSecuritiesAndAmounts()
+        {
+            Pair("1");
+
+            ((Button)Field(Panel, "btnReset")).PerformClick();
+            Pump(1500);
+
+            Assert.Null(Control("cmbSellStock").SelectedStockCache);
+            Assert.Equal(0m, Control("nudSellAmount").Value);
+            Assert.All(Rows, r => Assert.Equal(0, r.EntrustAmount));
+        }
+    }
+}

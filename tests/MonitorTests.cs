@@ -1,10 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BRITEREX.BizControlWF.GridControls;
 using BRITEREX.GlobalContext;
 using BRITEREX.Host;
 using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
+using EQ = BRITEREX.Cache.EquityCache;
 
 namespace BatchConvert.Tests
 {
@@ -19,6 +25,227 @@ namespace BatchConvert.Tests
         internal static void Call(object owner, string name, params object[] args)
         {
             owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>Places a basket instruction and its scheme on the server stand-in; gives the instruction id.</summary>
+        internal static int PlaceBasket(string code = "000001", int market = 2, int direction = 1, double amount = 10000, double price = 10.2)
+        {
+            var service = new BatchConvertService();
+            var req = new InsBatchOrderInEntity
+            {
+                FundId = 1, AssetId = 11, CombiId = 111, OrderMode = BatchConvertOrderMode.Trade, InsType = '4', TargetType = '1',
+                RiskWarning = '0', OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(),
+                InsDisplayType = 59, TradeInterfaceType = 161, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
+                InsStockList = new List<InsOrderStockInEntity>
+                {
+                    new InsOrderStockInEntity { ReportCode = code, MarketNo = market, EntrustDirection = direction, InvestType = '1', EntrusValue = amount, LimitPrice = price, EntrustPrice = price, EntrustPriceType = '0', AlgoEntrustPriceType = '1' }
+                }
+            };
+            req.InsId = service.BasketInsComboOrder(req).InsId;
+            service.BatchConvertOrder(req);
+            return req.InsId;
+        }
+
+        /// <summary>Lets the UI run until the condition holds (or the time is up).</summary>
+        internal static bool WaitFor(Func<bool> condition, int milliseconds = 8000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                {
+                    return false;
+                }
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        /// <summary>A trade monitor view shown in a form, with its basket list loaded.</summary>
+        private static Form ShowMonitor(out BatchConvertMonitorView view, out OGridView baskets, int expected)
+        {
+            Form form = new Form { Size = new System.Drawing.Size(1200, 700) };
+            view = new BatchConvertMonitorView { Dock = DockStyle.Fill };
+            form.Controls.Add(view);
+            form.Show();
+            OGridView grid = Field<OGridView>(Field<PackageListPanel>(view, "packageListPanel1"), "gvPackage");
+            Assert.True(WaitFor(() => grid.RowCount == expected));
+            baskets = grid;
+            return form;
+        }
+
+        [Fact]
+        public void BasketList_LoadsThePlacedBaskets_AndAddsANewOneOnItsRefresh()
+        {
+            HostContext.Start();
+            PlaceBasket();
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 1))
+            {
+                PackageListInsModel row = (PackageListInsModel)baskets.GetRow(0);
+                Assert.True(WaitFor(() => row.PackageStautsStr == "运行"));
+                Assert.Equal(new[] { "选择", "序号", "方案类型", "成交进度", "运行状态" }, baskets.Columns.Where(c => c.Visible).Select(c => c.Caption).Take(5));
+                PlaceBasket("600000", 1, 1, 1000, 7.5);
+                Assert.True(WaitFor(() => baskets.RowCount == 2));
+                view.Close();
+            }
+        }
+
+        /// <summary>Ticks a basket's 选择 box: the grid's CellValueChanging as a click raises it.</summary>
+        private static void Tick(BatchConvertMonitorView view, OGridView baskets, int row)
+        {
+            var column = baskets.Columns["Selected"];
+            Call(Field<PackageListPanel>(view, "packageListPanel1"), "gvPackage_CellValueChanging", baskets,
+                new DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs(row, column, !(bool)baskets.GetRowCellValue(row, column)));
+        }
+
+        private static bool[] Buttons(BatchConvertMonitorView view)
+        {
+            PackageListPanel list = Field<PackageListPanel>(view, "packageListPanel1");
+            return new[] { "btnInsAcitivatey", "btnInsPause", "btnInsStop" }.Select(b => Field<Control>(list, b).Enabled).ToArray();
+        }
+
+        private static void Click(BatchConvertMonitorView view, string handler)
+        {
+            Call(Field<PackageListPanel>(view, "packageListPanel1"), handler, null, EventArgs.Empty);
+        }
+
+        private static EQ.IClientCacheReader Caches
+        {
+            get { return GContext.Get<EQ.IClientCacheReader>(); }
+        }
+
+        [Fact]
+        public void Ticking_EnablesStartPauseCancelByStatus_AndAnEndedBasketStaysUnticked()
+        {
+            HostContext.Start();
+            int running = PlaceBasket();
+            int paused = PlaceBasket("600000", 1, 1, 1000, 7.5);
+            int ended = PlaceBasket("000002", 2, 1, 1000, 8.05);
+            var service = new PackageListPanelService();
+            var strategy = Caches.SpotStrategy.Get1(paused).Single();
+            service.StrategyPause(new List<StrategyOperaParam> { new StrategyOperaParam(Caches.EquityIns.GetPK(paused), Caches.EquityInsStock.Get1(paused)[0], strategy) });
+            new PackageEntrustOrderService(BatchConvertOrderMode.Trade).BasketEntrustOreder(new List<PackageOrderParamInModel>
+            {
+                new PackageOrderParamInModel(Caches.EquityInsStock.Get1(ended).Single()) { PriceType = '0', EntrustPrice = 8.05, EntrustAmount = 1000 }
+            }, false, 3);
+
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 3))
+            {
+                var rows = Enumerable.Range(0, 3).Select(i => (PackageListInsModel)baskets.GetRow(i)).ToList();
+                Assert.True(WaitFor(() => rows.All(r => r.CalculateSuccess)));
+                int Row(int insId) => rows.FindIndex(r => r.InsCacheList[0].InsId == insId);
+
+                Tick(view, baskets, Row(running));
+                Assert.Equal(new[] { false, true, true }, Buttons(view));
+                Tick(view, baskets, Row(paused));
+                Assert.Equal(new[] { false, false, true }, Buttons(view));
+                Tick(view, baskets, Row(running));
+                Assert.Equal(new[] { true, false, true }, Buttons(view));
+                Assert.Equal(PackageStatus.完成, rows[Row(ended)].PackageStatus);
+                Tick(view, baskets, Row(ended));
+                Assert.False(rows[Row(ended)].Selected);
+                Assert.Equal(new[] { true, false, true }, Buttons(view));
+                view.Close();
+            }
+        }
+
+        [Fact]
+        public void PauseThenStart_ChangeTheSchemeOnTheServer_AndShowTheirResults()
+        {
+            HostContext.Start();
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Trade;
+            PackageParamIntance.Intance.StratageNeedTip = true;
+            int insId = PlaceBasket();
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 1))
+            {
+                PackageListInsModel row = (PackageListInsModel)baskets.GetRow(0);
+                Assert.True(WaitFor(() => row.CalculateSuccess));
+                Tick(view, baskets, 0);
+                var dialogs = DialogCloser.Run(() =>
+                {
+                    Click(view, "btnInsPause_Click");
+                    WaitFor(() => Caches.SpotStrategy.Get1(insId).Single().SchemeStatus == '5', 3000);
+                    WaitFor(() => false, 300);
+                });
+                Assert.Equal('5', Caches.SpotStrategy.Get1(insId).Single().SchemeStatus);
+                Assert.Contains(dialogs, d => d.Contains("交易方案暂停"));
+
+                dialogs = DialogCloser.Run(() =>
+                {
+                    Click(view, "btnInsAcitivatey_Click");
+                    WaitFor(() => Caches.SpotStrategy.Get1(insId).Single().SchemeStatus == '2', 3000);
+                    WaitFor(() => false, 300);
+                });
+                Assert.Equal('2', Caches.SpotStrategy.Get1(insId).Single().SchemeStatus);
+                Assert.Contains(dialogs, d => d.Contains("交易方案启动"));
+                view.Close();
+            }
+        }
+
+        [Fact]
+        public void Cancel_AsksThenCancelsTheInstruction_AndShowsTheResult()
+        {
+            HostContext.Start();
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Trade;
+            PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
+            PackageParamIntance.Intance.EntrustCancelNeedTip = true;
+            int insId = PlaceBasket();
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 1))
+            {
+                PackageListInsModel row = (PackageListInsModel)baskets.GetRow(0);
+                Assert.True(WaitFor(() => row.CalculateSuccess));
+                Tick(view, baskets, 0);
+                var dialogs = DialogCloser.Run(() =>
+                {
+                    Click(view, "btnInsStop_Click");
+                    WaitFor(() => Caches.EquityIns.GetPK(insId).InsStatus == '4', 3000);
+                    WaitFor(() => false, 300);
+                }, form => form.DialogResult = DialogResult.OK);
+                Assert.Equal('4', Caches.EquityIns.GetPK(insId).InsStatus);
+                Assert.True(dialogs.Count >= 2);
+                Assert.All(dialogs.Take(2), d => Assert.Contains("方案撤销", d));
+                view.Close();
+            }
+        }
+
+        [Fact]
+        public void FocusingABasket_FillsHoldingsEntrustsAndDeals()
+        {
+            HostContext.Start();
+            int other = PlaceBasket("600000", 1, 1, 1000, 7.5);
+            int insId = PlaceBasket();
+            EQ.IEquityInsStockCache stock = Caches.EquityInsStock.Get1(insId).Single();
+            new PackageEntrustOrderService(BatchConvertOrderMode.Trade).BasketEntrustOreder(new List<PackageOrderParamInModel>
+            {
+                new PackageOrderParamInModel(stock) { PriceType = '0', EntrustPrice = 10.2, EntrustAmount = 1000 },
+                new PackageOrderParamInModel(stock) { PriceType = '0', EntrustPrice = 10.0, EntrustAmount = 1000 }
+            }, false, 3);
+
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 2))
+            {
+                int row = Enumerable.Range(0, 2).Single(i => ((PackageListInsModel)baskets.GetRow(i)).InsCacheList[0].InsId == insId);
+                baskets.FocusedRowHandle = row == 0 ? 1 : 0;
+                baskets.FocusedRowHandle = row;
+                BatchConvertMonitorDetailView detail = Field<BatchConvertMonitorDetailView>(view, "batchConvertMonitorDetailView1");
+                OGridView holdings = Field<OGridView>(detail, "grdvBatchConvert");
+                Assert.True(WaitFor(() => holdings.RowCount == 1));
+                PackageStockDetailModel holding = (PackageStockDetailModel)holdings.GetRow(0);
+                Assert.Equal(stock.InsStockId, holding.StockCache.InsStockId);
+                int Shown(string panel) => Field<Control>(view, panel).Controls.OfType<DataGridView>().Single().RowCount;
+                Assert.True(WaitFor(() => Shown("spotEntrustTreePanel1") == 2 && Shown("spotPendingTreePanel") == 1 && Shown("spotDealPanel1") == 1));
+                view.Close();
+            }
         }
 
         [Fact]

@@ -106,9 +106,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             {
                 // Every row-level value reads the first order. The model needs at least one order
                 // before it is displayed.
-                return InsCacheList[0].InsBatchSerialNo;
+                return InsCacheList.Count > 0 ? (localInsBatchSerialNo = InsCacheList[0].InsBatchSerialNo) : localInsBatchSerialNo;
             }
         }
+        private int localInsBatchSerialNo;
 
         private string localStratageTypeId;
 

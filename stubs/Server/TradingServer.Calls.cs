@@ -757,6 +757,13 @@ namespace Stubs.Server
                 insStock.DealBalance += value;
                 insStock.TotalDealBalance += value;
                 Changed(insStock, CacheOperateType.Update);
+                // An instruction whose every stock is dealt in full is completed ('7').
+                InsRow ins = RowsOf<InsRow>().FirstOrDefault(x => x.InsId == insStock.InsId);
+                if (ins != null && ins.InsStatus == '3' && RowsOf<InsStockRow>().Where(x => x.InsId == ins.InsId).All(x => x.TotalDealAmount >= x.InsAmount))
+                {
+                    ins.InsStatus = '7';
+                    Changed(ins, CacheOperateType.Update);
+                }
             }
         }
 

@@ -189,6 +189,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             DataGridView grid = GridControl;
             _list = ResolveList(grid == null ? null : GridControl.DataSource);
+            bool typesKnownNow = _properties == null && _list != null;
             _properties = _list == null ? null : ListBindingHelper.GetListItemProperties(_list);
             if (grid == null)
             {
@@ -198,8 +199,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 PopulateColumns();
             }
-            else if (grid.Columns.Count == 0)
+            else if (grid.Columns.Count == 0 || typesKnownNow)
             {
+                // Columns made before the rows came are rebuilt once their types are known (a bool is a tick box).
                 SyncColumns();
             }
             int count = grid.Columns.Count == 0 ? 0 : RowCount;

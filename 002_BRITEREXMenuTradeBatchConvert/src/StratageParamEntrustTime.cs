@@ -1,7 +1,7 @@
 namespace BRITEREX.Menu.Trade.BatchConvert
 {
     /// <summary>
-    /// 委托时间 of a stock-convert strategy, the EntrustTime codes the order panel writes (1, 2).
+    /// 委托时间 of a 互换单 strategy, as kept in its EntrustTime.
     /// </summary>
     public enum StratageParamEntrustTime
     {

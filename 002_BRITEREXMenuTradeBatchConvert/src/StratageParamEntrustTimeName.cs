@@ -1,7 +1,7 @@
 namespace BRITEREX.Menu.Trade.BatchConvert
 {
     /// <summary>
-    /// The radio texts of StratageParamEntrustTime.
+    /// The texts of StratageParamEntrustTime in the parameter view's list.
     /// </summary>
     public static class StratageParamEntrustTimeName
     {

@@ -890,7 +890,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     this.cboPriceMode2.DictionaryNo = 470013;
                 }
                 cboPriceMode2.Includes = "";
-                cboPriceMode2.Excludes = "";
+                cboPriceMode2.Excludes = localData.Exists(temp => temp.InsPrice > 0) ? "0" : "";
                 this.cboPriceMode2.RefreshData();
 
                 cboPriceMode2.ItemIndex = 0;

@@ -173,7 +173,7 @@ namespace Stubs.Server
         public string SpotIDKey { get { return FundId + ReportCode + AssetId + MarketNo; } }
     }
 
-    /// <summary>An instruction. InsStatus: '3' executing, '4' cancelled.</summary>
+    /// <summary>An instruction. InsStatus: '3' executing, '4' cancelled, '7' completed (every stock dealt).</summary>
     public class InsRow : Row, IEquityInsCache
     {
         public int InsId { get; set; }
@@ -288,7 +288,7 @@ namespace Stubs.Server
         public int AdviseDate { get; set; }
         public int AdviseTime { get; set; }
         public int InsId { get; set; }
-        public char AdviseRelateType { get; set; }
+        public int AdviseRelateType { get; set; }
         public int TradeInterfaceType { get; set; }
     }
 

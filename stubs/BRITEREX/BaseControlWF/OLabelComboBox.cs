@@ -1,7 +1,7 @@
 // Stand-in for the host framework's captioned combo box: a caption label and a drop-down ComboBox
 // listing the rows of DataSource (or Items). KeyName names the row property that is the Value;
 // VisibleColumnNames (comma or '|' separated property names) make up the shown text; Includes /
-// Excludes (comma separated keys) filter the rows. ValueChanged is raised when Value changes.
+// Excludes (comma separated keys, quoted or not) filter the rows. ValueChanged is raised when Value changes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -154,10 +154,17 @@ namespace BRITEREX.BaseControlWF
             }
         }
 
+        /// <summary>The chosen position; a position past the last choice (a filtered list) leaves the choice as it is.</summary>
         public int SelectedIndex
         {
             get { return _comboBox.SelectedIndex; }
-            set { _comboBox.SelectedIndex = value < _comboBox.Items.Count ? value : -1; }
+            set
+            {
+                if (value < _comboBox.Items.Count)
+                {
+                    _comboBox.SelectedIndex = value;
+                }
+            }
         }
 
         public int ItemIndex
@@ -288,7 +295,7 @@ namespace BRITEREX.BaseControlWF
 
         private static HashSet<string> SplitKeys(string keys)
         {
-            return new HashSet<string>((keys ?? string.Empty)
+            return new HashSet<string>((keys ?? string.Empty).Replace("'", string.Empty)
                 .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()));
         }
     }

@@ -9,9 +9,9 @@ namespace BRITEREX.BizControlWF
 {
     public class ComboDictionary : CacheComboBox
     {
+        /// <summary>No empty first item unless asked for: callers pick item 0 and read it as a dictionary code.</summary>
         public ComboDictionary()
         {
-            // A dictionary combo lists the dictionary's items only.
             AllowEmpty = false;
         }
 

@@ -97,6 +97,8 @@ namespace BRITEREX.Host
                 return;
             }
             menu.ClosePlugin();
+            // Focus leaves the page first: Mono's tab control fails when the focused page goes.
+            ActiveControl = _menuList;
             _pages.TabPages.Remove(page);
             menu.Dispose();
             page.Dispose();

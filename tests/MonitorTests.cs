@@ -28,7 +28,7 @@ namespace BatchConvert.Tests
         }
 
         /// <summary>Places a basket instruction and its scheme on the server stand-in; gives the instruction id.</summary>
-        internal static int PlaceBasket(string code = "000001", int market = 2, int direction = 1, double amount = 10000, double price = 10.2)
+        internal static int PlaceBasket(string code = "000001", int market = 2, int direction = 1, double amount = 10000, double price = 10.2, bool scheme = true)
         {
             var service = new BatchConvertService();
             var req = new InsBatchOrderInEntity
@@ -42,7 +42,10 @@ namespace BatchConvert.Tests
                 }
             };
             req.InsId = service.BasketInsComboOrder(req).InsId;
-            service.BatchConvertOrder(req);
+            if (scheme)
+            {
+                service.BatchConvertOrder(req);
+            }
             return req.InsId;
         }
 
@@ -244,6 +247,43 @@ namespace BatchConvert.Tests
                 Assert.Equal(stock.InsStockId, holding.StockCache.InsStockId);
                 int Shown(string panel) => Field<Control>(view, panel).Controls.OfType<DataGridView>().Single().RowCount;
                 Assert.True(WaitFor(() => Shown("spotEntrustTreePanel1") == 2 && Shown("spotPendingTreePanel") == 1 && Shown("spotDealPanel1") == 1));
+                view.Close();
+            }
+        }
+
+        [Fact]
+        public void Holdings_CancelEntrusts_OrderTheRest_RefuseNewForARunningBasket_OpenSettings()
+        {
+            HostContext.Start();
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Trade;
+            PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
+            int insId = PlaceBasket(scheme: false);
+            EQ.IEquityInsStockCache stock = Caches.EquityInsStock.Get1(insId).Single();
+            new PackageEntrustOrderService(BatchConvertOrderMode.Trade).BasketEntrustOreder(new List<PackageOrderParamInModel>
+            {
+                new PackageOrderParamInModel(stock) { PriceType = '0', EntrustPrice = 10.0, EntrustAmount = 1000 }
+            }, false, 3);
+
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 1))
+            {
+                BatchConvertMonitorDetailView detail = Field<BatchConvertMonitorDetailView>(view, "batchConvertMonitorDetailView1");
+                OGridView holdings = Field<OGridView>(detail, "grdvBatchConvert");
+                baskets.FocusedRowHandle = 0;
+                Assert.True(WaitFor(() => holdings.RowCount == 1 && ((PackageListInsModel)baskets.GetRow(0)).CalculateSuccess));
+                holdings.FocusedRowHandle = 0;
+
+                var dialogs = DialogCloser.Run(() => Call(detail, "委托撤单ToolStripMenuItem_Click", null, EventArgs.Empty), form => form.DialogResult = DialogResult.Yes);
+                Assert.Equal('5', Caches.SpotEntrust.GetAll().Single().EntrustStatus);
+                Assert.Contains(dialogs, d => d.Contains("委托撤单确认"));
+
+                dialogs = DialogCloser.Run(() => Call(detail, "btnCreateNew_Click", null, EventArgs.Empty));
+                Assert.Single(dialogs);
+                dialogs = DialogCloser.Run(() => Call(detail, "btnAllOrder_Click", null, EventArgs.Empty));
+                Assert.StartsWith("打包下单-订单确认|", dialogs.Single());
+                dialogs = DialogCloser.Run(() => Call(detail, "btnSet_Click", null, EventArgs.Empty));
+                Assert.StartsWith("委托控制设置|", dialogs.Single());
                 view.Close();
             }
         }

@@ -36,6 +36,7 @@ namespace BatchConvert.Tests
                 FundId = 1, AssetId = 11, CombiId = 111, OrderMode = BatchConvertOrderMode.Trade, InsType = '4', TargetType = '1',
                 RiskWarning = '0', OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(),
                 InsDisplayType = 59, TradeInterfaceType = 161, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
+                Remark = StratageType.BatchConvert + "|", OrderArbitrage = '1', TriggerType = '1',
                 InsStockList = new List<InsOrderStockInEntity>
                 {
                     new InsOrderStockInEntity { ReportCode = code, MarketNo = market, EntrustDirection = direction, InvestType = '1', EntrusValue = amount, LimitPrice = price, EntrustPrice = price, EntrustPriceType = '0', AlgoEntrustPriceType = '1' }
@@ -284,6 +285,37 @@ namespace BatchConvert.Tests
                 Assert.StartsWith("打包下单-订单确认|", dialogs.Single());
                 dialogs = DialogCloser.Run(() => Call(detail, "btnSet_Click", null, EventArgs.Empty));
                 Assert.StartsWith("委托控制设置|", dialogs.Single());
+                view.Close();
+            }
+        }
+
+        [Fact]
+        public void Change_OpensTheParameterDialog_AndSendsTheSchemeChange()
+        {
+            HostContext.Start();
+            PlaceBasket();
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 1))
+            {
+                baskets.FocusedRowHandle = 0;
+                Assert.True(WaitFor(() => ((PackageListInsModel)baskets.GetRow(0)).CalculateSuccess));
+                var dialogs = DialogCloser.Run(() =>
+                {
+                    Click(view, "btnInsChange_Click");
+                    WaitFor(() => false, 1500);
+                }, form =>
+                {
+                    if (form is StratageParamDetailDialog)
+                    {
+                        Call(form, "btnSave_Click", null, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+                });
+                Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
                 view.Close();
             }
         }

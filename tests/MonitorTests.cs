@@ -28,14 +28,14 @@ namespace BatchConvert.Tests
         }
 
         /// <summary>Places a basket instruction and its scheme on the server stand-in; gives the instruction id.</summary>
-        internal static int PlaceBasket(string code = "000001", int market = 2, int direction = 1, double amount = 10000, double price = 10.2, bool scheme = true)
+        internal static int PlaceBasket(string code = "000001", int market = 2, int direction = 1, double amount = 10000, double price = 10.2, bool scheme = true, int displayType = 59)
         {
             var service = new BatchConvertService();
             var req = new InsBatchOrderInEntity
             {
                 FundId = 1, AssetId = 11, CombiId = 111, OrderMode = BatchConvertOrderMode.Trade, InsType = '4', TargetType = '1',
                 RiskWarning = '0', OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(),
-                InsDisplayType = 59, TradeInterfaceType = 161, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
+                InsDisplayType = displayType, TradeInterfaceType = 161, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
                 Remark = StratageType.BatchConvert + "|", OrderArbitrage = '1', TriggerType = '1',
                 InsStockList = new List<InsOrderStockInEntity>
                 {
@@ -317,6 +317,33 @@ namespace BatchConvert.Tests
                 });
                 Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
                 view.Close();
+            }
+        }
+
+        [Fact]
+        public void AdviseAndDecideViews_ListTheirOwnBaskets_RefreshSetParamAndClose()
+        {
+            HostContext.Start();
+            PlaceBasket(scheme: false);
+            int advise = PlaceBasket("600000", 1, 1, 1000, 7.5, false, 60);
+            int decide = PlaceBasket("000002", 2, 1, 1000, 8.05, false, 61);
+            foreach (var pair in new[] { Tuple.Create((Control)new BatchConvertMonitorAdviseView(), advise), Tuple.Create((Control)new BatchConvertMonitorDecideView(), decide) })
+            {
+                using (Form form = new Form { Size = new System.Drawing.Size(1200, 700) })
+                {
+                    Control view = pair.Item1;
+                    view.Dock = DockStyle.Fill;
+                    form.Controls.Add(view);
+                    DialogCloser.Run(() => { form.Show(); WaitFor(() => false, 300); });
+                    OGridView grid = Field<OGridView>(Field<PackageListPanel>(view, "packageListPanel1"), "gvPackage");
+                    Assert.True(WaitFor(() => grid.RowCount == 1));
+                    Assert.Equal(pair.Item2, ((PackageListInsModel)grid.GetRow(0)).InsCacheList[0].InsId);
+                    var option = BRITEREX.EquityCommon.BatchConvertOrderOption.Read("42001701");
+                    dynamic monitor = view;
+                    monitor.SetParam(option, option);
+                    DialogCloser.Run(() => monitor.RefreshData());
+                    monitor.Close();
+                }
             }
         }
 

@@ -23,34 +23,34 @@ namespace BatchConvert.Tests
             };
         }
 
-        /// <summary>A basket in the mode; a strategy advice on its two sells (interface type
-        /// strategyType), then one order advice per buy (orderType): 000001, and 000004 (ST, refused
-        /// at approval). Gives the basket's id.</summary>
-        private static int PlaceAdvices(BatchConvertOrderMode mode, int strategyType, int orderType)
+        private static InsBatchOrderInEntity Basket(BatchConvertOrderMode mode, int interfaceType, params InsOrderStockInEntity[] stocks)
         {
-            HostContext.Start();
-            var req = new InsBatchOrderInEntity
+            return new InsBatchOrderInEntity
             {
                 FundId = 1, AssetId = 11, CombiId = 111, OrderMode = mode, InsType = '4', TargetType = '1', RiskWarning = '0',
                 OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(), InsDisplayType = 59,
-                TradeInterfaceType = strategyType, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
-                InsStockList = new List<InsOrderStockInEntity>
-                {
-                    Stock("600519", 1, 2, 100, 1680), Stock("300750", 2, 2, 500, 180.5), Stock("000001", 2, 1, 10000, 10.2), Stock("000004", 2, 1, 1000, 3.2)
-                }
+                TradeInterfaceType = interfaceType, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2, InsStockList = stocks.ToList()
             };
+        }
+
+        /// <summary>Two baskets in the mode: a strategy advice on the first one's two sells, an order
+        /// advice on each of the second one's buys, 000001 and 000004 (ST: refused at approval).
+        /// Gives the baskets' ids.</summary>
+        private static int[] PlaceAdvices(BatchConvertOrderMode mode, int interfaceType)
+        {
+            HostContext.Start();
             var service = new BatchConvertService();
-            int insId = service.BasketInsComboOrder(req).InsId;
-            req.InsId = insId;
-            req.InsStockList = req.InsStockList.Take(2).ToList();
-            Assert.All(service.AdviseBatchConvertOrder(req).QytcclSchemeAdviseretdet, d => Assert.Equal(0, d.ErrorNo));
+            InsBatchOrderInEntity sells = Basket(mode, interfaceType, Stock("600519", 1, 2, 100, 1680), Stock("300750", 2, 2, 500, 180.5));
+            sells.InsId = service.BasketInsComboOrder(sells).InsId;
+            Assert.All(service.AdviseBatchConvertOrder(sells).QytcclSchemeAdviseretdet, d => Assert.Equal(0, d.ErrorNo));
+            int buys = service.BasketInsComboOrder(Basket(mode, interfaceType, Stock("000001", 2, 1, 10000, 10.2), Stock("000004", 2, 1, 1000, 3.2))).InsId;
             var orders = new PackageEntrustOrderService(mode);
-            foreach (EQ.IEquityInsStockCache s in GContext.Get<EQ.IClientCacheReader>().EquityInsStock.Get1(insId).Skip(2))
+            foreach (EQ.IEquityInsStockCache s in GContext.Get<EQ.IClientCacheReader>().EquityInsStock.Get1(buys))
             {
                 var row = new PackageOrderParamInModel(s) { EntrustAmount = s.InsAmount, EntrustPrice = s.InsPrice, PriceType = '0' };
-                Assert.Equal(0, orders.BasketAdviceEntrustOreder(new List<PackageOrderParamInModel> { row }, false, orderType).ErrorNo);
+                Assert.Equal(0, orders.BasketAdviceEntrustOreder(new List<PackageOrderParamInModel> { row }, false, interfaceType).ErrorNo);
             }
-            return insId;
+            return new[] { sells.InsId, buys };
         }
 
         private static void Pump(Func<bool> until)
@@ -63,22 +63,29 @@ namespace BatchConvert.Tests
             }
         }
 
+        /// <summary>Lets the cancel results come back to the panel and their dialogs open and close.</summary>
+        private static void Settle()
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(1500);
+            Pump(() => DateTime.Now > end);
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return MonitorTests.Field<T>(owner, name);
         }
 
-        /// <summary>Shows the panel on the basket and focuses the top row whose advice has the relate type.</summary>
-        private static List<IPackageAdviseModel> ShowAndFocus(Form form, Control panel, int insId, int relateType)
+        /// <summary>Shows the panel on the basket and focuses the group row of the advice holding the security.</summary>
+        private static List<IPackageAdviseModel> ShowAndFocus(Form form, Control panel, int[] insIds, string reportCode)
         {
             form.Controls.Add(panel);
             form.Show();
-            panel.GetType().GetMethod("DataInit").Invoke(panel, new object[] { new[] { insId } });
+            panel.GetType().GetMethod("DataInit").Invoke(panel, new object[] { insIds });
             var rows = (List<IPackageAdviseModel>)panel.GetType().GetProperty("DataSource").GetValue(panel, null);
             var tree = Field<BRITEREX.BizControlWF.GridControls.OTreeList>(panel, "treeAdvise");
             TreeView view = tree.Controls.OfType<TreeView>().Single();
-            view.SelectedNode = view.Nodes[tree.Nodes.ToList().FindIndex(n => tree.GetDataRecordByNode(n) is PackageAdviseGroupModel
-                && ((IPackageAdviseModel)tree.GetDataRecordByNode(n)).AdviseCache.AdviseRelateType == relateType)];
+            int adviseId = rows.OfType<PackageAdviseDetailModel>().Single(d => d.ReportCode == reportCode).AdviseId;
+            view.SelectedNode = view.Nodes[tree.Nodes.ToList().FindIndex(n => ((IPackageAdviseModel)tree.GetDataRecordByNode(n)).AdviseId == adviseId)];
             return rows;
         }
 
@@ -90,11 +97,11 @@ namespace BatchConvert.Tests
         [Fact]
         public void FocusingABasket_FillsTheAdviceTree_GroupsWithCountsAndSums_ChildrenWithNames_RefusalReason()
         {
-            int insId = PlaceAdvices(BatchConvertOrderMode.Advise, 163, 163);
+            int[] insIds = PlaceAdvices(BatchConvertOrderMode.Advise, 163);
             using (Form form = new Form())
             {
-                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill };
-                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insId, 4);
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill, BtnCanOperator = true };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insIds, "600519");
 
                 List<PackageAdviseGroupModel> groups = rows.OfType<PackageAdviseGroupModel>().ToList();
                 Assert.Equal(3, groups.Count);
@@ -115,26 +122,26 @@ namespace BatchConvert.Tests
         [Fact]
         public void CancelSelected_CancelsTheAdviceOnTheServer_AndShowsTheResult()
         {
-            int insId = PlaceAdvices(BatchConvertOrderMode.Advise, 163, 163);
+            int[] insIds = PlaceAdvices(BatchConvertOrderMode.Advise, 163);
             PackageParamIntance.OrderMode = BatchConvertOrderMode.Advise;
             PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
             PackageParamIntance.Intance.EntrustCancelNeedTip = true;
             using (Form form = new Form())
             {
-                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill };
-                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insId, 1);
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill, BtnCanOperator = true };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insIds, "000001");
                 int adviseId = rows.OfType<PackageAdviseDetailModel>().Single(d => d.ReportCode == "000001").AdviseId;
 
                 List<string> dialogs = DialogCloser.Run(() =>
                 {
                     Field<Button>(panel, "btnCancel").PerformClick();
-                    Pump(() => Status(adviseId) == '4' && Application.OpenForms.Count > 1);
-                    Pump(() => Application.OpenForms.Count == 1);
+                    Pump(() => Status(adviseId) == '4');
+                    Settle();
                 }, dialog => dialog.DialogResult = dialog.Text == "确认" ? DialogResult.Yes : DialogResult.OK);
 
                 Assert.Equal('4', Status(adviseId));
                 Assert.Contains(dialogs, d => d.StartsWith("确认|") && d.Contains("确认要撤销吗？"));
-                Assert.Contains(dialogs, d => d.StartsWith("委托撤销结果|") && d.Contains("撤销交易全部成功，共2笔"));
+                Assert.Contains(dialogs, d => d.StartsWith("委托撤销结果|") && d.Contains("共2笔，成功2笔，失败0笔"));
                 panel.Close();
             }
         }
@@ -142,27 +149,28 @@ namespace BatchConvert.Tests
         [Fact]
         public void CancelAll_CancelsTheStrategyAdviceThroughItsBasket_AndTheOrderAdvices()
         {
-            int insId = PlaceAdvices(BatchConvertOrderMode.Advise, 163, 163);
+            int[] insIds = PlaceAdvices(BatchConvertOrderMode.Advise, 163);
             PackageParamIntance.OrderMode = BatchConvertOrderMode.Advise;
             PackageParamIntance.Intance.EntrustCancelNeedConfirm = false;
-            PackageParamIntance.Intance.EntrustCancelNeedTip = true;
+            PackageParamIntance.Intance.EntrustCancelNeedTip = false;
             using (Form form = new Form())
             {
-                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill };
-                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insId, 1);
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill, BtnCanOperator = true };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insIds, "600519");
                 int[] ids = rows.OfType<PackageAdviseGroupModel>().Select(g => g.AdviseId).ToArray();
 
                 List<string> dialogs = DialogCloser.Run(() =>
                 {
                     Field<Button>(panel, "btnAllCancel").PerformClick();
-                    Pump(() => TwoCancelled(ids) && Application.OpenForms.Count == 1);
+                    Pump(() => TwoCancelled(ids));
+                    Settle();
                 });
 
-                // The strategy advice goes with its basket; the order advice is cancelled by its
-                // number; the refused one stays refused.
+                // The strategy advice goes with its basket; the order advice of the other basket is
+                // cancelled by its number; the refused one stays refused. All went well and no tip is wanted: no dialog.
                 Assert.Equal(new[] { '3', '4', '4' }, ids.Select(Status).OrderBy(c => c));
-                Assert.Equal('4', GContext.Get<EQ.IClientCacheReader>().EquityIns.GetPK(insId).InsStatus);
-                Assert.Equal(2, dialogs.Count(d => d.StartsWith("委托撤销结果|")));
+                Assert.Equal(new[] { '4', '3' }, insIds.Select(i => GContext.Get<EQ.IClientCacheReader>().EquityIns.GetPK(i).InsStatus));
+                Assert.Empty(dialogs);
                 panel.Close();
             }
         }
@@ -175,14 +183,14 @@ namespace BatchConvert.Tests
         [Fact]
         public void DecisionTree_ShowsDecisions_AndCancelAllCancelsThem()
         {
-            int insId = PlaceAdvices(BatchConvertOrderMode.Decide, 165, 165);
+            int[] insIds = PlaceAdvices(BatchConvertOrderMode.Decide, 165);
             PackageParamIntance.OrderMode = BatchConvertOrderMode.Decide;
             PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
-            PackageParamIntance.Intance.EntrustCancelNeedTip = true;
+            PackageParamIntance.Intance.EntrustCancelNeedTip = false;
             using (Form form = new Form())
             {
-                var panel = new PackageDecideDetailPanel { Dock = DockStyle.Fill };
-                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insId, 1);
+                var panel = new PackageDecideDetailPanel { Dock = DockStyle.Fill, BtnCanOperator = true };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insIds, "600519");
                 Assert.Equal(3, rows.OfType<PackageAdviseGroupModel>().Count());
                 Assert.Equal(new[] { "000001", "000004", "300750", "600519" }, rows.OfType<PackageAdviseDetailModel>().Select(d => d.ReportCode).OrderBy(c => c));
                 Assert.Equal("决策状态", Field<BRITEREX.BizControlWF.GridControls.OTreeList>(panel, "treeAdvise").Columns["AdviseStatusStr"].Caption);
@@ -190,11 +198,13 @@ namespace BatchConvert.Tests
                 List<string> dialogs = DialogCloser.Run(() =>
                 {
                     Field<Button>(panel, "btnAllCancel").PerformClick();
-                    Pump(() => TwoCancelled(rows.OfType<PackageAdviseGroupModel>().Select(g => g.AdviseId).ToArray()) && Application.OpenForms.Count == 1);
+                    Pump(() => TwoCancelled(rows.OfType<PackageAdviseGroupModel>().Select(g => g.AdviseId).ToArray()));
+                    Settle();
                 }, dialog => dialog.DialogResult = dialog.Text == "确认" ? DialogResult.Yes : DialogResult.OK);
 
                 Assert.Contains(dialogs, d => d.StartsWith("确认|") && d.Contains("确认要撤销吗？"));
-                Assert.Equal(2, dialogs.Count(d => d.StartsWith("委托撤销结果|") && d.Contains("撤单交易全部成功")));
+                Assert.Equal(new[] { '3', '4', '4' }, rows.OfType<PackageAdviseGroupModel>().Select(g => Status(g.AdviseId)).OrderBy(c => c));
+                Assert.Equal(1, dialogs.Count);
                 panel.Close();
             }
             PackageParamIntance.OrderMode = BatchConvertOrderMode.Trade;

@@ -175,6 +175,23 @@ namespace BatchConvert.Tests
             }
         }
 
+        [Fact]
+        public void Refresh_RereadsTheCaches_AndGivesTheCursorBack()
+        {
+            int[] insIds = PlaceAdvices(BatchConvertOrderMode.Advise, 163);
+            using (Form form = new Form())
+            {
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill, BtnCanOperator = true };
+                ShowAndFocus(form, panel, insIds, "000001");
+                var tree = Field<BRITEREX.BizControlWF.GridControls.OTreeList>(panel, "treeAdvise");
+                panel.RefreshData();
+                Assert.Equal(Cursors.WaitCursor, tree.Cursor);
+                Pump(() => tree.Cursor == Cursors.Default);
+                Assert.Equal(Cursors.Default, tree.Cursor);
+                panel.Close();
+            }
+        }
+
         private static bool TwoCancelled(int[] ids)
         {
             return ids.Count(i => Status(i) == '4') == 2;
@@ -184,6 +201,8 @@ namespace BatchConvert.Tests
         public void DecisionTree_ShowsDecisions_AndCancelAllCancelsThem()
         {
             int[] insIds = PlaceAdvices(BatchConvertOrderMode.Decide, 165);
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Advise;
+            PackageParamIntance.Intance.EntrustCancelNeedConfirm = false;
             PackageParamIntance.OrderMode = BatchConvertOrderMode.Decide;
             PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
             PackageParamIntance.Intance.EntrustCancelNeedTip = false;

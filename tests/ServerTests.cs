@@ -113,8 +113,8 @@ namespace BatchConvert.Tests
             Assert.Equal(51000, eq.SpotPosition.Find(p => p.CombiId == 111 && p.ReportCode == "000001").CurrentAmount);
             Assert.Equal(cash - 10200, fund.CurBalance, 2);
             Assert.Equal(stocks + 10200, fund.StockAsset, 2);
-            Assert.Equal(1000, insStock.TotalDealAmount);
-            Assert.Equal(2000, insStock.TotalEntrustAmount);
+            Assert.Equal(1000, insStock.DealAmount + insStock.TotalDealAmount);
+            Assert.Equal(2000, insStock.EntrustAmount + insStock.TotalEntrustAmount);
 
             // Nothing is left on the instruction for a third entrust.
             orders.RemoveAt(1);

@@ -189,6 +189,8 @@ namespace Stubs.Server
         public string Remark { get; set; }
     }
 
+    /// <summary>An instruction stock. EntrustAmount / DealAmount / DealBalance: today's; the Total* ones: earlier days' (the
+    /// plug-in adds the two).</summary>
     public class InsStockRow : Row, IEquityInsStockCache
     {
         public int InsId { get; set; }

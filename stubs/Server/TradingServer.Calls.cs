@@ -319,7 +319,7 @@ namespace Stubs.Server
             }
             foreach (InsStockRow s in RowsOf<InsStockRow>().Where(x => x.InsId == insId))
             {
-                double remaining = s.InsAmount - s.TotalDealAmount;
+                double remaining = s.InsAmount - s.DealAmount - s.TotalDealAmount;
                 if (s.EntrustDirection == 1)
                 {
                     MoveCash(s.FundId, s.AssetId, s.MarketNo, s.InsAmount == 0 ? 0 : s.Reserved * remaining / s.InsAmount, 0);
@@ -396,7 +396,7 @@ namespace Stubs.Server
                             }, r.TradeInterfaceType, 4);
                         }
                         d.StrategySerialNo = st.StrategySerialNo;
-                        d.UsableVol = s.InsAmount - s.TotalDealAmount;
+                        d.UsableVol = s.InsAmount - s.DealAmount - s.TotalDealAmount;
                     }
                     d.ErrorNo = e.ErrorNo;
                     d.ErrorInfo = e.ErrorInfo;
@@ -411,7 +411,7 @@ namespace Stubs.Server
         {
             InsRow ins = RowsOf<InsRow>().First(x => x.InsId == s.InsId);
             StrategyRow other = RowsOf<StrategyRow>().FirstOrDefault(x => x != self && x.InsId == s.InsId && x.InsStockId == s.InsStockId && !SchemeFinal.Contains(x.SchemeStatus));
-            double left = s.InsAmount - s.TotalDealAmount;
+            double left = s.InsAmount - s.DealAmount - s.TotalDealAmount;
             if (ins.InsStatus != '3')
             {
                 return Error(720002, "指令{0}不在执行状态，不能下达方案", ins.InsId);
@@ -681,7 +681,7 @@ namespace Stubs.Server
             {
                 return Error(730007, "指令{0}不在执行状态", l.InsId);
             }
-            double left = insStock.InsAmount - insStock.TotalEntrustAmount;
+            double left = insStock.InsAmount - insStock.EntrustAmount - insStock.TotalEntrustAmount;
             if (l.Amount > left + 1e-6)
             {
                 return Error(730008, "证券{0}委托数量{1}超过指令可委托数量{2}", l.Code, l.Amount, left);
@@ -700,7 +700,6 @@ namespace Stubs.Server
             if (insStock != null)
             {
                 insStock.EntrustAmount += l.Amount;
-                insStock.TotalEntrustAmount += l.Amount;
                 Changed(insStock, CacheOperateType.Update);
             }
             else if (l.Direction == 1)
@@ -753,13 +752,11 @@ namespace Stubs.Server
             if (insStock != null)
             {
                 insStock.DealAmount += amount;
-                insStock.TotalDealAmount += amount;
                 insStock.DealBalance += value;
-                insStock.TotalDealBalance += value;
                 Changed(insStock, CacheOperateType.Update);
                 // An instruction whose every stock is dealt in full is completed ('7').
                 InsRow ins = RowsOf<InsRow>().FirstOrDefault(x => x.InsId == insStock.InsId);
-                if (ins != null && ins.InsStatus == '3' && RowsOf<InsStockRow>().Where(x => x.InsId == ins.InsId).All(x => x.TotalDealAmount >= x.InsAmount))
+                if (ins != null && ins.InsStatus == '3' && RowsOf<InsStockRow>().Where(x => x.InsId == ins.InsId).All(x => x.DealAmount + x.TotalDealAmount >= x.InsAmount))
                 {
                     ins.InsStatus = '7';
                     Changed(ins, CacheOperateType.Update);
@@ -856,7 +853,6 @@ namespace Stubs.Server
             if (s != null)
             {
                 s.EntrustAmount -= left;
-                s.TotalEntrustAmount -= left;
                 Changed(s, CacheOperateType.Update);
             }
             else if (e.EntrustDirection == 1)

@@ -1,5 +1,6 @@
 // Stand-in for the host framework's basket order settings (BRITEREX.EquityCommon.BatchConvertOrderOption,
 // data part): kept per key (menu) as XML in the config folder.
+using System;
 using System.IO;
 using System.Xml.Serialization;
 using BRITEREX.Common;
@@ -70,9 +71,20 @@ namespace BRITEREX.EquityCommon
 
         public void Save()
         {
-            using (FileStream stream = File.Create(PathOf(Key)))
+            // Written aside and then swapped in, so a reader never meets a half-written file.
+            string path = PathOf(Key);
+            string temp = path + "." + Guid.NewGuid().ToString("N") + ".tmp";
+            using (FileStream stream = File.Create(temp))
             {
                 new XmlSerializer(typeof(BatchConvertOrderOption)).Serialize(stream, this);
+            }
+            if (File.Exists(path))
+            {
+                File.Replace(temp, path, null);
+            }
+            else
+            {
+                File.Move(temp, path);
             }
         }
     }

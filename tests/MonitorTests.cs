@@ -246,6 +246,8 @@ namespace BatchConvert.Tests
                 Assert.True(WaitFor(() => holdings.RowCount == 1));
                 PackageStockDetailModel holding = (PackageStockDetailModel)holdings.GetRow(0);
                 Assert.Equal(stock.InsStockId, holding.StockCache.InsStockId);
+                Assert.Equal(1000, holding.DealAmount);
+                Assert.Equal(10, holding.DealRate);
                 int Shown(string panel) => Field<Control>(view, panel).Controls.OfType<DataGridView>().Single().RowCount;
                 Assert.True(WaitFor(() => Shown("spotEntrustTreePanel1") == 2 && Shown("spotPendingTreePanel") == 1 && Shown("spotDealPanel1") == 1));
                 view.Close();

@@ -318,6 +318,12 @@ namespace BatchConvert.Tests
                     }
                 });
                 Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
+
+                // A click on the 方案类型 cell opens the same dialog to look at.
+                var column = baskets.Columns["StratageTypeName"];
+                var click = new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0), 0, column, null);
+                dialogs = DialogCloser.Run(() => Call(Field<PackageListPanel>(view, "packageListPanel1"), "gvPackage_RowCellClick", baskets, click));
+                Assert.Single(dialogs);
                 view.Close();
             }
         }

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BRITEREX.BaseControlWF;
+using BRITEREX.BizControlWF;
+using BRITEREX.Menu.Trade.BatchConvert;
+using Xunit;
+
+namespace BatchConvert.Tests
+{
+    /// <summary>The 组合调仓 order tab's jobs (issue 4), each through the tab's own classes.</summary>
+    public class BatchConvertOrderJobsTests
+    {
+        [Fact]
+        public void TabOpens_CombosFilled_MoneyBarFollowsTheAsset()
+        {
+            using (var tab = new OrderTab())
+            {
+                var fund = OrderTab.Field<ComboFund>(tab.Panel, "cmbFund");
+                Assert.True(fund.ItemList.Count >= 2);
+                Assert.NotEqual(0, OrderTab.Field<OComboAsset>(tab.Panel, "cmbAsset").AssetId);
+                Assert.Equal(4, OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbTemplateType").ComboBox.Items.Count);
+                Assert.Equal(2, OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbBoundInType").ComboBox.Items.Count);
+                Assert.Equal(13, OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbPriceType").ComboBox.Items.Count);
+                Assert.NotNull(OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbStratageTemplate").DataSource);
+
+                var bar = OrderTab.Field<MoneyBarAdaptive>(tab.View, "moneyBar1");
+                fund.Value = "1";
+                OrderTab.Pump(1300);
+                Assert.Contains(OrderTab.All(bar), c => c.Text == "可用金额 2,000,000.00");
+                fund.Value = "2";
+                OrderTab.Pump(1300);
+                Assert.Contains(OrderTab.All(bar), c => c.Text == "可用金额 300,000.00");
+            }
+        }
+
+        [Fact]
+        public void TemplateExport_WritesTheImportTemplateToTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "export_" + Guid.NewGuid().ToString("N") + ".xls");
+            using (var tab = new OrderTab())
+            {
+                bool exported = false;
+                DialogCloser.Run(() => OrderTab.Call(tab.Panel, "btnModel_Click"), dialog =>
+                {
+                    if (dialog is OrderImportForm)
+                    {
+                        if (!exported)
+                        {
+                            exported = true;
+                            dialog.BeginInvoke(new Action(() => { OrderTab.Field<Button>(dialog, "btnInBound").PerformClick(); dialog.Close(); }));
+                        }
+                        return;
+                    }
+                    // The save dialog: the file name typed in, then Save.
+                    OrderTab.All(dialog).OfType<ComboBox>().Single(c => c.Text == "批量转换委托模板").Text = file;
+                    OrderTab.All(dialog).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                });
+            }
+            Assert.StartsWith("交易账号\t证券代码\t市场代码", File.ReadAllLines(file)[0]);
+        }
+    }
+}

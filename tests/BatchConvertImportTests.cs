@@ -39,66 +39,26 @@ namespace BatchConvert.Tests
             Assert.Equal(Path.GetTempPath(), read.LastFilePath);
         }
 
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         [Fact]
         public void TargetQuantityCsv_RowsGoToSellAndBuyByPosition_BadRowOpensTheCheckForm()
         {
-            HostContext.Start();
-            var view = new BatchConvertOrderView(BatchConvertOrderMode.Trade) { Dock = DockStyle.Fill };
-            view.SetParam(BatchConvertOrderOption.Read("7001"));
-            var form = new Form { Width = 1400, Height = 900 };
-            form.Controls.Add(view);
-            DialogCloser.Run(() => { form.Show(); Pump(300); });
-            var panel = (BatchConvertOrderPanel)Field(view, "batchConvertOrderPanel");
-            var preview = (BatchConvertPreviewPanel)Field(view, "_previewPnl");
-            MethodInfo import = typeof(BatchConvertOrderPanel).GetMethod("GetImportInfo", BindingFlags.NonPublic | BindingFlags.Instance);
-            ((OLabelComboBox)Field(panel, "cmbTemplateType")).Value = "3";
-
-            // Unit 11 holds 100000 600000 and 50000 000001: the targets sell 90000 and buy 10000.
-            string csv = Path.Combine(Path.GetTempPath(), "basket_target.csv");
-            // The basket file is the import template (its header row) with two rows.
-            string header;
-            using (var reader = new StreamReader(typeof(BatchConvertOrderPanel).Assembly.GetManifestResourceStream("TR_BatchOrderConvertCSV")))
+            using (var tab = new OrderTab())
             {
-                header = reader.ReadLine();
+                // Unit 11 holds 100000 600000 and 50000 000001: the targets sell 90000 and buy 10000.
+                List<string> dialogs = tab.Import("1,600000,10000", "2,000001,60000");
+                Assert.Empty(dialogs);
+                BatchConvertViewEntity sell = tab.Sell.Single();
+                BatchConvertViewEntity buy = tab.Buy.Single();
+                Assert.Equal("600000", sell.ReportCode);
+                Assert.Equal(90000, sell.EntrustAmount);
+                Assert.Equal("000001", buy.ReportCode);
+                Assert.Equal(10000, buy.EntrustAmount);
+                Assert.True(buy.EntrustPriceReference > 0);
+
+                // A row with an unknown market is refused and shown in the check form.
+                dialogs = tab.Import("1,600000,10000", "9,600519,100");
+                Assert.Contains(dialogs, d => d.StartsWith("导入数据"));
             }
-            File.WriteAllText(csv, header + "\r\n1,600000,1,,,10000,,\r\n1,000001,2,,,60000,,\r\n", new UTF8Encoding(true));
-            ((OLabelTextBox)Field(panel, "ltbImportFile")).Value = csv;
-            List<string> dialogs = DialogCloser.Run(() =>
-            {
-                Assert.True((bool)import.Invoke(panel, null));
-                ((Action<BatchConvertOrderInEntity>)Field(panel, "_importFileChangedEvent"))((BatchConvertOrderInEntity)Field(panel, "_orderInEntity"));
-                Pump(2500);
-            });
-            Assert.Empty(dialogs);
-            BatchConvertViewEntity sell = ((List<BatchConvertViewEntity>)Field(preview, "_SellEntityList")).Single();
-            BatchConvertViewEntity buy = ((List<BatchConvertViewEntity>)Field(preview, "_BuyEntityList")).Single();
-            Assert.Equal("600000", sell.ReportCode);
-            Assert.Equal(90000, sell.EntrustAmount);
-            Assert.Equal("000001", buy.ReportCode);
-            Assert.Equal(10000, buy.EntrustAmount);
-            Assert.True(buy.EntrustPriceReference > 0);
-
-            // A row with an unknown market is refused and shown in the check form.
-            File.AppendAllText(csv, "1,600519,9,,,100,,\r\n");
-            ((OLabelTextBox)Field(panel, "ltbImportFile")).Value = csv;
-            dialogs = DialogCloser.Run(() => Assert.False((bool)import.Invoke(panel, null)));
-            Assert.Contains(dialogs, d => d.StartsWith("导入数据"));
-            form.Close();
         }
     }
 }

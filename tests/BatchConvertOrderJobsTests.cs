@@ -61,5 +61,25 @@ namespace BatchConvert.Tests
             }
             Assert.StartsWith("交易账号\t证券代码\t市场代码", File.ReadAllLines(file)[0]);
         }
+
+        [Fact]
+        public void SettingsChanges_RecomputeThePreview_ReCalculateAtOnce()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.Import("1,600000,10000", "2,000001,60000");
+                OrderTab.Field<OLabelNumericUpDown>(tab.Panel, "nudEntrustRatio").Value = 50;
+                OrderTab.Field<ComboDictionary>(tab.Panel, "cmbLimitPriceType").Value = "2";
+                OrderTab.Pump(1300);
+                Assert.Equal(45000, tab.Sell.Single().EntrustAmount);
+                Assert.Equal(5000, tab.Buy.Single().EntrustAmount);
+                Assert.Equal(7.5, tab.Sell.Single().LimitPrice, 2);
+
+                // 保护限价 prices a buy at the up limit; 重算 applies it without waiting for the timer.
+                OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbPriceType").Value = "4";
+                OrderTab.Call(tab.Preview, "btnReCalculate_Click");
+                Assert.Equal(11.11, tab.Buy.Single().EntrustPriceReference, 2);
+            }
+        }
     }
 }

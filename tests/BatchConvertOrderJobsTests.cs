@@ -81,5 +81,51 @@ namespace BatchConvert.Tests
                 Assert.Equal(11.11, tab.Buy.Single().EntrustPriceReference, 2);
             }
         }
+
+        /// <summary>新增股票: each AddStockForm opened gets the code, then the quantities tried one after another.</summary>
+        private static List<string> AddStock(OrderTab tab, string code, params int[] amounts)
+        {
+            var handled = new HashSet<Form>();
+            return DialogCloser.Run(() => OrderTab.Call(tab.Preview, "btnAddStock_Click"), dialog =>
+            {
+                if (!(dialog is AddStockForm))
+                {
+                    dialog.Close();
+                }
+                else if (handled.Add(dialog))
+                {
+                    OrderTab.All(OrderTab.Field<Control>(dialog, "CmbStock")).OfType<ComboBox>().Single().Text = code;
+                    OrderTab.Call(dialog, "CmbStock_Leave");
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        foreach (int amount in amounts.TakeWhile(a => dialog.Visible))
+                        {
+                            OrderTab.Field<OLabelNumericUpDown>(dialog, "InsNum").Value = amount;
+                            OrderTab.Field<Button>(dialog, "btnOk").PerformClick();
+                        }
+                        dialog.Close();
+                    }));
+                }
+            });
+        }
+
+        [Fact]
+        public void AddStock_LotChecked_DuplicateRefused_HkConnectStopsAtLicence()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.Import("1,600000,10000", "2,000001,60000");
+                List<string> dialogs = AddStock(tab, "600519", 150, 200);
+                Assert.Contains(dialogs, d => d.Contains("必须是委托单位的倍数"));
+                Assert.Equal(200, tab.Sell.Single(r => r.ReportCode == "600519").EntrustAmount);
+
+                Assert.Contains(AddStock(tab, "600519", 100), d => d.Contains("重复"));
+                Assert.Single(tab.Sell, r => r.ReportCode == "600519");
+
+                OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbBoundInType").Value = "3";
+                Assert.Contains(AddStock(tab, "00700", 100), d => d.Contains("授权"));
+                Assert.DoesNotContain(tab.Sell, r => r.ReportCode == "00700");
+            }
+        }
     }
 }

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using BRITEREX.BaseControlWF;
 using BRITEREX.BizControlWF;
+using BRITEREX.BizControlWF.GridControls;
+using BRITEREX.Host;
 using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
 
@@ -125,6 +127,35 @@ namespace BatchConvert.Tests
                 OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbBoundInType").Value = "3";
                 Assert.Contains(AddStock(tab, "00700", 100), d => d.Contains("授权"));
                 Assert.DoesNotContain(tab.Sell, r => r.ReportCode == "00700");
+            }
+        }
+
+        [Fact]
+        public void ExclusionBoxes_UntickTheirRows_QuantityEditRecomputesRowAndTotals()
+        {
+            using (var tab = new OrderTab())
+            {
+                HostContext.Server.Quote(1, "600000").LastPrice = 6.71;
+                HostContext.Server.Quote(1, "600519").LastPrice = 1842.50;
+                tab.Import("1,600000,10000", "1,600519,1000", "1,600100,1000", "2,000004,1000", "2,000001,60000");
+                // Each box unticks its own rows only: 停牌 600100, 涨停 600519 (a buy), 跌停 600000 (a sell), ST 000004.
+                var excluded = new List<string>();
+                foreach (var box in new[] { ("ckbExcludeStopLimit", "600100"), ("ckbExcludeUpLimit", "600519"), ("ckbExcludeDownLimit", "600000"), ("ckbExcludeSTLimit", "000004") })
+                {
+                    OrderTab.Field<CheckBox>(tab.Preview, box.Item1).Checked = true;
+                    excluded.Add(box.Item2);
+                    Assert.Equal(excluded.OrderBy(c => c), tab.Sell.Concat(tab.Buy).Where(r => !r.Selected).Select(r => r.ReportCode).OrderBy(c => c));
+                }
+                Assert.Equal(5, tab.Sell.Concat(tab.Buy).Count());
+
+                // 5050 typed in the buy grid: lot-rounded to 5000, its amount and the buy total follow.
+                var grid = OrderTab.Field<OGridView>(tab.Preview, "grdvBuy");
+                int handle = tab.Buy.FindIndex(r => r.ReportCode == "000001");
+                grid.SetRowCellValue(handle, "EntrustAmount", 5050);
+                BatchConvertViewEntity row = tab.Buy[handle];
+                Assert.Equal(5000, row.EntrustAmount);
+                Assert.Equal(51000, row.EntrustBalance, 2);
+                Assert.Equal(tab.Buy.Sum(r => r.EntrustBalance), OrderTab.Field<double>(tab.Preview, "_buyBalance"), 2);
             }
         }
     }

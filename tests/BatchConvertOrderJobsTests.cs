@@ -158,5 +158,43 @@ namespace BatchConvert.Tests
                 Assert.Equal(tab.Buy.Sum(r => r.EntrustBalance), OrderTab.Field<double>(tab.Preview, "_buyBalance"), 2);
             }
         }
+
+        [Fact]
+        public void StrategyTemplate_SavedThenChosenAgain_BringsItsValuesBack()
+        {
+            using (var tab = new OrderTab())
+            {
+                BatchConvertOrderPanel p = tab.Panel;
+                OrderTab.Field<ORadioButtonList>(p, "rblstOrderArbitrage").SelectedItem = "主次套利";
+                OrderTab.Field<OLabelNumericUpDown>(p, "nudTriggerValue2").Value = 3;
+                OrderTab.Field<OLabelNumericUpDown>(p, "nudSecondFlagTriggerPercent").Value = 50;
+                OrderTab.Field<OLabelComboBox>(p, "cmbPriceType").Value = "A";
+                OrderTab.Field<CheckBox>(p, "chkPriceOffset").Checked = true;
+                OrderTab.Field<OLabelNumericUpDown>(p, "nudPriceOffset").Value = 2;
+                OrderTab.Field<ComboDictionary>(p, "cmbLimitPriceType").Value = "2";
+                OrderTab.Field<ORadioButtonList>(p, "rbtlstEntrustTime").SelectedItem = "本周有效";
+                string name = "策略" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                DialogCloser.Run(() => OrderTab.Call(p, "btnAddTemplate_Click"), dialog =>
+                {
+                    OrderTab.Field<OLabelTextBox>(dialog, "txtStratageName").Value = name;
+                    OrderTab.Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                var templates = OrderTab.Field<OLabelComboBox>(p, "cmbStratageTemplate");
+                string id = templates.Value;
+                Assert.Equal(name, StratageTemplateRecord.Instance.BatchConvertTemplates.Single(t => t.StratageId.ToString() == id).StratageName);
+
+                OrderTab.Call(p, "btnReset_Click");
+                Assert.Equal("不套利", OrderTab.Field<ORadioButtonList>(p, "rblstOrderArbitrage").SelectedItem);
+                templates.Value = "";
+                templates.Value = id;
+                Assert.Equal("主次套利", OrderTab.Field<ORadioButtonList>(p, "rblstOrderArbitrage").SelectedItem);
+                Assert.Equal(3, OrderTab.Field<OLabelNumericUpDown>(p, "nudTriggerValue2").Value);
+                Assert.Equal(50, OrderTab.Field<OLabelNumericUpDown>(p, "nudSecondFlagTriggerPercent").Value);
+                Assert.Equal("A", OrderTab.Field<OLabelComboBox>(p, "cmbPriceType").Value);
+                Assert.Equal(2, OrderTab.Field<OLabelNumericUpDown>(p, "nudPriceOffset").Value);
+                Assert.Equal("2", OrderTab.Field<ComboDictionary>(p, "cmbLimitPriceType").Value);
+                Assert.Equal("本周有效", OrderTab.Field<ORadioButtonList>(p, "rbtlstEntrustTime").SelectedItem);
+            }
+        }
     }
 }

@@ -6,7 +6,10 @@ using System.Windows.Forms;
 using BRITEREX.BaseControlWF;
 using BRITEREX.BizControlWF;
 using BRITEREX.BizControlWF.GridControls;
+using BRITEREX.EquityCommon;
+using BRITEREX.GlobalContext;
 using BRITEREX.Host;
+using EQ = BRITEREX.Cache.EquityCache;
 using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
 
@@ -194,6 +197,54 @@ namespace BatchConvert.Tests
                 Assert.Equal(2, OrderTab.Field<OLabelNumericUpDown>(p, "nudPriceOffset").Value);
                 Assert.Equal("2", OrderTab.Field<ComboDictionary>(p, "cmbLimitPriceType").Value);
                 Assert.Equal("本周有效", OrderTab.Field<ORadioButtonList>(p, "rbtlstEntrustTime").SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void Order_NothingTicked_IsRefused()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.Import("2,000001,60000");
+                tab.Buy.Single().Selected = false;
+                Assert.Contains(tab.Order(), d => d.Contains("全选框勾选后"));
+                Assert.Empty(GContext.Get<EQ.IClientCacheReader>().EquityIns.GetAll());
+            }
+        }
+
+        [Fact]
+        public void Order_Confirmed_InstructionThenSchemeOnTheServer_ThenTheMonitorTabIsAskedFor()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.View.SetParam(new BatchConvertOrderOption { ConfirmBeforeOrder = true, GotoMonitorAfterOrder = true });
+                bool monitor = false;
+                tab.View.TabPageNeedChange += () => monitor = true;
+                tab.Import("1,600000,10000", "2,000001,60000");
+                List<string> dialogs = tab.Order();
+                Assert.StartsWith("确认后将直接申报", dialogs.First());
+
+                var eq = GContext.Get<EQ.IClientCacheReader>();
+                var ins = eq.EquityIns.GetAll().Single();
+                Assert.Equal(new[] { "600000:2:90000", "000001:1:10000" }, eq.EquityInsStock.Get1(ins.InsId).Select(s => s.ReportCode + ":" + s.EntrustDirection + ":" + s.InsAmount));
+                Assert.Equal(2, eq.SpotStrategy.Get1(ins.InsId).Count);
+                Assert.True(monitor);
+            }
+        }
+
+        [Fact]
+        public void Order_ServerReportsARiskRuleOrAShortfall_TheirDialogsShowAndNothingIsPlaced()
+        {
+            using (var tab = new OrderTab())
+            {
+                // Unit 21 has 300000 cash: 600100 is suspended (a forbidding rule), 1000 600519 cost 1.68 million.
+                OrderTab.Field<ComboFund>(tab.Panel, "cmbFund").Value = "2";
+                tab.Import("1,600100,1000");
+                List<string> dialogs = tab.Order();
+                Assert.Contains(dialogs, d => d.StartsWith("风控提示") && d.Contains("存在禁止类规则"));
+                tab.Import("1,600519,1000");
+                Assert.Contains(tab.Order(), d => d.StartsWith("原报单申报失败"));
+                Assert.Empty(GContext.Get<EQ.IClientCacheReader>().EquityIns.GetAll());
             }
         }
     }

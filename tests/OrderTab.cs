@@ -49,6 +49,7 @@ namespace BatchConvert.Tests
             Field<OLabelTextBox>(Panel, "ltbImportFile").Value = csv;
             MethodInfo import = typeof(BatchConvertOrderPanel).GetMethod("GetImportInfo", BindingFlags.NonPublic | BindingFlags.Instance);
             bool done = false;
+            ((BatchConvertOrderInEntity)Field(Panel, "_orderInEntity")).ModelList.Clear();
             List<string> dialogs = DialogCloser.Run(() => done = (bool)import.Invoke(Panel, null));
             if (done)
             {
@@ -56,6 +57,20 @@ namespace BatchConvert.Tests
                 Pump(2500);
             }
             return dialogs;
+        }
+
+        /// <summary>Places the order as 下单 does, answering each dialog with 确定 / Yes (or closing it), until the server's answers are shown.</summary>
+        public List<string> Order()
+        {
+            return DialogCloser.Run(() => { Field<Button>(Panel, "btnOrder").PerformClick(); Pump(2500); }, dialog =>
+            {
+                Button ok = All(dialog).OfType<Button>().FirstOrDefault(b => new[] { "确定", "Yes", "OK" }.Contains(b.Text.Replace("&", "")));
+                if (ok != null)
+                {
+                    ok.PerformClick();
+                }
+                dialog.Close();
+            });
         }
 
         public static T Field<T>(object owner, string name)

@@ -247,5 +247,20 @@ namespace BatchConvert.Tests
                 Assert.Empty(GContext.Get<EQ.IClientCacheReader>().EquityIns.GetAll());
             }
         }
+
+        [Fact]
+        public void Reset_ClearsTheImportedRows()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.Import("1,600000,10000", "2,000001,60000");
+                OrderTab.Field<OLabelNumericUpDown>(tab.Panel, "nudEntrustRatio").Value = 50;
+                OrderTab.Field<Button>(tab.Panel, "btnReset").PerformClick();
+                OrderTab.Pump(1300);
+                Assert.Empty(tab.Sell.Concat(tab.Buy));
+                Assert.Equal("", OrderTab.Field<OLabelTextBox>(tab.Panel, "ltbImportFile").Value);
+                Assert.Equal(100, OrderTab.Field<OLabelNumericUpDown>(tab.Panel, "nudEntrustRatio").Value);
+            }
+        }
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BRITEREX.EquityCommon;
-using BRITEREX.Host;
-using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
 
 namespace BatchConvert.Tests
@@ -14,24 +12,14 @@ namespace BatchConvert.Tests
         [Fact]
         public void TradeOptions_ChangedInTheOptionForm_AreSavedUnderTheMenuKey()
         {
-            HostContext.Start();
-            BatchConvertOrderOption option = BatchConvertOrderOption.Read("7001");
-            bool before = option.GotoMonitorAfterOrder;
-            using (Form form = new Form())
+            using (var tab = new OrderTab())
             {
-                BatchConvertOrderView view = new BatchConvertOrderView(BatchConvertOrderMode.Trade) { Dock = DockStyle.Fill };
-                view.SetParam(option);
-                form.Controls.Add(view);
-                form.Show();
-                Application.DoEvents();
-
-                Button btnSet = Find(view, "btnSet") as Button;
-                Assert.NotNull(btnSet);
-                DialogCloser.Run(() => btnSet.PerformClick(), dialog =>
+                bool before = BatchConvertOrderOption.Read("7001").GotoMonitorAfterOrder;
+                DialogCloser.Run(() => OrderTab.Field<Button>(tab.Panel, "btnSet").PerformClick(), dialog =>
                 {
-                    CheckBox box = All(dialog).OfType<CheckBox>().First(c => c.Text == "下单后切换到调仓监控");
+                    CheckBox box = OrderTab.All(dialog).OfType<CheckBox>().First(c => c.Text == "下单后切换到调仓监控");
                     box.Checked = !box.Checked;
-                    All(dialog).OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                    OrderTab.All(dialog).OfType<Button>().First(b => b.Text == "确定").PerformClick();
                 });
 
                 // The presenter saves on a background thread.
@@ -41,7 +29,6 @@ namespace BatchConvert.Tests
                     Application.DoEvents();
                 }
                 Assert.Equal(!before, ReadGoto());
-                view.Close();
             }
         }
 
@@ -58,23 +45,6 @@ namespace BatchConvert.Tests
             catch (InvalidOperationException)
             {
                 return null;
-            }
-        }
-
-        private static Control Find(Control root, string name)
-        {
-            return All(root).FirstOrDefault(c => c.Name == name);
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> All(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control inner in All(child))
-                {
-                    yield return inner;
-                }
             }
         }
     }

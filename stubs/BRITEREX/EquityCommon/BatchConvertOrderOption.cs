@@ -68,11 +68,23 @@ namespace BRITEREX.EquityCommon
             return Read(menuNo.ToString());
         }
 
+        /// <summary>Writes the settings under the key: to a new file first, then put in place in
+        /// one step, so a reader (or a stop midway) never finds a half-written file.</summary>
         public void Save()
         {
-            using (FileStream stream = File.Create(PathOf(Key)))
+            string path = PathOf(Key);
+            string temp = path + "." + System.Guid.NewGuid().ToString("N") + ".tmp";
+            using (FileStream stream = File.Create(temp))
             {
                 new XmlSerializer(typeof(BatchConvertOrderOption)).Serialize(stream, this);
+            }
+            if (File.Exists(path))
+            {
+                File.Replace(temp, path, null);
+            }
+            else
+            {
+                File.Move(temp, path);
             }
         }
     }

@@ -222,7 +222,8 @@ namespace BatchConvert.Tests
                 tab.View.TabPageNeedChange += () => monitor = true;
                 tab.Import("1,600000,10000", "2,000001,60000");
                 List<string> dialogs = tab.Order();
-                Assert.StartsWith("确认后将直接申报", dialogs.First());
+                Assert.StartsWith("确认后将直接申报，请确认信息的完整和准确性。|确认下达调仓指令2条?", dialogs.First());
+                Assert.Contains(dialogs, d => d.StartsWith("策略单申报结果|确认报单共2只: 成功2只"));
 
                 var eq = GContext.Get<EQ.IClientCacheReader>();
                 var ins = eq.EquityIns.GetAll().Single();

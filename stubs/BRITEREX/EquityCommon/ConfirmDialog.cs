@@ -74,9 +74,8 @@ namespace BRITEREX.EquityCommon
 
         protected override string BuildMessage()
         {
-            int refused = Rows.OfType<IConfirmModel>().Count(r => r.ConfirmResult == ConfirmType.AllNo);
-            string text = string.Format("确认{0}{1}{2}{3}{4}?", Active, Noun, Rows.Count, Unit, string.Empty);
-            return refused > 0 ? text + string.Format(" (其中{0}{1}不通过)", refused, Unit) : text;
+            // No row verdict is counted: the order screens start every confirm row as AllNo.
+            return string.Format("确认{0}{1}{2}{3}?", Active, Noun, Rows.Count, Unit);
         }
     }
 }

@@ -24,6 +24,9 @@ namespace BatchConvert.Tests
         public OrderTab()
         {
             HostContext.Start();
+            // Each tab starts on fund 1, unit 11, portfolio 111 (the seed's first), whatever an earlier test chose.
+            BatchConvertOrderLastRecord.Instance.LastFund = "1";
+            BatchConvertOrderLastRecord.Instance.LastAssetCombi = "11-111";
             View = new BatchConvertOrderView(BatchConvertOrderMode.Trade) { Dock = DockStyle.Fill };
             View.SetParam(BatchConvertOrderOption.Read("7001"));
             Form.Controls.Add(View);

@@ -357,6 +357,7 @@ namespace Stubs.Server
         {
             using (Session())
             {
+                var advises = new Dictionary<string, AdviseRow>();
                 for (int i = 0; i < input.QytcclSchemeNew.Count; i++)
                 {
                     qytccl_scheme_new r = input.QytcclSchemeNew[i];
@@ -386,6 +387,14 @@ namespace Stubs.Server
                         st.SchemeCode = "FA" + st.StrategySerialNo;
                         Apply(st, r);
                         Insert(st);
+                        if (advise)
+                        {
+                            NewAdvise(advises, new Line
+                            {
+                                FundId = r.FundId, AssetId = r.AssetId, CombiId = s.CombiId, MarketNo = s.MarketNo, Code = s.ReportCode,
+                                Direction = s.EntrustDirection, Amount = r.EntrustAmount, Price = r.EntrustPrice, InsId = s.InsId
+                            }, r.TradeInterfaceType, 4);
+                        }
                         d.StrategySerialNo = st.StrategySerialNo;
                         d.UsableVol = s.InsAmount - s.TotalDealAmount;
                     }
@@ -539,38 +548,67 @@ namespace Stubs.Server
         public LSOUTPUT_篮子交易_委托下达 BasketEntrust(LSINPUT_篮子交易_委托下达 input, int companyId)
         {
             var output = new LSOUTPUT_篮子交易_委托下达();
-            Entrust(input.HslzEntrustorder, false, output.HslzEntrustdetail, output.HslzRiskdetail);
+            Entrust(input.HslzEntrustorder, input.RiskWarningInteractive, false, output.HslzEntrustdetail, output.HslzRiskdetail);
             return output;
         }
 
         public LSOUTPUT_篮子交易_投资建议委托 BasketAdvise(LSINPUT_篮子交易_投资建议委托 input, int companyId)
         {
             var output = new LSOUTPUT_篮子交易_投资建议委托();
-            Entrust(input.HslzEntrustorder, true, output.HslzAdviseEntrustdetailOut, output.HslzAdviseRiskdetailOut);
+            Entrust(input.HslzEntrustorder, input.RiskWarningInteractive, true, output.HslzAdviseEntrustdetailOut, output.HslzAdviseRiskdetailOut);
             return output;
         }
 
         public LSOUTPUT_港股通篮子_委托下达 HkBasketEntrust(LSINPUT_港股通篮子_委托下达 input, int companyId)
         {
             var output = new LSOUTPUT_港股通篮子_委托下达();
-            Entrust(input.HklzEntrustorder, false, output.HklzEntrustdetail, output.HklzRiskdetail);
+            Entrust(input.HklzEntrustorder, input.RiskWarningInteractive, false, output.HklzEntrustdetail, output.HklzRiskdetail);
             return output;
         }
 
         public LSOUTPUT_港股通篮子_投资建议委托 HkBasketAdvise(LSINPUT_港股通篮子_投资建议委托 input, int companyId)
         {
             var output = new LSOUTPUT_港股通篮子_投资建议委托();
-            Entrust(input.HklzEntrustorder, true, output.HklzAdviseEntrustdetailOut, output.HklzAdviseRiskdetailOut);
+            Entrust(input.HklzEntrustorder, input.RiskWarningInteractive, true, output.HklzAdviseEntrustdetailOut, output.HklzAdviseRiskdetailOut);
             return output;
         }
 
         /// <summary>Checks each order; a good one becomes an entrust (dealt at once when its price
-        /// reaches the last price) or, for advices, a waiting advice stock. A detail per order.</summary>
-        private void Entrust<TDetail, TRisk>(IEnumerable<hslz_entrustorder> orders, bool advise, List<TDetail> details, List<TRisk> risks)
+        /// reaches the last price) or, for advices, a waiting advice stock. A detail per order.
+        /// With RiskWarningInteractive '1' any rule hit holds the whole basket: the hits and a
+        /// detail per order come back and nothing is placed, for the caller to confirm and resend
+        /// with '0'.</summary>
+        private void Entrust<TDetail, TRisk>(IEnumerable<hslz_entrustorder> orders, char riskWarningInteractive, bool advise, List<TDetail> details, List<TRisk> risks)
             where TDetail : EntrustRow, new() where TRisk : RiskRow, new()
         {
             using (Session())
             {
+                if (riskWarningInteractive == '1')
+                {
+                    int n = 0;
+                    var held = new List<TRisk>();
+                    foreach (hslz_entrustorder o in orders)
+                    {
+                        n++;
+                        held.AddRange(Rules<TRisk>(new Line
+                        {
+                            FundId = o.FundId, AssetId = o.AssetId, CombiId = o.CombiId, MarketNo = o.MarketNo, Code = o.ReportCode,
+                            Direction = o.EntrustDirection, Amount = o.EntrustAmount, Price = o.EntrustPrice, InsId = o.InsId, InsStockId = o.InsStockId
+                        }, n));
+                    }
+                    if (held.Count > 0)
+                    {
+                        risks.AddRange(held);
+                        n = 0;
+                        foreach (hslz_entrustorder o in orders)
+                        {
+                            n++;
+                            RowResult h = Error(730011, "证券{0}触发风控，待确认后委托", o.ReportCode);
+                            details.Add(new TDetail { RiskSerialNo = n, EntrustAmount = o.EntrustAmount, ExternalOrdid = n, ErrorNo = h.ErrorNo, ErrorInfo = h.ErrorInfo });
+                        }
+                        return;
+                    }
+                }
                 int serial = 0;
                 var advises = new Dictionary<string, AdviseRow>();
                 foreach (hslz_entrustorder o in orders)
@@ -592,7 +630,9 @@ namespace Stubs.Server
                     }
                     if (e.ErrorNo == 0 && advise)
                     {
-                        d.EntrustSerialNo = NewAdvise(advises, line).AdviseId;
+                        AdviseRow a = NewAdvise(advises, line, InterfaceType(o.ThirdRemark), 0);
+                        d.EntrustSerialNo = a.AdviseId;
+                        Approve(a, hits);
                     }
                     else if (e.ErrorNo == 0)
                     {
@@ -717,11 +757,21 @@ namespace Stubs.Server
                 insStock.DealBalance += value;
                 insStock.TotalDealBalance += value;
                 Changed(insStock, CacheOperateType.Update);
+                // An instruction whose every stock is dealt in full is completed ('7').
+                InsRow ins = RowsOf<InsRow>().FirstOrDefault(x => x.InsId == insStock.InsId);
+                if (ins != null && ins.InsStatus == '3' && RowsOf<InsStockRow>().Where(x => x.InsId == ins.InsId).All(x => x.TotalDealAmount >= x.InsAmount))
+                {
+                    ins.InsStatus = '7';
+                    Changed(ins, CacheOperateType.Update);
+                }
             }
         }
 
-        /// <summary>One waiting advice per portfolio and instruction of a call, one advice stock per order.</summary>
-        private AdviseRow NewAdvise(Dictionary<string, AdviseRow> advises, Line l)
+        /// <summary>One waiting advice per portfolio and instruction of a call, one advice stock per order.
+        /// interfaceType: the trade interface type the order stamps (163 / 164 advice, 165 / 166
+        /// decision); relateType: 4 for a strategy advice, 0 to take it from the interface type
+        /// (1 for 163 / 165, the 组合调仓 order; 2 for 164 / 166, the 互换单).</summary>
+        private AdviseRow NewAdvise(Dictionary<string, AdviseRow> advises, Line l, int interfaceType, int relateType)
         {
             string key = l.CombiId + "_" + l.InsId;
             AdviseRow a;
@@ -730,7 +780,8 @@ namespace Stubs.Server
                 a = new AdviseRow
                 {
                     AdviseId = NewId(), AdviseStatus = '1', AdviseType = 1, FundId = l.FundId, AssetId = l.AssetId, CombiId = l.CombiId,
-                    AdviseDate = BusinessDate, AdviseTime = int.Parse(DateTime.Now.ToString("HHmmss")), InsId = l.InsId, AdviseRelateType = '1'
+                    AdviseDate = BusinessDate, AdviseTime = int.Parse(DateTime.Now.ToString("HHmmss")), InsId = l.InsId,
+                    AdviseRelateType = relateType != 0 ? relateType : (interfaceType % 2 == 1 ? 1 : 2), TradeInterfaceType = interfaceType
                 };
                 advises[key] = a;
                 Insert(a);
@@ -738,9 +789,40 @@ namespace Stubs.Server
             Insert(new AdviseStockRow
             {
                 AdviseId = a.AdviseId, AdviseStockId = NewId(), MarketNo = l.MarketNo, ReportCode = l.Code,
-                EntrustDirection = l.Direction, EntrustAmount = l.Amount, EntrustPrice = l.Price
+                EntrustDirection = l.Direction, EntrustAmount = l.Amount, EntrustPrice = l.Price, EntrustSerialNo = NewId()
             });
             return a;
+        }
+
+        /// <summary>The trade interface type an order's ThirdRemark stamps after its "42" prefix ("42163" gives 163).</summary>
+        private static int InterfaceType(string thirdRemark)
+        {
+            int type;
+            return thirdRemark != null && thirdRemark.StartsWith("42") && int.TryParse(thirdRemark.Substring(2), out type) ? type : 0;
+        }
+
+        /// <summary>The approval of a waiting advice: an order with a warning rule hit gets the
+        /// advice refused (status '3'), the rules as the first approver's reason.</summary>
+        private void Approve<TRisk>(AdviseRow a, List<TRisk> hits) where TRisk : RiskRow
+        {
+            List<TRisk> warned = hits.Where(h => h.WarnOperation == 1).ToList();
+            if (warned.Count == 0)
+            {
+                return;
+            }
+            AdviseApproveRow approve = RowsOf<AdviseApproveRow>().FirstOrDefault(x => x.AdviseId == a.AdviseId && x.ApproveOrder == 1);
+            string reason = string.Join("；", warned.Select(h => h.RemarkShort));
+            if (approve == null)
+            {
+                Insert(new AdviseApproveRow { AdviseId = a.AdviseId, ApproveOrder = 1, ApproveRefuseReason = reason });
+            }
+            else
+            {
+                approve.ApproveRefuseReason += "；" + reason;
+                Changed(approve, CacheOperateType.Update);
+            }
+            a.AdviseStatus = '3';
+            Changed(a, CacheOperateType.Update);
         }
         #endregion
 

@@ -189,6 +189,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             DataGridView grid = GridControl;
             _list = ResolveList(grid == null ? null : GridControl.DataSource);
+            bool typesKnownNow = _properties == null && _list != null;
             _properties = _list == null ? null : ListBindingHelper.GetListItemProperties(_list);
             if (grid == null)
             {
@@ -198,8 +199,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 PopulateColumns();
             }
-            else if (grid.Columns.Count == 0)
+            else if (grid.Columns.Count == 0 || typesKnownNow)
             {
+                // Columns made before the rows came are rebuilt once their types are known (a bool is a tick box).
                 SyncColumns();
             }
             int count = grid.Columns.Count == 0 ? 0 : RowCount;
@@ -324,13 +326,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private PropertyDescriptor Property(string fieldName)
         {
-            if (_properties == null || fieldName == null)
-            {
-                return null;
-            }
-            // The list's properties leave out those marked Browsable(false); the row still has them.
-            return _properties.Find(fieldName, false)
-                ?? TypeDescriptor.GetProperties(ListBindingHelper.GetListItemType(_list)).Find(fieldName, false);
+            PropertyDescriptor found = _properties == null || fieldName == null ? null : _properties.Find(fieldName, false);
+            // Fields hidden from the grid (Browsable(false)) are still read and written by name.
+            return found ?? (_list == null || fieldName == null ? null : TypeDescriptor.GetProperties(ListBindingHelper.GetListItemType(_list)).Find(fieldName, false));
         }
 
         private static IList ResolveList(object dataSource)
@@ -570,6 +568,13 @@ namespace DevExpress.XtraGrid.Views.Base
             DataGridView grid = (DataGridView)sender;
             if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
             {
+                // A tick is a change of the editor's value: CellValueChanging comes before the value is posted.
+                CellValueChangedEventHandler handler = CellValueChanging;
+                GridColumn column = ColumnOf(grid.CurrentCell.ColumnIndex);
+                if (handler != null && column != null)
+                {
+                    handler(this, new CellValueChangedEventArgs(grid.CurrentCell.RowIndex, column, grid.CurrentCell.EditedFormattedValue));
+                }
                 grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
         }

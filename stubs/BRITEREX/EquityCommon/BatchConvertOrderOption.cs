@@ -78,15 +78,20 @@ namespace BRITEREX.EquityCommon
             {
                 new XmlSerializer(typeof(BatchConvertOrderOption)).Serialize(stream, this);
             }
-            if (File.Exists(path))
+            lock (SaveLock)
             {
-                File.Replace(temp, path, null);
-            }
-            else
-            {
-                File.Move(temp, path);
+                if (File.Exists(path))
+                {
+                    File.Replace(temp, path, null);
+                }
+                else
+                {
+                    File.Move(temp, path);
+                }
             }
         }
+
+        private static readonly object SaveLock = new object();
     }
 
     public class FundAssetPairEQ

@@ -28,7 +28,7 @@ namespace BatchConvert.Tests
             return new InsBatchOrderInEntity
             {
                 FundId = 1, AssetId = 11, CombiId = 111, OrderMode = mode, InsType = '4', TargetType = '1', RiskWarning = '0',
-                OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(), InsDisplayType = 59,
+                OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(), InsDisplayType = mode == BatchConvertOrderMode.Decide ? 61 : 60,
                 TradeInterfaceType = interfaceType, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2, InsStockList = stocks.ToList()
             };
         }

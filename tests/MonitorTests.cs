@@ -28,21 +28,25 @@ namespace BatchConvert.Tests
         }
 
         /// <summary>Places a basket instruction and its scheme on the server stand-in; gives the instruction id.</summary>
-        internal static int PlaceBasket(string code = "000001", int market = 2, int direction = 1, double amount = 10000, double price = 10.2)
+        internal static int PlaceBasket(string code = "000001", int market = 2, int direction = 1, double amount = 10000, double price = 10.2, bool scheme = true, int displayType = 59)
         {
             var service = new BatchConvertService();
             var req = new InsBatchOrderInEntity
             {
                 FundId = 1, AssetId = 11, CombiId = 111, OrderMode = BatchConvertOrderMode.Trade, InsType = '4', TargetType = '1',
                 RiskWarning = '0', OperatorNo = 1001, BeginDate = CommonFunc.GetBusinessDate(), EndDate = CommonFunc.GetBusinessDate(),
-                InsDisplayType = 59, TradeInterfaceType = 161, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
+                InsDisplayType = displayType, TradeInterfaceType = 161, SchemeType = '4', LimitPriceType = '3', EntrustTime = 2,
+                Remark = StratageType.BatchConvert + "|", OrderArbitrage = '1', TriggerType = '1',
                 InsStockList = new List<InsOrderStockInEntity>
                 {
                     new InsOrderStockInEntity { ReportCode = code, MarketNo = market, EntrustDirection = direction, InvestType = '1', EntrusValue = amount, LimitPrice = price, EntrustPrice = price, EntrustPriceType = '0', AlgoEntrustPriceType = '1' }
                 }
             };
             req.InsId = service.BasketInsComboOrder(req).InsId;
-            service.BatchConvertOrder(req);
+            if (scheme)
+            {
+                service.BatchConvertOrder(req);
+            }
             return req.InsId;
         }
 
@@ -242,9 +246,112 @@ namespace BatchConvert.Tests
                 Assert.True(WaitFor(() => holdings.RowCount == 1));
                 PackageStockDetailModel holding = (PackageStockDetailModel)holdings.GetRow(0);
                 Assert.Equal(stock.InsStockId, holding.StockCache.InsStockId);
+                Assert.Equal(1000, holding.DealAmount);
+                Assert.Equal(10, holding.DealRate);
                 int Shown(string panel) => Field<Control>(view, panel).Controls.OfType<DataGridView>().Single().RowCount;
                 Assert.True(WaitFor(() => Shown("spotEntrustTreePanel1") == 2 && Shown("spotPendingTreePanel") == 1 && Shown("spotDealPanel1") == 1));
                 view.Close();
+            }
+        }
+
+        [Fact]
+        public void Holdings_CancelEntrusts_OrderTheRest_RefuseNewForARunningBasket_OpenSettings()
+        {
+            HostContext.Start();
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Trade;
+            PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
+            int insId = PlaceBasket(scheme: false);
+            EQ.IEquityInsStockCache stock = Caches.EquityInsStock.Get1(insId).Single();
+            new PackageEntrustOrderService(BatchConvertOrderMode.Trade).BasketEntrustOreder(new List<PackageOrderParamInModel>
+            {
+                new PackageOrderParamInModel(stock) { PriceType = '0', EntrustPrice = 10.0, EntrustAmount = 1000 }
+            }, false, 3);
+
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 1))
+            {
+                BatchConvertMonitorDetailView detail = Field<BatchConvertMonitorDetailView>(view, "batchConvertMonitorDetailView1");
+                OGridView holdings = Field<OGridView>(detail, "grdvBatchConvert");
+                baskets.FocusedRowHandle = 0;
+                Assert.True(WaitFor(() => holdings.RowCount == 1 && ((PackageListInsModel)baskets.GetRow(0)).CalculateSuccess));
+                holdings.FocusedRowHandle = 0;
+
+                var dialogs = DialogCloser.Run(() => Call(detail, "委托撤单ToolStripMenuItem_Click", null, EventArgs.Empty), form => form.DialogResult = DialogResult.Yes);
+                Assert.Equal('5', Caches.SpotEntrust.GetAll().Single().EntrustStatus);
+                Assert.Contains(dialogs, d => d.Contains("委托撤单确认"));
+
+                dialogs = DialogCloser.Run(() => Call(detail, "btnCreateNew_Click", null, EventArgs.Empty));
+                Assert.Single(dialogs);
+                dialogs = DialogCloser.Run(() => Call(detail, "btnAllOrder_Click", null, EventArgs.Empty));
+                Assert.StartsWith("打包下单-订单确认|", dialogs.Single());
+                dialogs = DialogCloser.Run(() => Call(detail, "btnSet_Click", null, EventArgs.Empty));
+                Assert.StartsWith("委托控制设置|", dialogs.Single());
+                view.Close();
+            }
+        }
+
+        [Fact]
+        public void Change_OpensTheParameterDialog_AndSendsTheSchemeChange()
+        {
+            HostContext.Start();
+            PlaceBasket();
+            BatchConvertMonitorView view;
+            OGridView baskets;
+            using (ShowMonitor(out view, out baskets, 1))
+            {
+                baskets.FocusedRowHandle = 0;
+                Assert.True(WaitFor(() => ((PackageListInsModel)baskets.GetRow(0)).CalculateSuccess));
+                var dialogs = DialogCloser.Run(() =>
+                {
+                    Click(view, "btnInsChange_Click");
+                    WaitFor(() => false, 1500);
+                }, form =>
+                {
+                    if (form is StratageParamDetailDialog)
+                    {
+                        Call(form, "btnSave_Click", null, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+                });
+                Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
+
+                // A click on the 方案类型 cell opens the same dialog to look at.
+                var column = baskets.Columns["StratageTypeName"];
+                var click = new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0), 0, column, null);
+                dialogs = DialogCloser.Run(() => Call(Field<PackageListPanel>(view, "packageListPanel1"), "gvPackage_RowCellClick", baskets, click));
+                Assert.Single(dialogs);
+                view.Close();
+            }
+        }
+
+        [Fact]
+        public void AdviseAndDecideViews_ListTheirOwnBaskets_RefreshSetParamAndClose()
+        {
+            HostContext.Start();
+            PlaceBasket(scheme: false);
+            int advise = PlaceBasket("600000", 1, 1, 1000, 7.5, false, 60);
+            int decide = PlaceBasket("000002", 2, 1, 1000, 8.05, false, 61);
+            foreach (var pair in new[] { Tuple.Create((Control)new BatchConvertMonitorAdviseView(), advise), Tuple.Create((Control)new BatchConvertMonitorDecideView(), decide) })
+            {
+                using (Form form = new Form { Size = new System.Drawing.Size(1200, 700) })
+                {
+                    Control view = pair.Item1;
+                    view.Dock = DockStyle.Fill;
+                    form.Controls.Add(view);
+                    DialogCloser.Run(() => { form.Show(); WaitFor(() => false, 300); });
+                    OGridView grid = Field<OGridView>(Field<PackageListPanel>(view, "packageListPanel1"), "gvPackage");
+                    Assert.True(WaitFor(() => grid.RowCount == 1));
+                    Assert.Equal(pair.Item2, ((PackageListInsModel)grid.GetRow(0)).InsCacheList[0].InsId);
+                    var option = BRITEREX.EquityCommon.BatchConvertOrderOption.Read("42001701");
+                    dynamic monitor = view;
+                    monitor.SetParam(option, option);
+                    DialogCloser.Run(() => monitor.RefreshData());
+                    monitor.Close();
+                }
             }
         }
 

@@ -343,8 +343,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 if (!OMsgBoxUtility.ShowConfirmYesNo(FindForm(), "确认要撤销吗？")) return;
             }
 
-            // Only one presenter call is made. When both lists are filled, the strategy list is
-            // sent and the order list is not.
+            // Both lists are sent: strategy advices by their instruction, the others by advice.
             if (adviceCancelByAdvice.Count != 0)
                 localPres.AdviseCancelByIns(adviceCancelByAdvice, false, DataSource);
             if (adviceCancelByOrder.Count != 0)

@@ -438,9 +438,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             if (inses.Count != 0)
             {
-                // The two lists are exclusive here. When any JHSB single-type instruction is
-                // cancellable, the FSZD/ZSCD entrusts gathered in the same pass are not sent by
-                // this click.
+                // JHSB single-type advices go by their instruction; the FSZD/ZSCD entrusts
+                // gathered in the same pass are sent below as well.
                 localPres.AdviseCancelByIns(inses, false, DataSource);
             }
             if (entrusts.Count != 0)

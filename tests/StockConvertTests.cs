@@ -204,15 +204,18 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void ExcludeSt_UnticksTheStRows()
+        public void ExcludeSuspendedAndSt_UntickTheirOwnRows()
         {
-            Enter("cmbSellStock", Stock("600000", 1));
+            // 600100 is suspended (quote status text 临), 000004 is an ST share.
+            Enter("cmbSellStock", Stock("600100", 1));
             Enter("cmbBuyStock", Stock("000004", 2));
             Pump(1500);
 
-            ((CheckBox)Field(Field(_view, "_previewPnl"), "ckbExcludeSTLimit")).Checked = true;
+            ((CheckBox)Field(Field(_view, "_previewPnl"), "ckbExcludeStopLimit")).Checked = true;
+            Assert.Equal(new[] { false, true }, Rows.Select(r => r.Selected));
 
-            Assert.Equal(new[] { true, false }, Rows.Select(r => r.Selected));
+            ((CheckBox)Field(Field(_view, "_previewPnl"), "ckbExcludeSTLimit")).Checked = true;
+            Assert.Equal(new[] { false, false }, Rows.Select(r => r.Selected));
         }
 
         [Fact]

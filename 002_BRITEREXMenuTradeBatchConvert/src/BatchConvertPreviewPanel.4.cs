@@ -413,7 +413,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             foreach (BatchConvertViewEntity item in this._SellEntityList)
             {
                 // Trade status is compared as the string form of the enum's integer value.
-                if (item.TradeStatus == "停牌")
+                if (item.TradeStatus == "临")
                 {
                     // Checking the box sets Selected to true on suspended rows, so the box's state
                     // is copied straight onto them.
@@ -422,7 +422,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
             foreach (BatchConvertViewEntity item in this._BuyEntityList)
             {
-                if (item.TradeStatus == "停牌")
+                if (item.TradeStatus == "临")
                 {
                     item.Selected = !this.ckbExcludeStopLimit.Checked;
                 }

@@ -217,6 +217,8 @@ namespace BatchConvert.Tests
                 Assert.Equal('4', Caches.EquityIns.GetPK(insId).InsStatus);
                 Assert.True(dialogs.Count >= 2);
                 Assert.All(dialogs.Take(2), d => Assert.Contains("方案撤销", d));
+                // The result lists the cancelled basket's instruction, though its push has taken the basket off the list.
+                Assert.Contains("撤销方案共1笔: 成功1笔", dialogs[1]);
                 view.Close();
             }
         }

@@ -1,6 +1,7 @@
 // The trading-server stand-in: an in-memory server loaded from SeedData.xml. It serves the LS_*
 // calls from their input (instructions, schemes, entrusts, advices, cancels, risk checks) and its
-// tables are what the client cache readers read.
+// tables are what the client cache readers read. Row changes reach the caches as a push does:
+// after the call has returned, on the thread that started the server (the UI thread).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +9,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using BRITEREX.Cache;
 
@@ -26,6 +28,8 @@ namespace Stubs.Server
 
         private readonly Dictionary<Type, IList> _tables = RowTypes.ToDictionary(t => t, t => (IList)new ArrayList());
         private readonly List<KeyValuePair<object, CacheOperateType>> _pending = new List<KeyValuePair<object, CacheOperateType>>();
+        private readonly Queue<KeyValuePair<object, CacheOperateType>> _pushes = new Queue<KeyValuePair<object, CacheOperateType>>();
+        private readonly Control _pushTarget = new Control();
         private int _nextId = 1000;
 
         /// <summary>Raised after a row is inserted, updated or deleted.</summary>
@@ -44,6 +48,8 @@ namespace Stubs.Server
         public static TradingServer Load(string path)
         {
             TradingServer server = new TradingServer { BusinessDate = int.Parse(DateTime.Now.ToString("yyyyMMdd")) };
+            // The push target's window belongs to this thread: the pushes arrive on its message loop.
+            IntPtr pushWindow = server._pushTarget.Handle;
             foreach (XElement e in XDocument.Load(path).Root.Elements())
             {
                 Type type = RowTypes.First(t => t.Name == e.Name.LocalName + "Row" || t.Name == e.Name.LocalName);
@@ -139,23 +145,59 @@ namespace Stubs.Server
             Changed(row, CacheOperateType.Insert);
         }
 
-        /// <summary>Notes a row change; inside a call it is raised when the call has ended and
-        /// released the server, so a handler may read the caches from any thread.</summary>
+        /// <summary>Notes a row change; inside a call it is pushed when the call has ended and
+        /// released the server.</summary>
         private void Changed(object row, CacheOperateType op)
         {
+            var change = new KeyValuePair<object, CacheOperateType>(row, op);
             if (Monitor.IsEntered(this))
             {
-                _pending.Add(new KeyValuePair<object, CacheOperateType>(row, op));
+                _pending.Add(change);
                 return;
             }
-            var handler = RowChanged;
-            if (handler != null)
+            Push(new[] { change });
+        }
+
+        /// <summary>Queues changes for the cache push: RowChanged is raised later, in order, on the
+        /// thread that started the server, as a server push comes after the call's reply.</summary>
+        private void Push(IEnumerable<KeyValuePair<object, CacheOperateType>> changes)
+        {
+            lock (_pushes)
             {
-                handler(row, op);
+                foreach (var change in changes)
+                {
+                    _pushes.Enqueue(change);
+                }
+                if (_pushes.Count == 0)
+                {
+                    return;
+                }
+            }
+            _pushTarget.BeginInvoke(new Action(Deliver));
+        }
+
+        private void Deliver()
+        {
+            while (true)
+            {
+                KeyValuePair<object, CacheOperateType> change;
+                lock (_pushes)
+                {
+                    if (_pushes.Count == 0)
+                    {
+                        return;
+                    }
+                    change = _pushes.Dequeue();
+                }
+                var handler = RowChanged;
+                if (handler != null)
+                {
+                    handler(change.Key, change.Value);
+                }
             }
         }
 
-        /// <summary>One call on the server: holds it until disposed, then raises the changes.</summary>
+        /// <summary>One call on the server: holds it until disposed, then pushes the changes.</summary>
         private IDisposable Session()
         {
             Monitor.Enter(this);
@@ -184,10 +226,7 @@ namespace Stubs.Server
                     pending = _server._pending.ToList();
                     _server._pending.Clear();
                 }
-                foreach (var change in pending)
-                {
-                    _server.Changed(change.Key, change.Value);
-                }
+                _server.Push(pending);
             }
         }
         #endregion

@@ -346,7 +346,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.btnOK.Enabled = false;
             this.btnCancel.Enabled = false;
 
-            char entrustPriceMode = Convert.ToChar(cboPriceMode2.Value);
+            char entrustPriceMode = string.IsNullOrEmpty(cboPriceMode2.Value) ? 'S' : Convert.ToChar(cboPriceMode2.Value);
             List<PackageOrderParamInModel> package = new List<PackageOrderParamInModel>();
 
             Boolean bAll = false;

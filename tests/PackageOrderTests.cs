@@ -48,6 +48,7 @@ namespace BatchConvert.Tests
                 .FindAll(p => p.StrategyStatus == ClientStrategyStatus.未下达);
             DialogResult result = DialogResult.None;
             bool pressed = false;
+            int ticks = 0;
             using (var dialog = new PackageBatchOrderDialog(rows, BatchConvertOrderMode.Trade, StratageType.BatchConvert))
             {
                 seen.AddRange(DialogCloser.Run(() => result = dialog.ShowDialog(), form =>
@@ -61,7 +62,8 @@ namespace BatchConvert.Tests
                             // Clicked after this tick returns: a dialog opened inside a timer tick stops the ticks.
                             dialog.BeginInvoke(new System.Action(() => Field<Button>(dialog, "btnOK").PerformClick()));
                         }
-                        else if (Field<Button>(dialog, "btnOK").Enabled)
+                        // An exception in 确定 leaves the buttons disabled: give up after ~20 s rather than hang.
+                        else if (Field<Button>(dialog, "btnOK").Enabled || ++ticks > 400)
                         {
                             dialog.Close();
                         }
@@ -90,6 +92,23 @@ namespace BatchConvert.Tests
             Assert.Equal(5, PackageParamIntance.Intance.barEntrustRatioValue);
             var entrusts = GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().FindAll(e => e.InsId == insId);
             Assert.Equal(new[] { 500d, 1000d }, entrusts.OrderBy(e => e.InsStockId).Select(e => e.EntrustAmount));
+        }
+
+        [Fact]
+        public void HongKongConnectBasket_OkPlacesTheHkEntrust()
+        {
+            HostContext.Start();
+            int insId = PlaceBasket(Stock("00700", 35, 1, 1000, 0));
+            var seen = new List<string>();
+            List<PackageBatchOrderViewEntity> rows;
+
+            DialogResult result = Order(insId, 10, DialogResult.OK, seen, out rows);
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.True(rows.Single().EntrustPrice > 0);
+            var entrust = GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().Single(e => e.InsId == insId);
+            Assert.Equal(35, entrust.MarketNo);
+            Assert.Equal(1000d, entrust.EntrustAmount);
         }
 
         [Fact]

@@ -98,14 +98,15 @@ namespace BatchConvert.Tests
         public void HongKongConnectBasket_OkPlacesTheHkEntrust()
         {
             HostContext.Start();
-            int insId = PlaceBasket(Stock("00700", 35, 1, 1000, 0));
+            // A mixed basket opens on the 港股 filter: only the Hong Kong row is sent.
+            int insId = PlaceBasket(Stock("00700", 35, 1, 1000, 0), Stock("600000", 1, 1, 1000, 0));
             var seen = new List<string>();
             List<PackageBatchOrderViewEntity> rows;
 
             DialogResult result = Order(insId, 10, DialogResult.OK, seen, out rows);
 
             Assert.Equal(DialogResult.OK, result);
-            Assert.True(rows.Single().EntrustPrice > 0);
+            Assert.True(rows.Single(r => r.MarketNo == 35).EntrustPrice > 0);
             var entrust = GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().Single(e => e.InsId == insId);
             Assert.Equal(35, entrust.MarketNo);
             Assert.Equal(1000d, entrust.EntrustAmount);

@@ -44,7 +44,7 @@ namespace BatchConvert.Tests
         [Fact]
         public void TemplateExport_WritesTheImportTemplateToTheChosenFile()
         {
-            string file = Path.Combine(Path.GetTempPath(), "export_" + Guid.NewGuid().ToString("N") + ".xls");
+            string file = Path.Combine(Path.GetTempPath(), "export_" + Guid.NewGuid().ToString("N") + ".xlsx");
             using (var tab = new OrderTab())
             {
                 bool exported = false;
@@ -64,7 +64,9 @@ namespace BatchConvert.Tests
                     OrderTab.All(dialog).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
                 });
             }
-            Assert.StartsWith("交易账号\t证券代码\t市场代码", File.ReadAllLines(file)[0]);
+            // The exported workbook is the import template: the columns the import reads.
+            System.Data.DataTable sheet = BRITEREX.Common.FormHelper.ImportDataSetFromExcel(file, 0).Tables[0];
+            Assert.Equal(new[] { "交易账号", "证券代码", "市场代码" }, sheet.Columns.Cast<System.Data.DataColumn>().Take(3).Select(c => c.ColumnName));
         }
 
         [Fact]

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using BRITEREX.Cache;
 using BRITEREX.GlobalContext;
@@ -175,35 +176,32 @@ namespace BRITEREX.EquityCommon
     }
 
     /// <summary>
-    /// The host's embedded business files: the basket import templates. "TR_BatchOrderConvertCSV"
-    /// is the CSV template (its header row holds the columns the import reads);
-    /// "TR_BatchOrderConvertX" is the same table as a spreadsheet-readable tab-separated sheet.
+    /// The host's business files: each is a resource shipped by a loaded assembly (the plug-in
+    /// ships the basket import templates "TR_BatchOrderConvertCSV" and "TR_BatchOrderConvertX").
     /// </summary>
     public static class BizFiles
     {
-        private const string TemplateHeader = "交易账号,证券代码,市场代码,方向,价格,委托数量,委托金额";
-
+        /// <summary>A business file shipped by a loaded assembly as a resource of that name.</summary>
         public static MemoryStream GetStream(string name)
         {
-            string text;
-            switch (name)
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                case "TR_BatchOrderConvertCSV":
-                    text = TemplateHeader + "\r\n,600000,1,1,7.50,1000,\r\n,000001,2,2,12.00,500,\r\n";
-                    break;
-                case "TR_BatchOrderConvertX":
-                    text = TemplateHeader.Replace(',', '\t') + "\r\n\t600000\t1\t1\t7.50\t1000\t\r\n\t000001\t2\t2\t12.00\t500\t\r\n";
-                    break;
-                default:
-                    throw new FileNotFoundException("没有找到业务文件", name);
+                if (assembly.IsDynamic)
+                {
+                    continue;
+                }
+                using (Stream resource = assembly.GetManifestResourceStream(name))
+                {
+                    if (resource != null)
+                    {
+                        MemoryStream stream = new MemoryStream();
+                        resource.CopyTo(stream);
+                        stream.Position = 0;
+                        return stream;
+                    }
+                }
             }
-            byte[] bytes = Encoding.UTF8.GetPreamble();
-            MemoryStream stream = new MemoryStream();
-            stream.Write(bytes, 0, bytes.Length);
-            byte[] body = Encoding.UTF8.GetBytes(text);
-            stream.Write(body, 0, body.Length);
-            stream.Position = 0;
-            return stream;
+            throw new FileNotFoundException("没有找到业务文件", name);
         }
     }
 }

@@ -147,6 +147,38 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void CancelSelected_HongKongConnectAdvice_GoesThroughTheHkCancel()
+        {
+            HostContext.Start();
+            var service = new BatchConvertService();
+            int insId = service.BasketInsComboOrder(Basket(BatchConvertOrderMode.Advise, 163, Stock("00700", 35, 1, 1000, 300))).InsId;
+            EQ.IEquityInsStockCache s = GContext.Get<EQ.IClientCacheReader>().EquityInsStock.Get1(insId).Single();
+            var row = new PackageOrderParamInModel(s) { EntrustAmount = s.InsAmount, EntrustPrice = s.InsPrice, PriceType = '0' };
+            Assert.All(new PackageEntrustOrderService(BatchConvertOrderMode.Advise).HkBasketAdviceEntrustOreder(new List<PackageOrderParamInModel> { row }, false, 163)
+                .HklzAdviseEntrustdetailOut, d => Assert.Equal(0, d.ErrorNo));
+            PackageParamIntance.OrderMode = BatchConvertOrderMode.Advise;
+            PackageParamIntance.Intance.EntrustCancelNeedConfirm = false;
+            PackageParamIntance.Intance.EntrustCancelNeedTip = true;
+            using (Form form = new Form())
+            {
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill, BtnCanOperator = true };
+                List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, new[] { insId }, "00700");
+                int adviseId = rows.OfType<PackageAdviseDetailModel>().Single().AdviseId;
+
+                List<string> dialogs = DialogCloser.Run(() =>
+                {
+                    Field<Button>(panel, "btnCancel").PerformClick();
+                    Pump(() => Status(adviseId) == '4');
+                    Settle();
+                });
+
+                Assert.Equal('4', Status(adviseId));
+                Assert.Contains(dialogs, d => d.StartsWith("委托撤销结果|") && d.Contains("共2笔，成功2笔，失败0笔"));
+                panel.Close();
+            }
+        }
+
+        [Fact]
         public void CancelAll_CancelsTheStrategyAdviceThroughItsBasket_AndTheOrderAdvices()
         {
             int[] insIds = PlaceAdvices(BatchConvertOrderMode.Advise, 163);
@@ -198,7 +230,7 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void DecisionTree_ShowsDecisions_AndCancelAllCancelsThem()
+        public void DecisionTree_ShowsDecisions_CancelCancelsTheSelected_AndCancelAllTheRest()
         {
             int[] insIds = PlaceAdvices(BatchConvertOrderMode.Decide, 165);
             PackageParamIntance.OrderMode = BatchConvertOrderMode.Advise;
@@ -214,8 +246,12 @@ namespace BatchConvert.Tests
                 Assert.Equal(new[] { "000001", "000004", "300750", "600519" }, rows.OfType<PackageAdviseDetailModel>().Select(d => d.ReportCode).OrderBy(c => c));
                 Assert.Equal("决策状态", Field<BRITEREX.BizControlWF.GridControls.OTreeList>(panel, "treeAdvise").Columns["AdviseStatusStr"].Caption);
 
+                int strategy = rows.OfType<PackageAdviseDetailModel>().Single(d => d.ReportCode == "600519").AdviseId;
                 List<string> dialogs = DialogCloser.Run(() =>
                 {
+                    Field<Button>(panel, "btnCancel").PerformClick();
+                    Pump(() => Status(strategy) == '4');
+                    Assert.Equal(new[] { strategy }, rows.OfType<PackageAdviseGroupModel>().Where(g => Status(g.AdviseId) == '4').Select(g => g.AdviseId));
                     Field<Button>(panel, "btnAllCancel").PerformClick();
                     Pump(() => TwoCancelled(rows.OfType<PackageAdviseGroupModel>().Select(g => g.AdviseId).ToArray()));
                     Settle();
@@ -223,7 +259,7 @@ namespace BatchConvert.Tests
 
                 Assert.Contains(dialogs, d => d.StartsWith("确认|") && d.Contains("确认要撤销吗？"));
                 Assert.Equal(new[] { '3', '4', '4' }, rows.OfType<PackageAdviseGroupModel>().Select(g => Status(g.AdviseId)).OrderBy(c => c));
-                Assert.Equal(1, dialogs.Count);
+                Assert.Equal(2, dialogs.Count);
                 panel.Close();
             }
             PackageParamIntance.OrderMode = BatchConvertOrderMode.Trade;

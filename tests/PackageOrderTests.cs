@@ -41,7 +41,8 @@ namespace BatchConvert.Tests
 
         /// <summary>Opens the dialog on the basket's rows still to order, sets the ratio, presses 确定 and
         /// answers every dialog it raises (confirm, risk, result) with answer.</summary>
-        private static DialogResult Order(int insId, int ratio, DialogResult riskAnswer, List<string> seen, out List<PackageBatchOrderViewEntity> rows)
+        private static DialogResult Order(int insId, int ratio, DialogResult riskAnswer, List<string> seen, out List<PackageBatchOrderViewEntity> rows,
+            System.Action<PackageBatchOrderDialog> before = null)
         {
             var eq = GContext.Get<EQ.IClientCacheReader>();
             rows = PackageBatchOrderViewEntity.ConverToViewData(eq.EquityInsStock.Get1(insId))
@@ -59,6 +60,7 @@ namespace BatchConvert.Tests
                         {
                             pressed = true;
                             Field<TrackBar>(dialog, "tBarEntrustRatio").Value = ratio;
+                            before?.Invoke(dialog);
                             // Clicked after this tick returns: a dialog opened inside a timer tick stops the ticks.
                             dialog.BeginInvoke(new System.Action(() => Field<Button>(dialog, "btnOK").PerformClick()));
                         }
@@ -126,6 +128,41 @@ namespace BatchConvert.Tests
             Assert.Contains(seen, s => s.Contains("风控"));
             Assert.NotEqual(DialogResult.OK, result);
             Assert.Empty(GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().FindAll(e => e.InsId == insId));
+        }
+
+        [Fact]
+        public void EditedPrice_ClampedToLimitAndInstructionPrice_CopiedToTheSameSecurity()
+        {
+            HostContext.Start();
+            int insId = PlaceBasket(Stock("600000", 1, 1, 1000, 7.80), Stock("600000", 1, 1, 2000, 7.80), Stock("000001", 2, 1, 1000, 0));
+            var seen = new List<string>();
+            List<PackageBatchOrderViewEntity> rows;
+
+            // 7.90 is above the instruction price 7.80; 12.00 is above 000001's up limit 11.11.
+            Order(insId, 10, DialogResult.OK, seen, out rows, d =>
+            {
+                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(d, "grdvPreView");
+                view.SetRowCellValue(0, BRITEREX.EquityCommon.AppConstants.OrderPrice, 7.90);
+                view.SetRowCellValue(2, BRITEREX.EquityCommon.AppConstants.OrderPrice, 12.00);
+            });
+
+            Assert.Equal(new[] { 7.80, 7.80, 11.11 }, rows.Select(r => r.EntrustPrice));
+        }
+
+        [Fact]
+        public void MixedBasketSwitchedToAll_SendsTheMainlandRowOnly()
+        {
+            HostContext.Start();
+            int insId = PlaceBasket(Stock("00700", 35, 1, 1000, 0), Stock("600000", 1, 1, 1000, 0));
+            var seen = new List<string>();
+            List<PackageBatchOrderViewEntity> rows;
+
+            DialogResult result = Order(insId, 10, DialogResult.OK, seen, out rows,
+                d => Field<BRITEREX.BaseControlWF.ORadioButtonList>(d, "rblstAllOrderType").SelectedIndex = 0);
+
+            Assert.Equal(DialogResult.OK, result);
+            var entrust = GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().Single(e => e.InsId == insId);
+            Assert.Equal("600000", entrust.ReportCode);
         }
     }
 }

@@ -182,6 +182,26 @@ namespace BatchConvert.Tests
                 Assert.Equal("2", read.TriggerType);
                 Assert.Equal(0.8, read.SecondFlagTriggerPercent, 6);
                 Assert.Equal(0.5, read.EachFinishedPercent, 6);
+                // The ratio comes back as the typed percent, the unit the order panel sends and the
+                // live strategy holds (template 0.05, on screen 5, to the server 5).
+                Assert.Equal(5, read.TriggerValue, 6);
+
+                // A stock template's trigger value (stored 0.25) shows as 25 in both stock screens.
+                StratageTemplateEntity stock = OrderPanelTemplate(8, "跨市");
+                stock.OrderArbitrage = "1";
+                stock.TriggerValue = 0.25;
+                store.StockConvertTemplates.Add(stock);
+                var stockEditor = new StratageTemplateStockConvertView();
+                var stockParam = new StratageParamStockConvertView(StratageParamStatus.Edit);
+                host.Controls.Add(stockEditor);
+                host.Controls.Add(stockParam);
+                Application.DoEvents();
+                ((IStratageTemplateView)stockEditor).SetValue(stock);
+                Field<OLabelComboBox>(stockParam, "cmbStratageTemplate").Value = "8";
+                Assert.Equal(25, Field<OLabelNumericUpDown>(stockEditor, "nudTriggerValue").Value);
+                Assert.Equal(25, Field<OLabelNumericUpDown>(stockParam, "nudTriggerValue").Value);
+                Assert.Equal(80, Field<OLabelNumericUpDown>(stockParam, "nudSecondFlagTriggerPercent").Value);
+                Assert.Equal(25, ((IStratageParamView)stockParam).GetValue().TriggerValue, 6);
             }
         }
 

@@ -285,8 +285,11 @@ namespace BatchConvert.Tests
 
                 dialogs = DialogCloser.Run(() => Call(detail, "btnCreateNew_Click", null, EventArgs.Empty));
                 Assert.Single(dialogs);
-                dialogs = DialogCloser.Run(() => Call(detail, "btnAllOrder_Click", null, EventArgs.Empty));
-                Assert.StartsWith("打包下单-订单确认|", dialogs.Single());
+                foreach (string order in new[] { "btnAllOrder_Click", "委托下达ToolStripMenuItem_Click" })
+                {
+                    dialogs = DialogCloser.Run(() => Call(detail, order, null, EventArgs.Empty));
+                    Assert.StartsWith("打包下单-订单确认|", dialogs.Single());
+                }
                 dialogs = DialogCloser.Run(() => Call(detail, "btnSet_Click", null, EventArgs.Empty));
                 Assert.StartsWith("委托控制设置|", dialogs.Single());
                 view.Close();

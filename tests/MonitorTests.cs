@@ -300,7 +300,7 @@ namespace BatchConvert.Tests
         public void Change_OpensTheParameterDialog_AndSendsTheSchemeChange()
         {
             HostContext.Start();
-            PlaceBasket();
+            int insId = PlaceBasket();
             BatchConvertMonitorView view;
             OGridView baskets;
             using (ShowMonitor(out view, out baskets, 1))
@@ -315,6 +315,8 @@ namespace BatchConvert.Tests
                 {
                     if (form is StratageParamDetailDialog)
                     {
+                        // 盘口买一 ("A"), priced as the order tab's preview prices it: a buy's bid 1.
+                        Field<BRITEREX.BaseControlWF.OLabelComboBox>(Field<object>(form, "_view"), "cmbPriceType").Value = "A";
                         Call(form, "btnSave_Click", null, EventArgs.Empty);
                     }
                     else
@@ -323,6 +325,8 @@ namespace BatchConvert.Tests
                     }
                 });
                 Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
+                var quote = GContext.Get<BRITEREX.QuotationService.IQuotationService>().GetSnapShot("000001", 2, true, BRITEREX.QuotationService.ProxyQuotationType.L5, true);
+                Assert.Equal(quote.BidPrice1, Caches.SpotStrategy.Get1(insId).Single().EntrustPrice, 4);
 
                 // A click on the 方案类型 cell opens the same dialog to look at.
                 var column = baskets.Columns["StratageTypeName"];

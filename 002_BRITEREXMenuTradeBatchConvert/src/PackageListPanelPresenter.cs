@@ -934,51 +934,51 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                                 localEntrustPrice = entity.SellPrice;
                             }
                             break;
-                        case PriceType.CNS_1_最新价: //as 跟随成交价
+                        case OrderParam.最新价: //as 跟随成交价
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 0);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_7_本方一档:
+                        case OrderParam.买一价:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 1);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_8_本方二档:
+                        case OrderParam.最优一档买入:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 2);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_9_本方三档:
+                        case OrderParam.最优一档卖出:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 3);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_a_本方四档:
+                        case OrderParam.最优五档买入:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 4);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_b_本方五档:
+                        case OrderParam.最优五档卖出:
                             localEntrustPrice = CommFunc.GetH5OppPlate(localQuotationCache, temp.EntrustDirection, 5);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_2_对手盘一档:
+                        case OrderParam.买一:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 1);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_3_对手盘二档:
+                        case OrderParam.卖一:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 2);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_4_对手盘三档:
+                        case OrderParam.买二:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 3);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_5_对手盘四档:
+                        case OrderParam.卖二:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 4);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_6_对手盘五档:
+                        case OrderParam.买三:
                             localEntrustPrice = CommFunc.GetH5Price(localQuotationCache, temp.EntrustDirection, 5);
                             temEntity.EntrustPriceType = '0';
                             break;
-                        case PriceType.CNS_c_市价:
+                        case OrderParam.保护限价:
                             {
                                 String priceType = string.Empty;
                                 // A STAR Market stock uses the STAR price type for either

@@ -285,8 +285,11 @@ namespace BatchConvert.Tests
 
                 dialogs = DialogCloser.Run(() => Call(detail, "btnCreateNew_Click", null, EventArgs.Empty));
                 Assert.Single(dialogs);
-                dialogs = DialogCloser.Run(() => Call(detail, "btnAllOrder_Click", null, EventArgs.Empty));
-                Assert.StartsWith("打包下单-订单确认|", dialogs.Single());
+                foreach (string order in new[] { "btnAllOrder_Click", "委托下达ToolStripMenuItem_Click" })
+                {
+                    dialogs = DialogCloser.Run(() => Call(detail, order, null, EventArgs.Empty));
+                    Assert.StartsWith("打包下单-订单确认|", dialogs.Single());
+                }
                 dialogs = DialogCloser.Run(() => Call(detail, "btnSet_Click", null, EventArgs.Empty));
                 Assert.StartsWith("委托控制设置|", dialogs.Single());
                 view.Close();
@@ -297,7 +300,7 @@ namespace BatchConvert.Tests
         public void Change_OpensTheParameterDialog_AndSendsTheSchemeChange()
         {
             HostContext.Start();
-            PlaceBasket();
+            int insId = PlaceBasket();
             BatchConvertMonitorView view;
             OGridView baskets;
             using (ShowMonitor(out view, out baskets, 1))
@@ -312,6 +315,8 @@ namespace BatchConvert.Tests
                 {
                     if (form is StratageParamDetailDialog)
                     {
+                        // 盘口买一 ("A"), priced as the order tab's preview prices it: a buy's bid 1.
+                        Field<BRITEREX.BaseControlWF.OLabelComboBox>(Field<object>(form, "_view"), "cmbPriceType").Value = "A";
                         Call(form, "btnSave_Click", null, EventArgs.Empty);
                     }
                     else
@@ -320,6 +325,8 @@ namespace BatchConvert.Tests
                     }
                 });
                 Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
+                var quote = GContext.Get<BRITEREX.QuotationService.IQuotationService>().GetSnapShot("000001", 2, true, BRITEREX.QuotationService.ProxyQuotationType.L5, true);
+                Assert.Equal(quote.BidPrice1, Caches.SpotStrategy.Get1(insId).Single().EntrustPrice, 4);
 
                 // A click on the 方案类型 cell opens the same dialog to look at.
                 var column = baskets.Columns["StratageTypeName"];

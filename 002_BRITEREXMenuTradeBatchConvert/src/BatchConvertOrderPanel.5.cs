@@ -26,6 +26,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     /// <summary>
     /// 批量下单 模板下单界面
     /// </summary>
+#if BATCHCONVERTORDERPANEL_5 // only InitializeComponent of this copy is built (its presenter is missing)
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
     public partial class BatchConvertOrderPanel : OUserControl, IBatchConvertOrderView
@@ -934,7 +935,12 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         }
         #endregion
 
+#else
+    partial class BatchConvertOrderPanel
+    {
+#endif
         #region 组件设计器生成的代码
+#if BATCHCONVERTORDERPANEL_5
 
         private System.ComponentModel.IContainer components = null;
 
@@ -999,6 +1005,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private OFlatButton btnAddTemplate;
         private OScrollbar scrollbarComponent;
 
+#endif
         /// <summary>
         /// 设计器支持所需的方法
         /// </summary>

@@ -165,6 +165,16 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void BookLevelPriceType_PricesBothLegsAtThatLevelOfTheBook()
+        {
+            Pair("c");
+
+            // 盘口卖一: the ask 1 of each security (last price + one tick), on the sell and the buy leg.
+            Assert.Equal(new[] { "盘口卖一", "盘口卖一" }, Rows.Select(r => r.EntrustPrice));
+            Assert.Equal(new[] { 7.51, 10.21 }, Rows.Select(r => r.EntrustPriceReference));
+        }
+
+        [Fact]
         public void ExitTrigger_SizesBothLegsByValue_AtTheSpecifiedPrices()
         {
             Control("rblstTriggerType").SelectedIndex = 1;

@@ -320,7 +320,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                         // Result rows whose `InsId` is not in the batch are skipped silently. The
                         // result list can therefore be shorter than the reply.
-                        IEquityInsCache tempModel = data.InsCacheList.Find(
+                        IEquityInsCache tempModel = list.Find(
                             delegate(IEquityInsCache temp)
                             {
 
@@ -354,7 +354,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     BRITEREX.Cache.IClientCacheReader clientCacheReader = GContext.Get<BRITEREX.Cache.IClientCacheReader>();
                     foreach (hkins_inscancelresult paramOutTemp in result.HkinsInscancelresult)
                     {
-                        IEquityInsCache tempModel = data.InsCacheList.Find(
+                        IEquityInsCache tempModel = list.Find(
                              delegate(IEquityInsCache temp)
                              {
 
@@ -442,7 +442,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         {
 
 
-                            IEquityInsCache tempModel = data.InsCacheList.Find(
+                            IEquityInsCache tempModel = list.Find(
                                 delegate(IEquityInsCache temp)
                                 {
 
@@ -475,7 +475,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         BRITEREX.Cache.IClientCacheReader clientCacheReader = GContext.Get<BRITEREX.Cache.IClientCacheReader>();
                         foreach (hkins_inscancelresult paramOutTemp in result.HkinsInscancelresult)
                         {
-                            IEquityInsCache tempModel = data.InsCacheList.Find(
+                            IEquityInsCache tempModel = list.Find(
                                  delegate(IEquityInsCache temp)
                                  {
 

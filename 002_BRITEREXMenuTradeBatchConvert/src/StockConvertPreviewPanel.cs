@@ -531,6 +531,16 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             }
                         }
                         break;
+                    default:
+                        // 盘口买一..买五 (A a B b C) and 盘口卖一..卖五 (c D d E e) of the price-type list:
+                        // that level of the book, whichever side the row is on.
+                        int bookLevel = "AaBbCcDdEe".IndexOf(_orderInEntity.EntrustPriceType);
+                        if (bookLevel >= 0)
+                        {
+                            tmpPrice = CommFunc.GetH5Price(entity.H5Cache, bookLevel < 5 ? 1 : 2, bookLevel % 5 + 1);
+                            entity.EntrustPrice = (bookLevel < 5 ? "盘口买" : "盘口卖") + "一二三四五"[bookLevel % 5];
+                        }
+                        break;
                 }
 
                 // This is the same price formula as BuildEntity, reusing the tick already stored
@@ -977,6 +987,15 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                                 {
                                     tmpPrice = entity.H5Cache.LastPrice;
                                 }
+                            }
+                            break;
+                        default:
+                            // The book levels 盘口买一..盘口卖五, as in CalculateAfterPriceChanged.
+                            int bookLevel = "AaBbCcDdEe".IndexOf(_orderInEntity.EntrustPriceType);
+                            if (bookLevel >= 0)
+                            {
+                                tmpPrice = CommFunc.GetH5Price(entity.H5Cache, bookLevel < 5 ? 1 : 2, bookLevel % 5 + 1);
+                                entity.EntrustPrice = (bookLevel < 5 ? "盘口买" : "盘口卖") + "一二三四五"[bookLevel % 5];
                             }
                             break;
                     }

@@ -236,6 +236,22 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void Order_RatioTrigger_WarnsWhenThatShareOfTheBuysExceedsTheAvailableCash()
+        {
+            using (var tab = new OrderTab())
+            {
+                BatchConvertOrderPanel p = tab.Panel;
+                OrderTab.Field<ORadioButtonList>(p, "rblstOrderArbitrage").SelectedItem = "主次套利";
+                OrderTab.Field<ORadioButton>(p, "rbTriggerTypeRatio").Checked = true;
+                OrderTab.Field<OLabelNumericUpDown>(p, "nudTriggerValue2").Value = 100;
+                // Sells 90,000 600000, buys 220,000 000001; unit 11 has 2,000,000 cash.
+                tab.Import("1,600000,10000", "2,000001,270000");
+                List<string> dialogs = tab.Order();
+                Assert.Contains(dialogs, d => d.Contains("预冻结资金224.4万元超过可用资金"));
+            }
+        }
+
+        [Fact]
         public void Order_ServerReportsARiskRuleOrAShortfall_TheirDialogsShowAndNothingIsPlaced()
         {
             using (var tab = new OrderTab())

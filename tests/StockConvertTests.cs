@@ -246,6 +246,27 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void Order_ForbiddingRuleInTheRiskTrial_ShowsTheRuleDialog_MarksTheRow_AndPlacesNothing()
+        {
+            // 600100 is suspended: the server's risk trial forbids buying it.
+            Enter("cmbSellStock", Stock("600000", 1));
+            Enter("cmbBuyStock", Stock("600100", 1));
+            Control("cmbPriceType").Value = "1";
+            Enter("nudSellAmount", 1000m);
+            Pump(1500);
+            Button order = (Button)Field(Panel, "btnOrder");
+
+            List<string> seen = DialogCloser.Run(() => { order.PerformClick(); Pump(3000); },
+                d => Press(d, All(d).OfType<Button>().Any(b => b.Text == "确定") ? "确定" : "关闭"));
+
+            Assert.Contains(seen, d => d.StartsWith("资产组合|") && d.Contains("存在禁止类规则，不能继续"));
+            Assert.Equal(new[] { "", "2" }, Rows.Select(r => r.OrderStatus ?? ""));
+            Assert.StartsWith("规则", Rows[1].Remark);
+            Assert.Empty(GContext.Get<EQ.IClientCacheReader>().EquityIns.GetAll());
+            Assert.True(order.Enabled);
+        }
+
+        [Fact]
         public void Template_SavedAsNew_IsAppliedBack()
         {
             Control("nudTriggerValue").Value = 12.5m;

@@ -346,7 +346,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             double frozenFunds = 0;
             // Fixed type: the frozen amount is the smaller of TriggerValue and the buy total. For
             // example, 500,000 against buys of 200,000 gives 200,000. Otherwise TriggerValue is a
-            // ratio: 0.3 × 1,000,000 gives 300,000.
+            // percent of the buys (as the panel and the server keep it): 30 of 1,000,000 gives 300,000.
             if (_orderInEntity.TriggerType == StrTheConversio_B0EBC77DC651C0EE10EF8FAC0E9CBA)
             {
                 if (_orderInEntity.TriggerValue < _buyBalance)
@@ -360,7 +360,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
             else
             {
-                frozenFunds = _orderInEntity.TriggerValue * _buyBalance;
+                frozenFunds = _orderInEntity.TriggerValue / 100 * _buyBalance;
             }
             var confirmDialogArg = BatchConvertViewConfirms;
 

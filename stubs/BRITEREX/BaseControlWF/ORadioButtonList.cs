@@ -12,6 +12,8 @@ namespace BRITEREX.BaseControlWF
         public ORadioButtonList()
         {
             MultiColumn = true;
+            // A one-row list keeps its designed height (an integral height leaves it none).
+            IntegralHeight = false;
             DrawMode = DrawMode.OwnerDrawFixed;
         }
 

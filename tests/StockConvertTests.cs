@@ -167,11 +167,11 @@ namespace BatchConvert.Tests
         [Fact]
         public void BookLevelPriceType_PricesBothLegsAtThatLevelOfTheBook()
         {
-            Pair("c");
+            Pair("a");
 
-            // 盘口卖一: the ask 1 of each security (last price + one tick), on the sell and the buy leg.
-            Assert.Equal(new[] { "盘口卖一", "盘口卖一" }, Rows.Select(r => r.EntrustPrice));
-            Assert.Equal(new[] { 7.51, 10.21 }, Rows.Select(r => r.EntrustPriceReference));
+            // 盘口买二: the bid 2 of each security (last price less two ticks), on the sell and the buy leg.
+            Assert.Equal(new[] { "盘口买二", "盘口买二" }, Rows.Select(r => r.EntrustPrice));
+            Assert.Equal(new[] { 7.48, 10.18 }, Rows.Select(r => r.EntrustPriceReference));
         }
 
         [Fact]

@@ -433,7 +433,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             {
                 tmpPrice = 0;
 
-                switch (_orderInEntity.EntrustPriceType.ToString())
+                // The list's 盘口 codes (A a B b C c D d E e) go to their own case: its a and b are
+                // 盘口买二 / 盘口买四, not the 排队价 levels below.
+                int bookLevel = "AaBbCcDdEe".IndexOf(_orderInEntity.EntrustPriceType);
+                switch (bookLevel >= 0 ? "盘口" : _orderInEntity.EntrustPriceType.ToString())
                 {
                     case "0":
                         entity.EntrustPrice = "自定义价格";
@@ -531,15 +534,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             }
                         }
                         break;
-                    default:
+                    case "盘口":
                         // 盘口买一..买五 (A a B b C) and 盘口卖一..卖五 (c D d E e) of the price-type list:
                         // that level of the book, whichever side the row is on.
-                        int bookLevel = "AaBbCcDdEe".IndexOf(_orderInEntity.EntrustPriceType);
-                        if (bookLevel >= 0)
-                        {
-                            tmpPrice = CommFunc.GetH5Price(entity.H5Cache, bookLevel < 5 ? 1 : 2, bookLevel % 5 + 1);
-                            entity.EntrustPrice = (bookLevel < 5 ? "盘口买" : "盘口卖") + "一二三四五"[bookLevel % 5];
-                        }
+                        tmpPrice = CommFunc.GetH5Price(entity.H5Cache, bookLevel < 5 ? 1 : 2, bookLevel % 5 + 1);
+                        entity.EntrustPrice = (bookLevel < 5 ? "盘口买" : "盘口卖") + "一二三四五"[bookLevel % 5];
                         break;
                 }
 
@@ -891,7 +890,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                     double tmpPrice = 0;
                     entity.IsKcb = CommFunc.isKcbStock(entity.ReportCode, entity.MarketNo);
-                    switch (_orderInEntity.EntrustPriceType.ToString())
+                    // The list's 盘口 codes go to their own case, as in CalculateAfterPriceChanged.
+                    int bookLevel = "AaBbCcDdEe".IndexOf(_orderInEntity.EntrustPriceType);
+                    switch (bookLevel >= 0 ? "盘口" : _orderInEntity.EntrustPriceType.ToString())
                     {
                         case "0":
                             entity.EntrustPrice = "自定义价格";
@@ -989,14 +990,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                                 }
                             }
                             break;
-                        default:
-                            // The book levels 盘口买一..盘口卖五, as in CalculateAfterPriceChanged.
-                            int bookLevel = "AaBbCcDdEe".IndexOf(_orderInEntity.EntrustPriceType);
-                            if (bookLevel >= 0)
-                            {
-                                tmpPrice = CommFunc.GetH5Price(entity.H5Cache, bookLevel < 5 ? 1 : 2, bookLevel % 5 + 1);
-                                entity.EntrustPrice = (bookLevel < 5 ? "盘口买" : "盘口卖") + "一二三四五"[bookLevel % 5];
-                            }
+                        case "盘口":
+                            tmpPrice = CommFunc.GetH5Price(entity.H5Cache, bookLevel < 5 ? 1 : 2, bookLevel % 5 + 1);
+                            entity.EntrustPrice = (bookLevel < 5 ? "盘口买" : "盘口卖") + "一二三四五"[bookLevel % 5];
                             break;
                     }
 

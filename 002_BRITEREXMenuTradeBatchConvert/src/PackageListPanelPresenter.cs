@@ -318,8 +318,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
 
 
-                        // Result rows whose `InsId` is not in the batch are skipped silently. The
-                        // result list can therefore be shorter than the reply.
+                        // Result rows whose `InsId` is not among the instructions sent are skipped. The
+                        // sent list is used, as a cache push may already have taken them off the batch.
                         IEquityInsCache tempModel = list.Find(
                             delegate(IEquityInsCache temp)
                             {

@@ -6,100 +6,24 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using HSUCF.Controls;
 
 namespace BRITEREX.BaseControlWF
 {
-    public class OLabelComboBox : UserControl, IHSValidate
+    public class OLabelComboBox : KeyedComboBox, IHSValidate
     {
-        private readonly Label _label = new Label();
-        private readonly KeyComboBox _comboBox = new KeyComboBox();
         private object _dataSource;
         private string[] _items;
         private string _keyName;
         private string _visibleColumnNames;
         private string _includes;
         private string _excludes;
-        private string _lastValue = string.Empty;
-        private int _labelWidth;
-        private bool _binding;
-
-        public OLabelComboBox()
-        {
-            _label.Dock = DockStyle.Left;
-            _label.AutoSize = true;
-            _label.TextAlign = ContentAlignment.MiddleLeft;
-            _comboBox.Dock = DockStyle.Fill;
-            _comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            _comboBox.SelectedIndexChanged += (s, e) => CheckValueChanged();
-            Controls.Add(_comboBox);
-            Controls.Add(_label);
-        }
-
-        /// <summary>One shown row: its key, its text and the data row behind it.</summary>
-        public class Item
-        {
-            public string Key { get; set; }
-
-            public string Display { get; set; }
-
-            public object Row { get; set; }
-
-            public override string ToString()
-            {
-                return Display;
-            }
-        }
 
         public event EventHandler ValueChanged;
 
         public event EventHandler<HSValidatingEventArgs> HSValidating;
-
-        /// <summary>The drop-down of an OLabelComboBox; SelectedValue is the chosen key.</summary>
-        public class KeyComboBox : ComboBox
-        {
-            public new object SelectedValue
-            {
-                get
-                {
-                    Item item = SelectedItem as Item;
-                    return item == null ? null : item.Key;
-                }
-                set
-                {
-                    string key = Convert.ToString(value);
-                    SelectedIndex = Items.Cast<Item>().ToList().FindIndex(i => i.Key == key);
-                }
-            }
-        }
-
-        public KeyComboBox ComboBox
-        {
-            get { return _comboBox; }
-        }
-
-        public string LabelText
-        {
-            get { return _label.Text; }
-            set { _label.Text = value; }
-        }
-
-        public int LabelWidth
-        {
-            get { return _labelWidth; }
-            set
-            {
-                _labelWidth = value;
-                _label.AutoSize = value <= 0;
-                if (value > 0)
-                {
-                    _label.Width = value;
-                }
-            }
-        }
 
         public string KeyName
         {
@@ -138,31 +62,15 @@ namespace BRITEREX.BaseControlWF
             set { _excludes = value; Rebind(); }
         }
 
-        /// <summary>The key of the chosen row, or "" when none is chosen.</summary>
-        public string Value
-        {
-            get
-            {
-                Item item = _comboBox.SelectedItem as Item;
-                return item == null ? string.Empty : item.Key;
-            }
-            set
-            {
-                List<Item> items = _comboBox.Items.Cast<Item>().ToList();
-                _comboBox.SelectedIndex = items.FindIndex(i => i.Key == (value ?? string.Empty));
-                CheckValueChanged();
-            }
-        }
-
         /// <summary>The chosen position; a position past the last choice (a filtered list) leaves the choice as it is.</summary>
         public int SelectedIndex
         {
-            get { return _comboBox.SelectedIndex; }
+            get { return ComboBox.SelectedIndex; }
             set
             {
-                if (value < _comboBox.Items.Count)
+                if (value < ComboBox.Items.Count)
                 {
-                    _comboBox.SelectedIndex = value;
+                    ComboBox.SelectedIndex = value;
                 }
             }
         }
@@ -178,15 +86,15 @@ namespace BRITEREX.BaseControlWF
         {
             get
             {
-                Item item = _comboBox.SelectedItem as Item;
+                Item item = ComboBox.SelectedItem as Item;
                 return item == null ? null : item.Row;
             }
         }
 
         public bool ReadOnly
         {
-            get { return !_comboBox.Enabled; }
-            set { _comboBox.Enabled = !value; }
+            get { return !ComboBox.Enabled; }
+            set { ComboBox.Enabled = !value; }
         }
 
         /// <summary>Whether no choice passes validation.</summary>
@@ -229,35 +137,16 @@ namespace BRITEREX.BaseControlWF
             }
         }
 
-        private void CheckValueChanged()
+        protected override void OnKeyChanged(string oldValue, string newValue)
         {
-            if (_binding)
-            {
-                return;
-            }
-            string value = Value;
-            if (value != _lastValue)
-            {
-                _lastValue = value;
-                OnValueChanged(EventArgs.Empty);
-            }
+            OnValueChanged(EventArgs.Empty);
         }
 
         private void Rebind()
         {
             string current = Value;
-            _binding = true;
-            try
-            {
-                _comboBox.Items.Clear();
-                _comboBox.Items.AddRange(BuildItems().ToArray());
-                _comboBox.SelectedIndex = _comboBox.Items.Cast<Item>().ToList().FindIndex(i => i.Key == current);
-            }
-            finally
-            {
-                _binding = false;
-            }
-            CheckValueChanged();
+            List<Item> items = BuildItems();
+            Bind(items, items.FindIndex(i => i.Key == current));
         }
 
         private List<Item> BuildItems()
@@ -265,7 +154,7 @@ namespace BRITEREX.BaseControlWF
             List<Item> result = new List<Item>();
             if (_items != null)
             {
-                result.AddRange(_items.Select(s => new Item { Key = s, Display = s, Row = s }));
+                result.AddRange(_items.Select(s => new Item(s, s, s)));
             }
             IList list = _dataSource as IList;
             if (list == null && _dataSource is IListSource)
@@ -285,7 +174,7 @@ namespace BRITEREX.BaseControlWF
                     string display = shown.Count > 0
                         ? string.Join(" ", shown.Select(p => Convert.ToString(p.GetValue(row))))
                         : Convert.ToString(row);
-                    result.Add(new Item { Key = keyText ?? string.Empty, Display = display, Row = row });
+                    result.Add(new Item(keyText ?? string.Empty, display, row));
                 }
             }
             HashSet<string> includes = SplitKeys(_includes);

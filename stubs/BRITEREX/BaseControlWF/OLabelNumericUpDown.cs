@@ -8,11 +8,10 @@ using HSUCF.Controls;
 
 namespace BRITEREX.BaseControlWF
 {
-    public class OLabelNumericUpDown : UserControl, IHSValidate
+    public class OLabelNumericUpDown : LabelledControl, IHSValidate
     {
         private const decimal Unbounded = 999999999999999m;
 
-        private readonly Label _label = new Label();
         private readonly Label _unit = new Label();
         private readonly NumericUpDown _box = new NumericUpDown();
         private decimal _maximum = 100m;
@@ -20,14 +19,10 @@ namespace BRITEREX.BaseControlWF
         private bool _maxAllow;
         private bool _minAllow = true;
         private NumericRangeType _rangeType;
-        private int _labelWidth;
         private int _labelUnitWidth;
 
         public OLabelNumericUpDown()
         {
-            _label.Dock = DockStyle.Left;
-            _label.AutoSize = true;
-            _label.TextAlign = ContentAlignment.MiddleLeft;
             _unit.Dock = DockStyle.Right;
             _unit.TextAlign = ContentAlignment.MiddleLeft;
             _unit.Visible = false;
@@ -35,34 +30,12 @@ namespace BRITEREX.BaseControlWF
             _box.TextAlign = HorizontalAlignment.Right;
             _box.ValueChanged += (s, e) => OnValueChanged(e);
             ApplyRange();
-            Controls.Add(_box);
-            Controls.Add(_unit);
-            Controls.Add(_label);
+            AddParts(_box, _unit);
         }
 
         public event EventHandler ValueChanged;
 
         public event EventHandler<HSValidatingEventArgs> HSValidating;
-
-        public string LabelText
-        {
-            get { return _label.Text; }
-            set { _label.Text = value; }
-        }
-
-        public int LabelWidth
-        {
-            get { return _labelWidth; }
-            set
-            {
-                _labelWidth = value;
-                _label.AutoSize = value <= 0;
-                if (value > 0)
-                {
-                    _label.Width = value;
-                }
-            }
-        }
 
         /// <summary>The unit shown right of the box (%, 元, 秒, ...).</summary>
         public string NumericUpDownUnit

@@ -7,41 +7,15 @@ using HSUCF.Controls;
 
 namespace BRITEREX.BaseControlWF
 {
-    public class OLabelTextBox : UserControl, IHSValidate
+    public class OLabelTextBox : LabelledControl, IHSValidate
     {
-        private readonly Label _label = new Label();
         private readonly TextBox _textBox = new TextBox();
-        private int _labelWidth;
 
         public OLabelTextBox()
         {
-            _label.Dock = DockStyle.Left;
-            _label.AutoSize = true;
-            _label.TextAlign = ContentAlignment.MiddleLeft;
             _textBox.Dock = DockStyle.Fill;
             _textBox.TextChanged += (s, e) => OnTextChanged(e);
-            Controls.Add(_textBox);
-            Controls.Add(_label);
-        }
-
-        public string LabelText
-        {
-            get { return _label.Text; }
-            set { _label.Text = value; }
-        }
-
-        public int LabelWidth
-        {
-            get { return _labelWidth; }
-            set
-            {
-                _labelWidth = value;
-                _label.AutoSize = value <= 0;
-                if (value > 0)
-                {
-                    _label.Width = value;
-                }
-            }
+            AddParts(_textBox);
         }
 
         public string Value

@@ -201,7 +201,7 @@ namespace BatchConvert.Tests
                 // The strategy advice goes with its basket; the order advice of the other basket is
                 // cancelled by its number; the refused one stays refused. All went well and no tip is wanted: no dialog.
                 Assert.Equal(new[] { '3', '4', '4' }, ids.Select(Status).OrderBy(c => c));
-                Assert.Equal(new[] { '4', '3' }, insIds.Select(i => GContext.Get<EQ.IClientCacheReader>().EquityIns.GetPK(i).InsStatus));
+                Assert.Equal(new[] { '6', '3' }, insIds.Select(i => GContext.Get<EQ.IClientCacheReader>().EquityIns.GetPK(i).InsStatus));
                 Assert.Empty(dialogs);
                 panel.Close();
             }

@@ -194,31 +194,39 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void Cancel_AsksThenCancelsTheInstruction_AndShowsTheResult()
+        public void Cancel_AsksThenCancelsTheTickedBaskets_ListsThemAs已撤_AndUnlocksTheView()
         {
             HostContext.Start();
             PackageParamIntance.OrderMode = BatchConvertOrderMode.Trade;
             PackageParamIntance.Intance.EntrustCancelNeedConfirm = true;
             PackageParamIntance.Intance.EntrustCancelNeedTip = true;
-            int insId = PlaceBasket();
+            int[] insIds = { PlaceBasket(), PlaceBasket("600000", 1, 1, 1000, 7.5) };
             BatchConvertMonitorView view;
             OGridView baskets;
-            using (ShowMonitor(out view, out baskets, 1))
+            using (ShowMonitor(out view, out baskets, 2))
             {
-                PackageListInsModel row = (PackageListInsModel)baskets.GetRow(0);
-                Assert.True(WaitFor(() => row.CalculateSuccess));
+                var rows = Enumerable.Range(0, 2).Select(i => (PackageListInsModel)baskets.GetRow(i)).ToList();
+                Assert.True(WaitFor(() => rows.All(r => r.CalculateSuccess)));
+                baskets.FocusedRowHandle = 0;
                 Tick(view, baskets, 0);
+                Tick(view, baskets, 1);
                 var dialogs = DialogCloser.Run(() =>
                 {
                     Click(view, "btnInsStop_Click");
-                    WaitFor(() => Caches.EquityIns.GetPK(insId).InsStatus == '4', 3000);
+                    WaitFor(() => rows.All(r => r.PackageStautsStr == "已撤"), 5000);
                     WaitFor(() => false, 300);
                 }, form => form.DialogResult = DialogResult.OK);
-                Assert.Equal('4', Caches.EquityIns.GetPK(insId).InsStatus);
+                Assert.All(insIds, i => Assert.Equal('6', Caches.EquityIns.GetPK(i).InsStatus));
                 Assert.True(dialogs.Count >= 2);
                 Assert.All(dialogs.Take(2), d => Assert.Contains("方案撤销", d));
-                // The result lists the cancelled basket's instruction, though its push has taken the basket off the list.
-                Assert.Contains("撤销方案共1笔: 成功1笔", dialogs[1]);
+                Assert.Contains("撤销方案共2笔: 成功2笔", dialogs[1]);
+                // Both stay listed as 已撤 and can't be ticked; the view is unlocked.
+                Assert.Equal(2, baskets.RowCount);
+                Assert.All(rows, r => Assert.Equal("已撤", r.PackageStautsStr));
+                Tick(view, baskets, 0);
+                Assert.False(rows[0].Selected);
+                Assert.True(Field<Control>(view, "batchConvertMonitorDetailView1").Enabled);
+                Assert.False(Field<Control>(view, "lblCancelTip").Visible);
                 view.Close();
             }
         }

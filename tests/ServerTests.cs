@@ -147,7 +147,7 @@ namespace BatchConvert.Tests
             double reserved = fund.AvailableMoney;
             var cancel = panel.InsCancel(new List<EQ.IEquityInsCache> { ins }, "调仓取消", BatchConvertOrderMode.Trade);
             Assert.Equal(0, cancel.HspubOpubinscancelreturn.Single().ErrorNo);
-            Assert.Equal('4', ins.InsStatus);
+            Assert.Equal('6', ins.InsStatus);
             Assert.Equal(reserved + 102000, fund.AvailableMoney, 2);
             Assert.Equal(740002, panel.InsCancel(new List<EQ.IEquityInsCache> { ins }, "", BatchConvertOrderMode.Trade).HspubOpubinscancelreturn.Single().ErrorNo);
         }

@@ -173,7 +173,7 @@ namespace Stubs.Server
         public string SpotIDKey { get { return FundId + ReportCode + AssetId + MarketNo; } }
     }
 
-    /// <summary>An instruction. InsStatus: '3' executing, '4' cancelled, '7' completed (every stock dealt).</summary>
+    /// <summary>An instruction. InsStatus: '3' executing, '6' cancelled, '7' completed (every stock dealt).</summary>
     public class InsRow : Row, IEquityInsCache
     {
         public int InsId { get; set; }

@@ -329,7 +329,7 @@ namespace Stubs.Server
                     MoveSellable(s.CombiId, s.MarketNo, s.ReportCode, remaining);
                 }
             }
-            ins.InsStatus = '4';
+            ins.InsStatus = '6';
             Changed(ins, CacheOperateType.Update);
             return new RowResult();
         }

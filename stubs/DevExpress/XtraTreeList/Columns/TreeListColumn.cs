@@ -21,25 +21,25 @@ namespace DevExpress.XtraTreeList.Columns
         public string Caption
         {
             get { return _caption; }
-            set { _caption = value; Changed(); }
+            set { if (_caption != value) { _caption = value; Changed(); } }
         }
 
         public bool Visible
         {
             get { return _visible; }
-            set { _visible = value; Changed(); }
+            set { if (_visible != value) { _visible = value; Changed(); } }
         }
 
         public int VisibleIndex
         {
             get { return _visibleIndex; }
-            set { _visibleIndex = value; Changed(); }
+            set { if (_visibleIndex != value) { _visibleIndex = value; Changed(); } }
         }
 
         public int Width
         {
             get { return _width; }
-            set { _width = value; Changed(); }
+            set { if (_width != value) { _width = value; Changed(); } }
         }
 
         private void Changed()

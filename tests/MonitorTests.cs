@@ -305,10 +305,15 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void Change_OpensTheParameterDialog_AndSendsTheSchemeChange()
+        public void Change_OpensTheParameterDialog_AndSendsTheSchemeChange_OnAPartlyDealtBasket()
         {
             HostContext.Start();
             int insId = PlaceBasket();
+            new PackageEntrustOrderService(BatchConvertOrderMode.Trade).BasketEntrustOreder(new List<PackageOrderParamInModel>
+            {
+                new PackageOrderParamInModel(Caches.EquityInsStock.Get1(insId).Single()) { PriceType = '0', EntrustPrice = 10.2, EntrustAmount = 1000 }
+            }, false, 3);
+            Assert.Equal(1000, Caches.EquityInsStock.Get1(insId).Single().DealAmount);
             BatchConvertMonitorView view;
             OGridView baskets;
             using (ShowMonitor(out view, out baskets, 1))

@@ -406,12 +406,13 @@ namespace Stubs.Server
         }
 
         /// <summary>The error of a scheme amount on an instruction stock: the instruction must be
-        /// executing, the stock without another live scheme and the amount within what is left.</summary>
+        /// executing, the stock without another live scheme and the amount within what is left
+        /// (a modify, self set, within the instruction's amount: the plug-in sends the scheme's own).</summary>
         private RowResult SchemeAmountError(InsStockRow s, double amount, StrategyRow self)
         {
             InsRow ins = RowsOf<InsRow>().First(x => x.InsId == s.InsId);
             StrategyRow other = RowsOf<StrategyRow>().FirstOrDefault(x => x != self && x.InsId == s.InsId && x.InsStockId == s.InsStockId && !SchemeFinal.Contains(x.SchemeStatus));
-            double left = s.InsAmount - s.DealAmount - s.TotalDealAmount;
+            double left = self != null ? s.InsAmount : s.InsAmount - s.DealAmount - s.TotalDealAmount;
             if (ins.InsStatus != '3')
             {
                 return Error(720002, "指令{0}不在执行状态，不能下达方案", ins.InsId);

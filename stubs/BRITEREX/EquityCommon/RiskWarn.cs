@@ -49,14 +49,15 @@ namespace BRITEREX.EquityCommon
     public static class H5Extend
     {
         /// <summary>The price of a price rule (dictionary 400006): '1' last, '2' bid 1, '3' ask 1,
-        /// 'u' up limit; a zero price, or another rule, falls back to the last price when asked.</summary>
+        /// '7' up limit (as the 打包下单 dialog codes it); a zero price, or another rule, falls back
+        /// to the last price when asked.</summary>
         public static double GetH5Price(IQuotationCache q, int direction, char rule, bool useLast, int digits = 0, bool keep = false)
         {
             if (q == null || q.IsNull())
             {
                 return 0;
             }
-            double price = rule == '2' ? q.BidPrice1 : rule == '3' ? q.SalePrice1 : rule == 'u' ? q.UplimitedPrice : rule == '1' ? q.LastPrice : 0;
+            double price = rule == '2' ? q.BidPrice1 : rule == '3' ? q.SalePrice1 : rule == '7' ? q.UplimitedPrice : rule == '1' ? q.LastPrice : 0;
             return price > 0 || !useLast ? price : q.LastPrice;
         }
     }

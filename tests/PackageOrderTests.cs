@@ -97,6 +97,20 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void DefaultSettings_RoundToTheLot_AndTheServerTakesTheEntrusts()
+        {
+            HostContext.Start();
+            // Worth over the 50,000 left-over threshold, so rounded: 6,500 × 30 % = 1,950 → 2,000; STAR 1,500 × 30 % = 450 → 500.
+            int insId = PlaceBasket(Stock("000002", 2, 1, 6500, 0), Stock("688981", 1, 1, 1500, 0));
+            var seen = new List<string>();
+            List<PackageBatchOrderViewEntity> rows;
+
+            Assert.Equal(DialogResult.OK, Order(insId, 3, DialogResult.OK, seen, out rows));
+            var entrusts = GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().FindAll(e => e.InsId == insId);
+            Assert.Equal(new[] { 2000d, 500d }, entrusts.OrderBy(e => e.InsStockId).Select(e => e.EntrustAmount));
+        }
+
+        [Fact]
         public void HongKongConnectBasket_OkPlacesTheHkEntrust()
         {
             HostContext.Start();

@@ -14,7 +14,7 @@ namespace BRITEREX.EquityCommon
         public int TradePlatform { get; set; }
         public int StockType { get; set; }
         public int EntrustDirection { get; set; }
-        /// <summary>"" any board, "1" risk-warning (ST), "3" STAR market.</summary>
+        /// <summary>"" any board, "0" main board, "1" risk-warning (ST).</summary>
         public string BlockType { get; set; }
         public int MinVolume { get; set; }
     }

@@ -15,14 +15,16 @@ namespace BRITEREX.BaseControlWF
             set { base.BackColor = value.A < 255 ? System.Drawing.SystemColors.Control : value; }
         }
 
-        protected override void OnValueChanged(EventArgs e)
+        // Mono's TrackBar raises ValueChanged without calling OnValueChanged: the check is the first handler.
+        public OFlatTrackBar()
         {
-            if (Value < MinimumSelect && MinimumSelect <= Maximum)
+            ValueChanged += (s, e) =>
             {
-                Value = MinimumSelect;
-                return;
-            }
-            base.OnValueChanged(e);
+                if (Value < MinimumSelect && MinimumSelect <= Maximum)
+                {
+                    Value = MinimumSelect;
+                }
+            };
         }
     }
 }

@@ -1,5 +1,6 @@
 // Part of the host stand-in: the main window. It lists the menus from the settings, opens the
-// chosen one by class name from the plug-in assembly, docks it in a page, refreshes it and closes it.
+// chosen one by class name from the plug-in assembly, docks it in a page, refreshes it and closes it
+// (each open one also when the window closes).
 using System;
 using System.Drawing;
 using System.Reflection;
@@ -86,6 +87,17 @@ namespace BRITEREX.Host
             {
                 menu.RefreshData();
             }
+        }
+
+        /// <summary>Closing the window closes each open menu as 关闭 does.</summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            for (int i = _pages.TabPages.Count - 1; i >= 0; i--)
+            {
+                _pages.SelectedIndex = i;
+                CloseCurrent();
+            }
+            base.OnFormClosing(e);
         }
 
         public void CloseCurrent()

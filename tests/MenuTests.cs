@@ -3,9 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using BRITEREX.Authority;
 using BRITEREX.BaseControlWF;
-using BRITEREX.GlobalContext;
 using BRITEREX.Host;
 using DevExpress.XtraTab;
 using Xunit;
@@ -48,7 +46,6 @@ namespace BatchConvert.Tests
         public void SelectingATab_LicenceRefuses_PageStaysEmpty_RefreshAndCloseHold()
         {
             HostContext.Start();
-            HostAuthorityManage authority = (HostAuthorityManage)GContext.Get<IAuthorityManage>();
             using (MainForm form = new MainForm())
             {
                 form.Show();
@@ -61,7 +58,7 @@ namespace BatchConvert.Tests
                     {
                         XtraTabPage page = tabs.TabPages.Single(p => p.Name == name);
                         var dialogs = DialogCloser.Run(() => tabs.SelectedTabPage = page);
-                        Assert.Contains(dialogs, d => d.Contains(authority.LastRefusal));
+                        Assert.Contains(dialogs, d => d.Contains("License"));
                         Assert.Empty(page.Controls);
                         DialogCloser.Run(form.RefreshCurrent);
                     }

@@ -9,10 +9,5 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// 组合调仓
         /// </summary>
         public const string BatchConvert = StratageType.BatchConvert;
-
-        /// <summary>
-        /// 互换单
-        /// </summary>
-        public const string StockConvert = StratageType.StockConvert;
     }
 }

@@ -1,5 +1,5 @@
 // Part of the host stand-in: the set-up that registers the host's services in GContext. The
-// program, the tests and tries all call Start(); each call starts a fresh trading server from
+// program and the tests call Start(); each call starts a fresh trading server from
 // the seed data.
 using System;
 using System.IO;

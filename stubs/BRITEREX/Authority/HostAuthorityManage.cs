@@ -14,9 +14,6 @@ namespace BRITEREX.Authority
             _grantedMenus = new HashSet<int>(grantedMenus);
         }
 
-        /// <summary>The last refusal shown, for the host's status line.</summary>
-        public string LastRefusal { get; private set; }
-
         public bool MenuAuthorized(int menuNo)
         {
             return _grantedMenus.Contains(menuNo);
@@ -24,7 +21,6 @@ namespace BRITEREX.Authority
 
         public bool LICForbidden(IWin32Window owner, int licNo, string message)
         {
-            LastRefusal = message;
             MessageBox.Show(owner, message, "License", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return true;
         }

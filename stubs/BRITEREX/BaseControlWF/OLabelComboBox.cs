@@ -81,16 +81,6 @@ namespace BRITEREX.BaseControlWF
             set { SelectedIndex = value; }
         }
 
-        /// <summary>The data row of the chosen item.</summary>
-        public object SelectedRow
-        {
-            get
-            {
-                Item item = ComboBox.SelectedItem as Item;
-                return item == null ? null : item.Row;
-            }
-        }
-
         public bool ReadOnly
         {
             get { return !ComboBox.Enabled; }

@@ -82,16 +82,6 @@ namespace BRITEREX.EquityCommon
             }
         }
 
-        /// <summary>Tells the screens the group definitions changed (read again).</summary>
-        public void RaiseFundGroupConfigChanged()
-        {
-            RefreshData();
-            EventHandler<FundGroupConfigChangedEventArgs> handler = FundGroupConfigChanged;
-            if (handler != null)
-            {
-                handler(this, new FundGroupConfigChangedEventArgs());
-            }
-        }
 
         protected override IEnumerable<Item> LoadItems()
         {

@@ -85,13 +85,6 @@ namespace BRITEREX.EquityCommon
         A股 = 1,
     }
 
-    /// <summary>Trading status codes.</summary>
-    public enum StockTradeStatus
-    {
-        Trading = 0,
-        TradingSuspension = 1,
-    }
-
     /// <summary>Limit-price kinds (the numbers of the limit-price type list).</summary>
     public enum LimitPriceType
     {

@@ -64,7 +64,7 @@ namespace BRITEREX.GlobalContext
         public string ConfigPath { get; private set; }
     }
 
-    /// <summary>Writes each logged exception to log.txt in the given folder and keeps it in Entries.</summary>
+    /// <summary>Writes each logged exception to log.txt in the given folder.</summary>
     public class LogManager : ILogManager
     {
         private readonly string _file;
@@ -72,17 +72,13 @@ namespace BRITEREX.GlobalContext
         public LogManager(string folder)
         {
             _file = Path.Combine(folder, "log.txt");
-            Entries = new List<string>();
         }
-
-        public List<string> Entries { get; private set; }
 
         public void LogException(string module, string message, Exception ex)
         {
             string line = string.Format("{0:yyyy-MM-dd HH:mm:ss} [{1}] {2}: {3}", DateTime.Now, module, message, ex);
-            lock (Entries)
+            lock (_file)
             {
-                Entries.Add(line);
                 File.AppendAllText(_file, line + Environment.NewLine);
             }
         }

@@ -171,11 +171,6 @@ namespace DevExpress.XtraTreeList
             get { return _nodes; }
         }
 
-        public TreeListNode FocusedNode
-        {
-            get { return _focused; }
-        }
-
         /// <summary>The selected nodes (the focused node).</summary>
         public List<TreeListNode> Selection
         {

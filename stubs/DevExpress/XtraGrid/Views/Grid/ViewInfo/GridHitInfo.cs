@@ -21,11 +21,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
         public bool InRow { get; private set; }
 
-        public bool InRowCell
-        {
-            get { return InRow && Column != null; }
-        }
-
         public bool InColumn { get; private set; }
     }
 }

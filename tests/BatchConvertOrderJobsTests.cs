@@ -89,6 +89,31 @@ namespace BatchConvert.Tests
             }
         }
 
+        [Fact]
+        public void LimitType_EachListedCodeGivesItsLimitPrice_TheRatioIsAPercent_TheServerGetsItsCode()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.Import("1,600000,10000", "2,000001,60000");
+                var type = OrderTab.Field<ComboDictionary>(tab.Panel, "cmbLimitPriceType");
+                Assert.Equal(new[] { "1", "2", "4" }, type.ItemList.Select(i => i.Key));
+                // 保护价: none off the STAR market; 最新价: the last price.
+                Assert.Equal(new[] { 0.0, 0.0 }, new[] { tab.Sell.Single().LimitPrice, tab.Buy.Single().LimitPrice });
+                type.Value = "2";
+                OrderTab.Call(tab.Preview, "btnReCalculate_Click");
+                Assert.Equal(new[] { 7.5, 10.2 }, new[] { tab.Sell.Single().LimitPrice, tab.Buy.Single().LimitPrice });
+                // 涨跌幅比例 5 %: the last price moved by 5 % of half the limit range, down for the sell, up for the buy.
+                type.Value = "4";
+                OrderTab.Field<OLabelNumericUpDown>(tab.Panel, "nudLimitPrice").Value = 5;
+                OrderTab.Call(tab.Preview, "btnReCalculate_Click");
+                Assert.Equal(new[] { 7.46, 10.25 }, new[] { tab.Sell.Single().LimitPrice, tab.Buy.Single().LimitPrice });
+
+                tab.Order();
+                var eq = GContext.Get<EQ.IClientCacheReader>();
+                Assert.All(eq.SpotStrategy.Get1(eq.EquityIns.GetAll().Single().InsId), s => Assert.Equal("2:0.05", s.LimitPriceType + ":" + s.LimitPrice));
+            }
+        }
+
         /// <summary>新增股票: each AddStockForm opened gets the code, then the quantities tried one after another.</summary>
         private static List<string> AddStock(OrderTab tab, string code, params int[] amounts)
         {

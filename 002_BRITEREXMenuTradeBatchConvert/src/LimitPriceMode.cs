@@ -5,18 +5,18 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     /// </summary>
     public enum LimitPriceMode
     {
-        保护限价 = 0,
+        保护限价 = 1,
 
-        正向溢价 = 1,
+        正向溢价 = 3,
 
-        反向溢价 = 2,
+        反向溢价 = 4,
 
-        当前最新价 = 3,
+        当前最新价 = 2,
 
-        买方溢价 = 4,
+        买方溢价 = 5,
 
-        卖方溢价 = 5,
+        卖方溢价 = 6,
 
-        涨跌停价 = 6
+        涨跌停价 = 7
     }
 }

@@ -6,13 +6,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     public enum LimitPriceTypeEnum
     {
         /// <summary>
-        /// 无 (400021 "0")
+        /// 无 (400021 "1")
         /// </summary>
-        无 = 0,
+        无 = 1,
 
         /// <summary>
-        /// 按实时价格 (400021 "3")
+        /// 按实时价格 (400021 "2")
         /// </summary>
-        按实时价格 = 3
+        按实时价格 = 2
     }
 }

@@ -114,7 +114,7 @@ namespace BRITEREX.EquityCommon
             return q == null || q.IsNull() ? 0 : (IsBuyDirection(direct) ? q.UplimitedPrice : q.DownlimitedPrice);
         }
 
-        /// <summary>A price moved by a ratio (%), kept within the up/down limits; see IncPriceType.</summary>
+        /// <summary>A price moved by a ratio (a fraction: 0.05 is 5 %), kept within the up/down limits; see IncPriceType.</summary>
         public static double GetIncreasedPrice(IQuotationCache q, IncPriceType type, double ratio, int direct, int marketNo, string reportCode)
         {
             if (q == null || q.IsNull())
@@ -124,7 +124,7 @@ namespace BRITEREX.EquityCommon
             double basePrice = type == IncPriceType.Pre || q.LastPrice <= 0 ? q.PreClosePrice : q.LastPrice;
             double step = type == IncPriceType.Range ? (q.UplimitedPrice - q.DownlimitedPrice) / 2 : basePrice;
             int sign = type == IncPriceType.UpWith ? 1 : type == IncPriceType.OffTo ? -1 : (IsBuyDirection(direct) ? 1 : -1);
-            double price = Math.Round(basePrice + sign * step * ratio / 100, 2);
+            double price = Math.Round(basePrice + sign * step * ratio, 2);
             return Math.Max(q.DownlimitedPrice, Math.Min(q.UplimitedPrice, price));
         }
 

@@ -114,6 +114,23 @@ namespace BatchConvert.Tests
             }
         }
 
+        [Fact]
+        public void BookLevelPriceType_PricesBothGridsAtThatLevelOfTheBook()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.Import("1,600000,10000", "2,000001,60000");
+                OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbPriceType").Value = "d";
+                OrderTab.Call(tab.Preview, "btnReCalculate_Click");
+                // 盘口卖三: the ask 3 of each security (last price + three ticks), its amount and the totals.
+                BatchConvertViewEntity sell = tab.Sell.Single(), buy = tab.Buy.Single();
+                Assert.Equal(new[] { "盘口卖三", "盘口卖三" }, new[] { sell.EntrustPrice, buy.EntrustPrice });
+                Assert.Equal(new[] { 7.53, 10.23 }, new[] { Math.Round(sell.EntrustPriceReference, 2), Math.Round(buy.EntrustPriceReference, 2) });
+                Assert.Equal(90000 * 7.53, OrderTab.Field<double>(tab.Preview, "_sellBalance"), 2);
+                Assert.Equal(10000 * 10.23, OrderTab.Field<double>(tab.Preview, "_buyBalance"), 2);
+            }
+        }
+
         /// <summary>新增股票: each AddStockForm opened gets the code, then the quantities tried one after another.</summary>
         private static List<string> AddStock(OrderTab tab, string code, params int[] amounts)
         {

@@ -31,9 +31,15 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             foreach (BatchConvertViewEntity entity in detailList)
             {
                 double entrustPriceReference = 0;
+                // The list's 盘口 codes (A a B b C c D d E e) go to their own case: that level of
+                // the book, whichever side the row is on.
+                int bookLevel = "AaBbCcDdEe".IndexOf(_orderInEntity.EntrustPriceType);
                 //委托价格类型加价量
-                switch (_orderInEntity.EntrustPriceType.ToString())
+                switch (bookLevel >= 0 ? "盘口" : _orderInEntity.EntrustPriceType.ToString())
                 {
+                    case "盘口":
+                        entrustPriceReference = CommFunc.GetH5Price(entity.H5Cache, bookLevel < 5 ? Direct.Buy : Direct.Sell, bookLevel % 5 + 1, true, 0);
+                        entity.EntrustPrice = (bookLevel < 5 ? "盘口买" : "盘口卖") + "一二三四五"[bookLevel % 5]; break;
                     case OrderParam.最新价:
                         entrustPriceReference = CommFunc.GetH5Price(entity.H5Cache, entity.EntrustDirect, 0, true, 0);
                         entity.EntrustPrice = OrderParam.最新价; break;
@@ -66,7 +72,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         entity.EntrustPrice = OrderParam.卖二; break;
                     case OrderParam.买三:
                         entrustPriceReference = CommFunc.GetH5Price(entity.H5Cache, entity.EntrustDirect, 5, true, 0);
-                        entity.EntrustPrice = OrderParam.卖三; break;
+                        entity.EntrustPrice = OrderParam.买三; break;
                     case OrderParam.保护限价:
                         string entrustPriceType = string.Empty;
                         // STAR Market stocks take their display price type from KCPriceType
@@ -463,8 +469,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             double PreviewPrice = 0;
             // IsKcb must be set before the switch, because protection pricing reads it.
             entity.IsKcb = CommFunc.isKcbStock(entity.ReportCode, entity.MarketNo);
-            switch (_orderInEntity.EntrustPriceType.ToString())
+            // The list's 盘口 codes go to their own case, as in CalcListByPriceType.
+            int bookLevel = "AaBbCcDdEe".IndexOf(_orderInEntity.EntrustPriceType);
+            switch (bookLevel >= 0 ? "盘口" : _orderInEntity.EntrustPriceType.ToString())
             {
+                case "盘口":
+                    PreviewPrice = CommFunc.GetH5Price(cache, bookLevel < 5 ? Direct.Buy : Direct.Sell, bookLevel % 5 + 1, true, 0);
+                    entity.EntrustPrice = (bookLevel < 5 ? "盘口买" : "盘口卖") + "一二三四五"[bookLevel % 5]; break;
                 case OrderParam.最新价:
                     PreviewPrice = CommFunc.GetH5Price(cache, entity.EntrustDirect, 0, true, 0); entity.EntrustPrice = OrderParam.最新价; break;
                 case OrderParam.买一价:
@@ -486,7 +497,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 case OrderParam.卖二:
                     PreviewPrice = CommFunc.GetH5Price(cache, entity.EntrustDirect, 4, true, 0); entity.EntrustPrice = OrderParam.卖二; break;
                 case OrderParam.买三:
-                    PreviewPrice = CommFunc.GetH5Price(cache, entity.EntrustDirect, 5, true, 0); entity.EntrustPrice = OrderParam.卖三; break;
+                    PreviewPrice = CommFunc.GetH5Price(cache, entity.EntrustDirect, 5, true, 0); entity.EntrustPrice = OrderParam.买三; break;
                 case OrderParam.保护限价:
                     string entrustPriceType = string.Empty;
                     if (entity.IsKcb)

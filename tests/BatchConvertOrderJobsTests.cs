@@ -80,6 +80,9 @@ namespace BatchConvert.Tests
                 OrderTab.Pump(1300);
                 Assert.Equal(45000, tab.Sell.Single().EntrustAmount);
                 Assert.Equal(5000, tab.Buy.Single().EntrustAmount);
+                // The amounts and the totals follow the new quantities.
+                Assert.Equal(45000 * tab.Sell.Single().EntrustPriceReference, OrderTab.Field<double>(tab.Preview, "_sellBalance"), 2);
+                Assert.Equal(5000 * tab.Buy.Single().EntrustPriceReference, OrderTab.Field<double>(tab.Preview, "_buyBalance"), 2);
                 Assert.Equal(7.5, tab.Sell.Single().LimitPrice, 2);
 
                 // 保护限价 prices a buy at the up limit; 重算 applies it without waiting for the timer.

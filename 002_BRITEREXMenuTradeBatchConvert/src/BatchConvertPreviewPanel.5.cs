@@ -444,6 +444,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                                     item.EntrustPriceReference = item.LimitPrice; //委托价取上限
                                 }
                             }
+                            item.EntrustBalance = item.EntrustAmount * item.EntrustPriceReference;
                             item.SetCheckResult();
                         }
                     }

@@ -190,6 +190,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                                 }
                             }
                         }
+                        entity.EntrustBalance = entity.EntrustAmount * entity.EntrustPriceReference;
                         entity.SetCheckResult();
                     }
                 }

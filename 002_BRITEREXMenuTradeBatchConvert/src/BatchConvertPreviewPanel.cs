@@ -535,6 +535,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         dto.Selected = false;
                     }
                 }
+                dto.EntrustBalance = dto.EntrustAmount * dto.EntrustPriceReference;
                 dto.SetCheckResult();
             }
         }

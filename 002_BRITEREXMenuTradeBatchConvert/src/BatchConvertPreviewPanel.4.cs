@@ -579,6 +579,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     return;
                 }
 
+                // The row joins the imported ones, which 重算 rebuilds the grids from.
+                this._orderInEntity.ModelList.Add(entity);
                 if (this.tcStock.SelectedTab == tabBuy)
                 {
                     this._BuyEntityList.Add(entity);

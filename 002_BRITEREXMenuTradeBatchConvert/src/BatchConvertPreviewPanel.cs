@@ -320,6 +320,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 _newDTO.CurrencyType = dto.CurrencyType;
                 _newDTO.CurrencyTypeID = dto.CurrencyTypeID;
                 _newDTO.OldAmount = dto.OldAmount;
+                _newDTO.IsImportStock = dto.IsImportStock;
                 _newDTO.IsKcb = dto.IsKcb;
                 _newDTO.MinPriceSpread = dto.MinPriceSpread;
                 _newDTO.MinVolume = dto.MinVolume;

@@ -21,12 +21,16 @@ namespace BatchConvert.Tests
         public readonly BatchConvertOrderPanel Panel;
         public BatchConvertPreviewPanel Preview { get { return (BatchConvertPreviewPanel)Field(View, "_previewPnl"); } }
 
-        public OrderTab()
+        /// <param name="lastRecord">Open on the last record as it stands instead of fund 1.</param>
+        public OrderTab(bool lastRecord = false)
         {
             HostContext.Start();
             // Each tab starts on fund 1, unit 11, portfolio 111 (the seed's first), whatever an earlier test chose.
-            BatchConvertOrderLastRecord.Instance.LastFund = "1";
-            BatchConvertOrderLastRecord.Instance.LastAssetCombi = "11-111";
+            if (!lastRecord)
+            {
+                BatchConvertOrderLastRecord.Instance.LastFund = "1";
+                BatchConvertOrderLastRecord.Instance.LastAssetCombi = "11-111";
+            }
             View = new BatchConvertOrderView(BatchConvertOrderMode.Trade) { Dock = DockStyle.Fill };
             View.SetParam(BatchConvertOrderOption.Read("7001"));
             Form.Controls.Add(View);

@@ -291,6 +291,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         private void Init()
         {
             _pres = new BatchConvertOrderViewPresenter(this);
+            // The combos' first fill and the fund set below report a change whose handlers
+            // overwrite the last record, so it is read before.
+            string lastFund = BatchConvertOrderLastRecord.Instance.LastFund, lastAssetCombi = BatchConvertOrderLastRecord.Instance.LastAssetCombi;
             this.cmbFund.RefreshData();
             this.cmbAsset.RefreshData();
             cmbTemplateType.KeyName = "Key";
@@ -323,7 +326,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.cmbBoundInType.ValueChanged += cboBoundInType_ValueChanged;
 
             //加载上次记录
-            LoadLastRecord();
+            LoadLastRecord(lastFund, lastAssetCombi);
 
             // The entrust ratio and template index are always reset here, so they are not restored
             // from the last session.
@@ -498,21 +501,21 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>
         /// 加载上次记录
         /// </summary>
-        private void LoadLastRecord()
+        private void LoadLastRecord(string lastFund, string lastAssetCombi)
         {
             // The "全部" entry is chosen by index, since it is the first item and not a stored key.
-            if (BatchConvertOrderLastRecord.Instance.LastFund == "全部")
+            if (lastFund == "全部")
             {
                 this.cmbFund.ItemIndex = 0;
             }
-            else
+            else if (!string.IsNullOrEmpty(lastFund))
             {
-                this.cmbFund.Value = BatchConvertOrderLastRecord.Instance.LastFund;
+                this.cmbFund.Value = lastFund;
             }
-            // An empty saved asset unit or file path leaves the current value in place.
-            if (!string.IsNullOrEmpty(BatchConvertOrderLastRecord.Instance.LastAssetCombi))
+            // An empty saved fund, asset unit or file path leaves the current value in place.
+            if (!string.IsNullOrEmpty(lastAssetCombi))
             {
-                this.cmbAsset.Value = BatchConvertOrderLastRecord.Instance.LastAssetCombi;
+                this.cmbAsset.Value = lastAssetCombi;
             }
             if (!string.IsNullOrEmpty(BatchConvertOrderLastRecord.Instance.LastFilePath))
             {

@@ -80,12 +80,57 @@ namespace BatchConvert.Tests
                 OrderTab.Pump(1300);
                 Assert.Equal(45000, tab.Sell.Single().EntrustAmount);
                 Assert.Equal(5000, tab.Buy.Single().EntrustAmount);
+                // The amounts and the totals follow the new quantities.
+                Assert.Equal(45000 * tab.Sell.Single().EntrustPriceReference, OrderTab.Field<double>(tab.Preview, "_sellBalance"), 2);
+                Assert.Equal(5000 * tab.Buy.Single().EntrustPriceReference, OrderTab.Field<double>(tab.Preview, "_buyBalance"), 2);
                 Assert.Equal(7.5, tab.Sell.Single().LimitPrice, 2);
 
                 // 保护限价 prices a buy at the up limit; 重算 applies it without waiting for the timer.
                 OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbPriceType").Value = "4";
                 OrderTab.Call(tab.Preview, "btnReCalculate_Click");
                 Assert.Equal(11.11, tab.Buy.Single().EntrustPriceReference, 2);
+            }
+        }
+
+        [Fact]
+        public void LimitType_EachListedCodeGivesItsLimitPrice_TheRatioIsAPercent_TheServerGetsItsCode()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.Import("1,600000,10000", "2,000001,60000");
+                var type = OrderTab.Field<ComboDictionary>(tab.Panel, "cmbLimitPriceType");
+                Assert.Equal(new[] { "1", "2", "4" }, type.ItemList.Select(i => i.Key));
+                // 保护价: none off the STAR market; 最新价: the last price.
+                Assert.Equal(new[] { 0.0, 0.0 }, new[] { tab.Sell.Single().LimitPrice, tab.Buy.Single().LimitPrice });
+                type.Value = "2";
+                OrderTab.Call(tab.Preview, "btnReCalculate_Click");
+                Assert.Equal(new[] { 7.5, 10.2 }, new[] { tab.Sell.Single().LimitPrice, tab.Buy.Single().LimitPrice });
+                // 涨跌幅比例 5 %: the last price moved by 5 % of half the limit range, down for the sell, up for the buy.
+                type.Value = "4";
+                OrderTab.Field<OLabelNumericUpDown>(tab.Panel, "nudLimitPrice").Value = 5;
+                OrderTab.Call(tab.Preview, "btnReCalculate_Click");
+                Assert.Equal(new[] { 7.46, 10.25 }, new[] { tab.Sell.Single().LimitPrice, tab.Buy.Single().LimitPrice });
+
+                tab.Order();
+                var eq = GContext.Get<EQ.IClientCacheReader>();
+                Assert.All(eq.SpotStrategy.Get1(eq.EquityIns.GetAll().Single().InsId), s => Assert.Equal("2:0.05", s.LimitPriceType + ":" + s.LimitPrice));
+            }
+        }
+
+        [Fact]
+        public void BookLevelPriceType_PricesBothGridsAtThatLevelOfTheBook()
+        {
+            using (var tab = new OrderTab())
+            {
+                tab.Import("1,600000,10000", "2,000001,60000");
+                OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbPriceType").Value = "d";
+                OrderTab.Call(tab.Preview, "btnReCalculate_Click");
+                // 盘口卖三: the ask 3 of each security (last price + three ticks), its amount and the totals.
+                BatchConvertViewEntity sell = tab.Sell.Single(), buy = tab.Buy.Single();
+                Assert.Equal(new[] { "盘口卖三", "盘口卖三" }, new[] { sell.EntrustPrice, buy.EntrustPrice });
+                Assert.Equal(new[] { 7.53, 10.23 }, new[] { Math.Round(sell.EntrustPriceReference, 2), Math.Round(buy.EntrustPriceReference, 2) });
+                Assert.Equal(90000 * 7.53, OrderTab.Field<double>(tab.Preview, "_sellBalance"), 2);
+                Assert.Equal(10000 * 10.23, OrderTab.Field<double>(tab.Preview, "_buyBalance"), 2);
             }
         }
 

@@ -95,7 +95,7 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void FocusingABasket_FillsTheAdviceTree_GroupsWithCountsAndSums_ChildrenWithNames_RefusalReason()
+        public void FocusingABasket_FillsTheAdviceTree_GroupsWithCountsAndSums_ChildrenWithNames_RefusalReason_KeptOnARefresh()
         {
             int[] insIds = PlaceAdvices(BatchConvertOrderMode.Advise, 163);
             using (Form form = new Form())
@@ -115,6 +115,14 @@ namespace BatchConvert.Tests
                 Assert.Equal("深交所A", st.MarketName);
                 Assert.Equal("已拒绝", st.AdviseStatusStr);
                 Assert.Contains("买入ST证券预警", groups.Single(g => g.AdviseId == st.AdviseId).ApproveRefuseReason);
+
+                // A refresh rereads the caches: the rows stay and the cursor comes back.
+                var tree = Field<BRITEREX.BizControlWF.GridControls.OTreeList>(panel, "treeAdvise");
+                panel.RefreshData();
+                Assert.Equal(Cursors.WaitCursor, tree.Cursor);
+                Pump(() => tree.Cursor == Cursors.Default);
+                Assert.Equal(Cursors.Default, tree.Cursor);
+                Assert.Equal(groups.Count, tree.Nodes.Count);
                 panel.Close();
             }
         }
@@ -203,23 +211,6 @@ namespace BatchConvert.Tests
                 Assert.Equal(new[] { '3', '4', '4' }, ids.Select(Status).OrderBy(c => c));
                 Assert.Equal(new[] { '6', '3' }, insIds.Select(i => GContext.Get<EQ.IClientCacheReader>().EquityIns.GetPK(i).InsStatus));
                 Assert.Empty(dialogs);
-                panel.Close();
-            }
-        }
-
-        [Fact]
-        public void Refresh_RereadsTheCaches_AndGivesTheCursorBack()
-        {
-            int[] insIds = PlaceAdvices(BatchConvertOrderMode.Advise, 163);
-            using (Form form = new Form())
-            {
-                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill, BtnCanOperator = true };
-                ShowAndFocus(form, panel, insIds, "000001");
-                var tree = Field<BRITEREX.BizControlWF.GridControls.OTreeList>(panel, "treeAdvise");
-                panel.RefreshData();
-                Assert.Equal(Cursors.WaitCursor, tree.Cursor);
-                Pump(() => tree.Cursor == Cursors.Default);
-                Assert.Equal(Cursors.Default, tree.Cursor);
                 panel.Close();
             }
         }

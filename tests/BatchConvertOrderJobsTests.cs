@@ -260,11 +260,17 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void Order_Confirmed_InstructionThenSchemeOnTheServer_ThenTheMonitorTabIsAskedFor()
+        public void Order_Confirmed_InstructionThenSchemeOnTheServer_ThenTheMonitorTabIsAskedForAsTheOptionFormSet()
         {
             using (var tab = new OrderTab())
             {
-                tab.View.SetParam(new BatchConvertOrderOption { ConfirmBeforeOrder = true, GotoMonitorAfterOrder = true });
+                tab.View.SetParam(new BatchConvertOrderOption { Key = "7001" });
+                // 交易选项: the form the 设置 button opens changes the options the order then follows.
+                DialogCloser.Run(() => OrderTab.Field<Button>(tab.Panel, "btnSet").PerformClick(), dialog =>
+                {
+                    OrderTab.All(dialog).OfType<CheckBox>().First(c => c.Text == "下单后切换到调仓监控").Checked = true;
+                    OrderTab.All(dialog).OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                });
                 bool monitor = false;
                 tab.View.TabPageNeedChange += () => monitor = true;
                 tab.Import("1,600000,10000", "2,000001,60000");

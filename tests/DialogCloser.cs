@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Xunit;
+
+// The host's services live in one static registry (GContext), so tests must not run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BatchConvert.Tests
 {

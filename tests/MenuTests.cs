@@ -43,7 +43,7 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void SelectingATab_LicenceRefuses_PageStaysEmpty_RefreshAndCloseHold()
+        public void SelectingATab_LicenceRefuses_PageStaysEmptyThroughARefresh_CloseDisposesTheMenu()
         {
             HostContext.Start();
             using (MainForm form = new MainForm())
@@ -59,8 +59,8 @@ namespace BatchConvert.Tests
                         XtraTabPage page = tabs.TabPages.Single(p => p.Name == name);
                         var dialogs = DialogCloser.Run(() => tabs.SelectedTabPage = page);
                         Assert.Contains(dialogs, d => d.Contains("License"));
-                        Assert.Empty(page.Controls);
                         DialogCloser.Run(form.RefreshCurrent);
+                        Assert.Empty(page.Controls);
                     }
                     form.CloseCurrent();
                     Assert.True(menu.IsDisposed);

@@ -351,7 +351,7 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void AdviseAndDecideViews_ListTheirOwnBaskets_RefreshSetParamAndClose()
+        public void AdviseAndDecideViews_ListTheirOwnBaskets_KeepThemOnARefresh_AndTakeNoMoreOnceClosed()
         {
             HostContext.Start();
             PlaceBasket(scheme: false);
@@ -368,11 +368,12 @@ namespace BatchConvert.Tests
                     OGridView grid = Field<OGridView>(Field<PackageListPanel>(view, "packageListPanel1"), "gvPackage");
                     Assert.True(WaitFor(() => grid.RowCount == 1));
                     Assert.Equal(pair.Item2, ((PackageListInsModel)grid.GetRow(0)).InsCacheList[0].InsId);
-                    var option = BRITEREX.EquityCommon.BatchConvertOrderOption.Read("42001701");
                     dynamic monitor = view;
-                    monitor.SetParam(option, option);
-                    DialogCloser.Run(() => monitor.RefreshData());
+                    DialogCloser.Run(() => { monitor.RefreshData(); WaitFor(() => false, 1000); });
+                    Assert.Equal(pair.Item2, ((PackageListInsModel)grid.GetRow(0)).InsCacheList[0].InsId);
                     monitor.Close();
+                    PlaceBasket("600000", 1, 1, 1000, 7.5, false, pair.Item2 == advise ? 60 : 61);
+                    Assert.False(WaitFor(() => grid.RowCount == 2, 1500));
                 }
             }
         }

@@ -276,7 +276,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             //非市价类型只赋值最外层的价格类型，市价类型赋值市价类型
             _orderInEntity.EntrustPriceType = Convert.ToChar(cmbPriceType.Value);
-            // The per-market price types (SH, SZ, KC) are copied only for market price "3". For
+            // The per-market price types (SH, SZ, KC) are copied only for market price "1". For
             // other types they keep their last values.
             if (cmbPriceType.Value == "1")
             {
@@ -406,9 +406,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
                         case "不套利":
                             entity.OrderArbitrage = "1";
-                            // 逆价差 input is scaled by 10000 here. In amount mode it is multiplied
-                            // by 10000 again below, so 1.5 is stored as 150000000. In ratio mode
-                            // it is divided by 100, so 1.5 is stored as 150.
+                            // In amount mode the value is multiplied by 10000 below, so 1.5 is
+                            // stored as 15000. In ratio mode it is divided by 100, so 1.5 is stored
+                            // as 0.015.
                             triggerValue = Convert.ToDouble(nudTriggerValue1.Value);
                             break;
                         case "主次套利":
@@ -429,8 +429,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     if (rbTriggerTypeAmount.Checked)
                     {
                         entity.TriggerType = "1";
-                        // For the option kinds in amount mode, 2 is stored as 20000. In ratio
-                        // mode, 2 is stored as 0.02.
+                        // In amount mode, 2 is stored as 20000. In ratio mode, 2 is stored as
+                        // 0.02.
                         entity.TriggerValue = triggerValue * 10000;
                     }
                     else if (rbTriggerTypeRatio.Checked)

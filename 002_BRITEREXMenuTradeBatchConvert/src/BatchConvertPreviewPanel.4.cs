@@ -412,11 +412,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             foreach (BatchConvertViewEntity item in this._SellEntityList)
             {
-                // Trade status is compared as the string form of the enum's integer value.
+                // Suspended rows carry the status text 临; checking the box unticks them.
                 if (item.TradeStatus == "临")
                 {
-                    // Checking the box sets Selected to true on suspended rows, so the box's state
-                    // is copied straight onto them.
                     item.Selected = !this.ckbExcludeStopLimit.Checked;
                 }
             }
@@ -445,7 +443,6 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     && item.EntrustDirect != (int)OpAction.OptionSell
                     && Common.NumberHelper.DoubleEqualZero(item.H5Cache.LastPrice - item.H5Cache.UplimitedPrice))
                 {
-                    // This writes the suspension checkbox's state, not the limit-up checkbox's.
                     item.Selected = !this.ckbExcludeUpLimit.Checked;
                 }
             }
@@ -478,7 +475,6 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     && item.EntrustDirect != (int)OpAction.OptionSell
                     && NumberHelper.DoubleEqualZero(item.H5Cache.LastPrice - item.H5Cache.DownlimitedPrice))
                 {
-                    // Also driven by the suspension checkbox's state.
                     item.Selected = !this.ckbExcludeDownLimit.Checked;
                 }
             }

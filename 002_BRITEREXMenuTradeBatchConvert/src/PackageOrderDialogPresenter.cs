@@ -143,8 +143,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>
         /// Spot trade worker, run off the UI thread. The first service call passes true and acts as
         /// the compliance pre-check. Only when that reply carries rule hits and the user confirms
-        /// them is the call repeated with false. When there are no hits, or the user declines, the
-        /// first reply is carried on to the checks and the result display below.
+        /// them is the call repeated with false. When there are no hits, the first reply is carried
+        /// on to the checks and the result display below; when the user declines, the dialog is
+        /// set back and nothing more is sent.
         /// </summary>
         private void entrustOrder(AsyncContext context, List<PackageOrderParamInModel> data, int tradeFormType)
         {

@@ -216,7 +216,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             CombiId = ins.CombiId,
                             //买卖方向
                             Direction = insstock.EntrustDirection,
-                            EntrustDirection = insstock.EntrustDirection == 1 ? "卖出" : "买入",
+                            EntrustDirection = insstock.EntrustDirection == 1 ? "买入" : "卖出",
                             ErrorInfo = tempDeatil.ErrorNo == 0 ? "" : "风控调用出错：" + tempDeatil.ErrorInfo,
                             ErrorNo = tempDeatil.ErrorNo == 0 ? -1 : tempDeatil.ErrorNo,
                             FundName = ins.FundName,

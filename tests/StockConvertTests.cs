@@ -202,6 +202,26 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void ClickingATick_UnticksThePortfolioPair_AndKeepsItAfterARecompute()
+        {
+            ContextMenuStrip menu = (ContextMenuStrip)Field(Panel, "cmsFundChange");
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "多产品组合").PerformClick();
+            Pair("1");
+            DataGridView grid = (DataGridView)Field(Field(_view, "_previewPnl"), "grdcStock");
+            DataGridViewCell cell = grid[grid.Columns["Selected"].Index, 2];
+            System.Drawing.Rectangle box = grid.GetCellDisplayRectangle(cell.ColumnIndex, 2, false);
+            var at = new MouseEventArgs(MouseButtons.Left, 1, box.X + cell.ContentBounds.X + 5, box.Y + cell.ContentBounds.Y + 5, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { at });
+            }
+            Enter("nudSellAmount", 2000m);
+            Pump(1500);
+
+            Assert.Equal(new[] { true, true, false, false, true, true }, Rows.Select(r => r.Selected));
+        }
+
+        [Fact]
         public void EditedQuantity_IsLotRounded_AndRevalued()
         {
             Pair("1");
@@ -264,6 +284,31 @@ namespace BatchConvert.Tests
             Assert.StartsWith("规则", Rows[1].Remark);
             Assert.Empty(GContext.Get<EQ.IClientCacheReader>().EquityIns.GetAll());
             Assert.True(order.Enabled);
+        }
+
+        [Fact]
+        public void Order_FailingRiskTrialRows_ListSellAndBuyUnderTheirDirections()
+        {
+            // With 不委托 a sell over the 100,000 sellable unticks the pair; 全选 ticks it again.
+            _option.AvailableShortageDefaultCal = AvailableShortageOrderParam.不委托;
+            Enter("cmbSellStock", Stock("600000", 1));
+            Enter("cmbBuyStock", Stock("000001", 2));
+            Control("cmbPriceType").Value = "1";
+            Enter("nudSellAmount", 200000m);
+            Pump(1500);
+            ((CheckBox)Field(Field(_view, "_previewPnl"), "ckbAll")).Checked = true;
+            var listed = new List<string>();
+
+            DialogCloser.Run(() => { ((Button)Field(Panel, "btnOrder")).PerformClick(); Pump(3000); }, d =>
+            {
+                if (d.Text == "资产组合调仓委托结果")
+                {
+                    listed.AddRange(((IEnumerable<PackageTradeResult>)((dynamic)d).Rows).Select(r => r.StockCode + r.EntrustDirection));
+                }
+                Press(d, "确定");
+            });
+
+            Assert.Equal(new[] { "600000卖出", "000001买入" }, listed);
         }
 
         [Fact]

@@ -438,6 +438,7 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellBeginEdit += Grid_CellBeginEdit;
             grid.EditingControlShowing += Grid_EditingControlShowing;
             grid.CurrentCellDirtyStateChanged += Grid_CurrentCellDirtyStateChanged;
+            grid.CellContentClick += Grid_CurrentCellDirtyStateChanged;
             grid.CellClick += Grid_CellClick;
             grid.DataError += Grid_DataError;
             AttachGrid(grid);
@@ -452,6 +453,7 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellBeginEdit -= Grid_CellBeginEdit;
             grid.EditingControlShowing -= Grid_EditingControlShowing;
             grid.CurrentCellDirtyStateChanged -= Grid_CurrentCellDirtyStateChanged;
+            grid.CellContentClick -= Grid_CurrentCellDirtyStateChanged;
             grid.CellClick -= Grid_CellClick;
             grid.DataError -= Grid_DataError;
             DetachGrid(grid);
@@ -566,7 +568,8 @@ namespace DevExpress.XtraGrid.Views.Base
         private void Grid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
+            // Mono ticks a clicked box without a dirty state: its content click comes here with the tick not yet posted.
+            if (grid.CurrentCell is DataGridViewCheckBoxCell && (grid.IsCurrentCellDirty || !Equals(grid.CurrentCell.Value, grid.CurrentCell.EditedFormattedValue)))
             {
                 // A tick is a change of the editor's value: CellValueChanging comes before the value is posted.
                 CellValueChangedEventHandler handler = CellValueChanging;

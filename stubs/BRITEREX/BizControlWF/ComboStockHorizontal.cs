@@ -23,7 +23,6 @@ namespace BRITEREX.BizControlWF
         public ComboStockHorizontal()
         {
             CaptionCode = "证券代码";
-            _label.Text = CaptionCode;
             _label.Dock = DockStyle.Left;
             _label.AutoSize = true;
             _label.TextAlign = ContentAlignment.MiddleLeft;
@@ -42,7 +41,11 @@ namespace BRITEREX.BizControlWF
         public event EventHandler<HSValidatingEventArgs> HSValidating;
 
         /// <summary>The caption (证券代码).</summary>
-        public string CaptionCode { get; set; }
+        public string CaptionCode
+        {
+            get { return _label.Text; }
+            set { _label.Text = value; }
+        }
 
         /// <summary>Markets listed ("1,2" or "'1','2'"); empty lists all.</summary>
         public string MarketLimit { get; set; }

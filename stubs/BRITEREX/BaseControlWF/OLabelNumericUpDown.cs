@@ -27,7 +27,6 @@ namespace BRITEREX.BaseControlWF
             _unit.TextAlign = ContentAlignment.MiddleLeft;
             _unit.Visible = false;
             _box.Dock = DockStyle.Fill;
-            _box.TextAlign = HorizontalAlignment.Right;
             _box.ValueChanged += (s, e) => OnValueChanged(e);
             ApplyRange();
             AddParts(_box, _unit);

@@ -328,6 +328,41 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void Template_SavedInThePanel_ReadsAlikeInTheTemplateEditorAndTheParameterView()
+        {
+            // 副品种固定比例溢价 (the third choice) and 全天委托 (the second), saved to an emptied list.
+            StratageTemplateRecord.Instance.StockConvertTemplates.Clear();
+            Control("rblstOrderArbitrage").SelectedIndex = 2;
+            Control("nudSecondFlagTriggerPercent").Value = 80m;
+            Control("rbtlstEntrustTime").SelectedIndex = 1;
+            DialogCloser.Run(() => ((Button)Field(Panel, "btnAddTemplate")).PerformClick(), d => Press(d, "确认"));
+            string id = Control("cmbStratageTemplate").Value;
+            List<StratageTemplateEntity> templates = StratageTemplateRecord.Instance.StockConvertTemplates;
+            StratageTemplateEntity saved = templates.Single(t => t.StratageId.ToString() == id);
+            var shown = new List<object>();
+
+            DialogCloser.Run(() => Panel.GetType().GetMethod("lkTemplate_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Panel, new object[] { null, null }), d =>
+            {
+                dynamic grid = Field(d, "grdvStratage");
+                grid.FocusedRowHandle = templates.IndexOf(saved);
+                object editor = Field(d, "_view");
+                shown.Add(grid.GetRowCellValue(templates.IndexOf(saved), "TemplateTypeName"));
+                shown.AddRange(new object[] { ((dynamic)Field(editor, "rblstOrderArbitrage")).SelectedIndex, ((dynamic)Field(editor, "rbtlstEntrustTime")).SelectedIndex, ((dynamic)Field(editor, "nudSecondFlagTriggerPercent")).Value });
+                d.Close();
+            });
+            var param = new StratageParamStockConvertView(StratageParamStatus.Edit, true);
+            _form.Controls.Add(param);
+            Pump(100);
+            ((dynamic)Field(param, "cmbStratageTemplate")).Value = id;
+            StratageTemplateEntity read = ((IStratageParamView)param).GetValue();
+
+            Assert.Equal(new object[] { saved.TemplateType.ToString(), 2, 1, 80m }, shown);
+            Assert.Equal(new object[] { 2, 1 }, new object[] { ((dynamic)Field(param, "rblstOrderArbitrage")).SelectedIndex, ((dynamic)Field(param, "rbtlstEntrustTime")).SelectedIndex });
+            Assert.Equal(new object[] { "2", 2, 0.8, saved.SHPriceType, saved.SZPriceType, saved.KCPriceType },
+                new object[] { read.OrderArbitrage, read.EntrustTime, read.SecondFlagTriggerPercent, read.SHPriceType, read.SZPriceType, read.KCPriceType });
+        }
+
+        [Fact]
         public void Reset_ClearsSecuritiesAndAmounts()
         {
             Pair("1");

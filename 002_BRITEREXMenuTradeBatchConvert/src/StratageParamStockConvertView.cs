@@ -1194,7 +1194,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.cmbKC.AllowEmpty = false;
             this.cmbKC.DictionaryNo = 610088;
             this.cmbKC.Font = new System.Drawing.Font("微软雅黑", 10F);
-            this.cmbKC.Includes = "A|b|C|D";
+            this.cmbKC.Includes = "";
             this.cmbKC.LabelText = "科创板";
             this.cmbKC.Location = new System.Drawing.Point(13, 71);
             this.cmbKC.Name = "cmbKC";
@@ -1207,7 +1207,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.cmbSH.AllowEmpty = false;
             this.cmbSH.DictionaryNo = 610088;
             this.cmbSH.Font = new System.Drawing.Font("微软雅黑", 10F);
-            this.cmbSH.Includes = "A|b";
+            this.cmbSH.Includes = "";
             this.cmbSH.LabelText = "上海";
             this.cmbSH.Location = new System.Drawing.Point(13, 0);
             this.cmbSH.Name = "cmbSH";
@@ -1220,7 +1220,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             this.cmbSZ.AllowEmpty = false;
             this.cmbSZ.DictionaryNo = 610088;
             this.cmbSZ.Font = new System.Drawing.Font("微软雅黑", 10F);
-            this.cmbSZ.Includes = "C|D|E|F";
+            this.cmbSZ.Includes = "";
             this.cmbSZ.LabelText = "深圳";
             this.cmbSZ.Location = new System.Drawing.Point(13, 35);
             this.cmbSZ.Name = "cmbSZ";

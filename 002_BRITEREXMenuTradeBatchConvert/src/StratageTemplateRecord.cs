@@ -34,8 +34,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             get
             {
-                // Only the two import types listed here get a name; any other value shows as an
-                // empty string in the grid.
+                // Every import type gets its name, the 互换单 panel's 示例模板 kinds as well; any
+                // other value shows as an empty string in the grid.
                 if (TemplateType == ImportType.港股通)
                 {
                     return ImportType.港股通.ToString();
@@ -44,7 +44,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 {
                     return ImportType.沪深股票基金.ToString();
                 }
-                return string.Empty;
+                return Enum.IsDefined(typeof(ImportType), TemplateType) ? TemplateType.ToString() : string.Empty;
             }
         }
         [DisplayName("方案类型")]

@@ -155,6 +155,36 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void UpdateForm_NameCell_TakesAFreeName_RefusesATakenOne()
+        {
+            StratageTemplateRecord store = FreshStore();
+            store.StockConvertTemplates.Add(OrderPanelTemplate(1, "模板一"));
+            store.StockConvertTemplates.Add(OrderPanelTemplate(2, "模板二"));
+            var seen = new List<string>();
+            using (var form = new StratageTemplateUpdateForm(StratageTemplateType.StockConvert))
+            {
+                Drive(form, () =>
+                {
+                    DataGridView cells = Field<BRITEREX.BizControlWF.GridControls.OGridView>(form, "grdvStratage").GridControl;
+                    foreach (int row in new[] { 0, 1 })
+                    {
+                        cells.CurrentCell = cells[cells.Columns["StratageName"].Index, row];
+                        if (cells.BeginEdit(true))
+                        {
+                            cells.EditingControl.Text = "新模板";
+                            cells.EndEdit();
+                        }
+                    }
+                    Field<Button>(Field<IStratageTemplateView>(form, "_view"), "btnSave").PerformClick();
+                }, seen);
+            }
+            Forget();
+
+            Assert.Contains(seen, s => s.Contains("已经存在"));
+            Assert.Equal(new[] { "新模板", "模板二" }, StratageTemplateRecord.Instance.StockConvertTemplates.Select(t => t.StratageName));
+        }
+
+        [Fact]
         public void OrderPanelTemplate_LoadsTheSameInTheTemplateEditorAndTheParameterView()
         {
             StratageTemplateRecord store = FreshStore();

@@ -110,6 +110,7 @@ namespace BRITEREX.BizControlWF.GridControls
     {
         public ColumnEditorAttribute()
         {
+            IsEditable = true;
         }
 
         public ColumnEditorAttribute(bool isEditable)

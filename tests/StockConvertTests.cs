@@ -202,6 +202,26 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void ClickingATick_UnticksThePortfolioPair_AndKeepsItAfterARecompute()
+        {
+            ContextMenuStrip menu = (ContextMenuStrip)Field(Panel, "cmsFundChange");
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == "多产品组合").PerformClick();
+            Pair("1");
+            DataGridView grid = (DataGridView)Field(Field(_view, "_previewPnl"), "grdcStock");
+            DataGridViewCell cell = grid[grid.Columns["Selected"].Index, 2];
+            System.Drawing.Rectangle box = grid.GetCellDisplayRectangle(cell.ColumnIndex, 2, false);
+            var at = new MouseEventArgs(MouseButtons.Left, 1, box.X + cell.ContentBounds.X + 5, box.Y + cell.ContentBounds.Y + 5, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { at });
+            }
+            Enter("nudSellAmount", 2000m);
+            Pump(1500);
+
+            Assert.Equal(new[] { true, true, false, false, true, true }, Rows.Select(r => r.Selected));
+        }
+
+        [Fact]
         public void EditedQuantity_IsLotRounded_AndRevalued()
         {
             Pair("1");
@@ -267,6 +287,31 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
+        public void Order_FailingRiskTrialRows_ListSellAndBuyUnderTheirDirections()
+        {
+            // With 不委托 a sell over the 100,000 sellable unticks the pair; 全选 ticks it again.
+            _option.AvailableShortageDefaultCal = AvailableShortageOrderParam.不委托;
+            Enter("cmbSellStock", Stock("600000", 1));
+            Enter("cmbBuyStock", Stock("000001", 2));
+            Control("cmbPriceType").Value = "1";
+            Enter("nudSellAmount", 200000m);
+            Pump(1500);
+            ((CheckBox)Field(Field(_view, "_previewPnl"), "ckbAll")).Checked = true;
+            var listed = new List<string>();
+
+            DialogCloser.Run(() => { ((Button)Field(Panel, "btnOrder")).PerformClick(); Pump(3000); }, d =>
+            {
+                if (d.Text == "资产组合调仓委托结果")
+                {
+                    listed.AddRange(((IEnumerable<PackageTradeResult>)((dynamic)d).Rows).Select(r => r.StockCode + r.EntrustDirection));
+                }
+                Press(d, "确定");
+            });
+
+            Assert.Equal(new[] { "600000卖出", "000001买入" }, listed);
+        }
+
+        [Fact]
         public void Template_SavedAsNew_IsAppliedBack()
         {
             Control("nudTriggerValue").Value = 12.5m;
@@ -280,6 +325,41 @@ namespace BatchConvert.Tests
 
             Assert.Equal(0.125, StratageTemplateRecord.Instance.StockConvertTemplates.Single(t => t.StratageId.ToString() == id).TriggerValue);
             Assert.Equal(12.5m, Control("nudTriggerValue").Value);
+        }
+
+        [Fact]
+        public void Template_SavedInThePanel_ReadsAlikeInTheTemplateEditorAndTheParameterView()
+        {
+            // 副品种固定比例溢价 (the third choice) and 全天委托 (the second), saved to an emptied list.
+            StratageTemplateRecord.Instance.StockConvertTemplates.Clear();
+            Control("rblstOrderArbitrage").SelectedIndex = 2;
+            Control("nudSecondFlagTriggerPercent").Value = 80m;
+            Control("rbtlstEntrustTime").SelectedIndex = 1;
+            DialogCloser.Run(() => ((Button)Field(Panel, "btnAddTemplate")).PerformClick(), d => Press(d, "确认"));
+            string id = Control("cmbStratageTemplate").Value;
+            List<StratageTemplateEntity> templates = StratageTemplateRecord.Instance.StockConvertTemplates;
+            StratageTemplateEntity saved = templates.Single(t => t.StratageId.ToString() == id);
+            var shown = new List<object>();
+
+            DialogCloser.Run(() => Panel.GetType().GetMethod("lkTemplate_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Panel, new object[] { null, null }), d =>
+            {
+                dynamic grid = Field(d, "grdvStratage");
+                grid.FocusedRowHandle = templates.IndexOf(saved);
+                object editor = Field(d, "_view");
+                shown.Add(grid.GetRowCellValue(templates.IndexOf(saved), "TemplateTypeName"));
+                shown.AddRange(new object[] { ((dynamic)Field(editor, "rblstOrderArbitrage")).SelectedIndex, ((dynamic)Field(editor, "rbtlstEntrustTime")).SelectedIndex, ((dynamic)Field(editor, "nudSecondFlagTriggerPercent")).Value });
+                d.Close();
+            });
+            var param = new StratageParamStockConvertView(StratageParamStatus.Edit, true);
+            _form.Controls.Add(param);
+            Pump(100);
+            ((dynamic)Field(param, "cmbStratageTemplate")).Value = id;
+            StratageTemplateEntity read = ((IStratageParamView)param).GetValue();
+
+            Assert.Equal(new object[] { saved.TemplateType.ToString(), 2, 1, 80m }, shown);
+            Assert.Equal(new object[] { 2, 1 }, new object[] { ((dynamic)Field(param, "rblstOrderArbitrage")).SelectedIndex, ((dynamic)Field(param, "rbtlstEntrustTime")).SelectedIndex });
+            Assert.Equal(new object[] { "2", 2, 0.8, saved.SHPriceType, saved.SZPriceType, saved.KCPriceType },
+                new object[] { read.OrderArbitrage, read.EntrustTime, read.SecondFlagTriggerPercent, read.SHPriceType, read.SZPriceType, read.KCPriceType });
         }
 
         [Fact]

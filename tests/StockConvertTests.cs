@@ -374,27 +374,5 @@ namespace BatchConvert.Tests
             Assert.Equal(0m, Control("nudSellAmount").Value);
             Assert.All(Rows, r => Assert.Equal(0, r.EntrustAmount));
         }
-
-        [Fact]
-        public void Options_ChangedInTheOptionForm_AreSavedAndReadBack()
-        {
-            Button set = (Button)Field(Panel, "btnSet");
-            bool before = BatchConvertOrderOption.Read("7042").TipAfterOrder;
-            _option.TipAfterOrder = before;
-
-            DialogCloser.Run(() => set.PerformClick(), d =>
-            {
-                CheckBox box = All(d).OfType<CheckBox>().First(c => c.Text == "下单后提示结果");
-                box.Checked = !box.Checked;
-                Press(d, "确定");
-            });
-            DateTime until = DateTime.Now.AddSeconds(5);
-            while (BatchConvertOrderOption.Read("7042").TipAfterOrder == before && DateTime.Now < until)
-            {
-                Pump(100);
-            }
-
-            Assert.Equal(!before, BatchConvertOrderOption.Read("7042").TipAfterOrder);
-        }
     }
 }

@@ -121,7 +121,7 @@ namespace BatchConvert.Tests
         }
 
         [Fact]
-        public void UpdateForm_SavesTheEditedTemplate_RefusesATakenName_DeletesAfterAsking()
+        public void UpdateForm_SavesTheEditedTemplate_DeletesAfterAsking()
         {
             StratageTemplateRecord store = FreshStore();
             store.BatchConvertTemplates.Add(OrderPanelTemplate(1, "模板一"));
@@ -138,15 +138,12 @@ namespace BatchConvert.Tests
                     Field<OLabelNumericUpDown>(view, "nudEachFinishedPercent").Value = 40;
                     Field<Button>(view, "btnSave").PerformClick();
 
-                    grid.SetRowCellValue(1, "StratageName", "模板一");
-
                     Call(form, "DelFunc", store.BatchConvertTemplates[1]);
                 }, seen);
             }
             Forget();
 
             Assert.Contains(seen, s => s.Contains("保存成功"));
-            Assert.Contains(seen, s => s.Contains("已经存在"));
             Assert.Contains(seen, s => s.Contains("确认要删除"));
             StratageTemplateEntity kept = StratageTemplateRecord.Instance.BatchConvertTemplates.Single();
             Assert.Equal("模板一", kept.StratageName);

@@ -591,8 +591,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             double entrustAmount = 0;
             double entrustBalance = 0;
-            // TriggerType "1" sizes by quantity: the buy quantity equals the sell quantity,
-            // re-rounded to the buy stock's lot size. TriggerType "2" sizes by amount: both legs
+            // TriggerType "0" sizes by quantity: the buy quantity equals the sell quantity,
+            // re-rounded to the buy stock's lot size. TriggerType "1" sizes by amount: both legs
             // get the same cash amount, each converted at its own price and exchange rate.
             if (_orderInEntity.TriggerType == "0")
             {

@@ -55,6 +55,18 @@ namespace BRITEREX.EquityCommon
             {
                 before(this);
             }
+            Cancel(_owner, entrustNos, isShowTip);
+            Action<object, string> after = CancelEntrustOrder;
+            if (raiseEvents && after != null)
+            {
+                after(this, mark);
+            }
+        }
+
+        /// <summary>Cancels the entrusts by serial number on the server and shows the result when
+        /// showTip is set or when one failed.</summary>
+        internal static void Cancel(Form owner, IEnumerable<int> entrustNos, bool showTip)
+        {
             LSINPUT_沪深公共_按委托序号撤单 input = new LSINPUT_沪深公共_按委托序号撤单();
             foreach (int no in entrustNos)
             {
@@ -64,23 +76,18 @@ namespace BRITEREX.EquityCommon
                 .Call(input, GContext.Get<IAppSession>().OperatorInfo.CompanyId);
             List<qypub_osecupubcanentreturn> results = output.QypubOsecupubcanentreturn;
             bool failed = output.ErrorNo != 0 || results.Any(r => r.ErrorNo != 0);
-            if (isShowTip || failed)
+            if (showTip || failed)
             {
                 string text = output.ErrorNo != 0 ? output.ErrorInfo
                     : string.Join("\r\n", results.Select(r => r.ErrorNo == 0 ? string.Format("委托{0}撤单成功", r.EntrustSerialNo) : r.ErrorInfo));
                 if (failed)
                 {
-                    OMsgBoxUtility.ShowError(_owner, text);
+                    OMsgBoxUtility.ShowError(owner, text);
                 }
                 else
                 {
-                    OMsgBoxUtility.ShowTips(_owner, text);
+                    OMsgBoxUtility.ShowTips(owner, text);
                 }
-            }
-            Action<object, string> after = CancelEntrustOrder;
-            if (raiseEvents && after != null)
-            {
-                after(this, mark);
             }
         }
     }

@@ -16,7 +16,6 @@ using BRITEREX.Cache;
 using BRITEREX.Cache.EquityCache;
 using BRITEREX.EquityCommon;
 using BRITEREX.GlobalContext;
-using BRITEREX.Service.EQ;
 using EquityCacheReader = BRITEREX.Cache.EquityCache.IClientCacheReader;
 
 namespace BRITEREX.BizControl.Spot
@@ -373,25 +372,7 @@ namespace BRITEREX.BizControl.Spot
             {
                 before();
             }
-            LSINPUT_沪深公共_按委托序号撤单 input = new LSINPUT_沪深公共_按委托序号撤单();
-            input.QypubOsecupubserialno.Add(new qypub_osecupubserialno { EntrustSerialNo = row.EntrustSerialNo });
-            LSOUTPUT_沪深公共_按委托序号撤单 output = GContext.Get<LSControllerEQ>().LS_沪深公共_按委托序号撤单
-                .Call(input, GContext.Get<IAppSession>().OperatorInfo.CompanyId);
-            List<qypub_osecupubcanentreturn> results = output.QypubOsecupubcanentreturn;
-            bool failed = output.ErrorNo != 0 || results.Any(r => r.ErrorNo != 0);
-            if (isShowTip || failed)
-            {
-                string text = output.ErrorNo != 0 ? output.ErrorInfo
-                    : string.Join("\r\n", results.Select(r => r.ErrorNo == 0 ? string.Format("委托{0}撤单成功", r.EntrustSerialNo) : r.ErrorInfo));
-                if (failed)
-                {
-                    OMsgBoxUtility.ShowError(owner, text);
-                }
-                else
-                {
-                    OMsgBoxUtility.ShowTips(owner, text);
-                }
-            }
+            CancelEntrustCom.Cancel(owner, new[] { row.EntrustSerialNo }, isShowTip);
             RefreshData();
             CancelEntrustDate after = CancelEntrustOrder;
             if (after != null)

@@ -6,6 +6,7 @@ using BRITEREX.GlobalContext;
 using BRITEREX.Host;
 using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
+using static BatchConvert.Tests.OrderTab;
 using EQ = BRITEREX.Cache.EquityCache;
 
 namespace BatchConvert.Tests
@@ -68,11 +69,6 @@ namespace BatchConvert.Tests
         {
             DateTime end = DateTime.Now.AddMilliseconds(1500);
             Pump(() => DateTime.Now > end);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return MonitorTests.Field<T>(owner, name);
         }
 
         /// <summary>Shows the panel on the basket and focuses the group row of the advice holding the security.</summary>

@@ -34,7 +34,7 @@ namespace BatchConvert.Tests
                 {
                     OMenuBase menu = null;
                     DialogCloser.Run(() => { menu = form.OpenMenu(entry); Application.DoEvents(); });
-                    return MonitorTests.Field<XtraTabControl>(menu, "tcBatchConvert").TabPages.Where(p => p.PageVisible).Select(p => p.Name).ToArray();
+                    return OrderTab.Field<XtraTabControl>(menu, "tcBatchConvert").TabPages.Where(p => p.PageVisible).Select(p => p.Name).ToArray();
                 }).ToArray();
                 Assert.Equal(new[] { "tpBatchConvert", "tpMonitor" }, shown[0]);
                 Assert.Equal(new[] { "tpBatchConvert", "tpStockConvert" }, shown[1]);
@@ -53,7 +53,7 @@ namespace BatchConvert.Tests
                 {
                     OMenuBase menu = null;
                     DialogCloser.Run(() => { menu = form.OpenMenu(entry); Application.DoEvents(); });
-                    XtraTabControl tabs = MonitorTests.Field<XtraTabControl>(menu, "tcBatchConvert");
+                    XtraTabControl tabs = OrderTab.Field<XtraTabControl>(menu, "tcBatchConvert");
                     foreach (string name in new[] { "tpMonitor", "tpStockConvert" })
                     {
                         XtraTabPage page = tabs.TabPages.Single(p => p.Name == name);

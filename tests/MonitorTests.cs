@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BRITEREX.BizControlWF.GridControls;
 using BRITEREX.GlobalContext;
 using BRITEREX.Host;
 using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
+using static BatchConvert.Tests.OrderTab;
 using EQ = BRITEREX.Cache.EquityCache;
 
 namespace BatchConvert.Tests
@@ -17,16 +17,6 @@ namespace BatchConvert.Tests
     /// <summary>The 调仓监控 tab: basket list, holdings, entrusts and deals, and its settings.</summary>
     public class MonitorTests
     {
-        internal static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        internal static void Call(object owner, string name, params object[] args)
-        {
-            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-        }
-
         /// <summary>Places a basket instruction and its scheme on the server stand-in; gives the instruction id.</summary>
         internal static int PlaceBasket(string code = "000001", int market = 2, int direction = 1, double amount = 10000, double price = 10.2, bool scheme = true, int displayType = 59)
         {

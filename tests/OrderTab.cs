@@ -90,10 +90,11 @@ namespace BatchConvert.Tests
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        /// <summary>Runs a private handler of the owner (a button click, a box's change).</summary>
-        public static void Call(object owner, string method)
+        /// <summary>Runs a private method of the owner with the args given; with none, as a handler
+        /// (a button click, a box's change).</summary>
+        public static void Call(object owner, string method, params object[] args)
         {
-            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
         }
 
         public static void Pump(int ms)

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BRITEREX.GlobalContext;
 using BRITEREX.Host;
 using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
+using static BatchConvert.Tests.OrderTab;
 using EQ = BRITEREX.Cache.EquityCache;
 
 namespace BatchConvert.Tests
@@ -32,11 +32,6 @@ namespace BatchConvert.Tests
                 ReportCode = code, MarketNo = market, EntrustDirection = direction, InvestType = '1', EntrusValue = amount,
                 LimitPrice = price, EntrustPrice = price, EntrustPriceType = '0', AlgoEntrustPriceType = '1'
             };
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>Opens the dialog on the basket's rows still to order, sets the ratio, presses 确定 and

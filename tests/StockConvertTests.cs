@@ -9,6 +9,7 @@ using BRITEREX.GlobalContext;
 using BRITEREX.Host;
 using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
+using static BatchConvert.Tests.OrderTab;
 using EQ = BRITEREX.Cache.EquityCache;
 
 namespace BatchConvert.Tests
@@ -57,22 +58,6 @@ namespace BatchConvert.Tests
             return Field(Panel, name);
         }
 
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        /// <summary>Runs the UI for a while: the preview recomputes on a one-second timer.</summary>
-        private static void Pump(int ms)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         /// <summary>Puts a security (or an amount) in a box and leaves it, as the user tabbing on does.</summary>
         private List<string> Enter(string box, object value)
         {
@@ -103,18 +88,6 @@ namespace BatchConvert.Tests
             Control("cmbPriceType").Value = priceType;
             Enter("nudSellAmount", 1050m);
             Pump(1500);
-        }
-
-        private static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (Control inner in All(child))
-                {
-                    yield return inner;
-                }
-            }
         }
 
         private static void Press(Form dialog, string text)

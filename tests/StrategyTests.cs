@@ -9,6 +9,7 @@ using BRITEREX.GlobalContext;
 using BRITEREX.Host;
 using BRITEREX.Menu.Trade.BatchConvert;
 using Xunit;
+using static BatchConvert.Tests.OrderTab;
 
 namespace BatchConvert.Tests
 {
@@ -16,16 +17,6 @@ namespace BatchConvert.Tests
     /// template read the same by the template editor and the parameter view.</summary>
     public class StrategyTests
     {
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
         /// <summary>Drops the cached record and the file, so the next use reads an empty store.</summary>
         private static StratageTemplateRecord FreshStore()
         {

@@ -44,7 +44,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 {
                     return ImportType.沪深股票基金.ToString();
                 }
-                return Enum.IsDefined(typeof(ImportType), TemplateType) ? TemplateType.ToString() : string.Empty;
+                else if (TemplateType == ImportType.示例模板_同处一地 || TemplateType == ImportType.示例模板_不同处一地)
+                {
+                    return TemplateType.ToString();
+                }
+                return string.Empty;
             }
         }
         [DisplayName("方案类型")]

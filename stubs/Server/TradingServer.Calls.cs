@@ -591,11 +591,7 @@ namespace Stubs.Server
                     foreach (hslz_entrustorder o in orders)
                     {
                         n++;
-                        held.AddRange(Rules<TRisk>(new Line
-                        {
-                            FundId = o.FundId, AssetId = o.AssetId, CombiId = o.CombiId, MarketNo = o.MarketNo, Code = o.ReportCode,
-                            Direction = o.EntrustDirection, Amount = o.EntrustAmount, Price = o.EntrustPrice, InsId = o.InsId, InsStockId = o.InsStockId
-                        }, n));
+                        held.AddRange(Rules<TRisk>(LineOf(o), n));
                     }
                     if (held.Count > 0)
                     {
@@ -616,11 +612,7 @@ namespace Stubs.Server
                 {
                     serial++;
                     TDetail d = new TDetail { RiskSerialNo = serial, EntrustAmount = o.EntrustAmount, ExternalOrdid = serial };
-                    Line line = new Line
-                    {
-                        FundId = o.FundId, AssetId = o.AssetId, CombiId = o.CombiId, MarketNo = o.MarketNo, Code = o.ReportCode,
-                        Direction = o.EntrustDirection, Amount = o.EntrustAmount, Price = o.EntrustPrice, InsId = o.InsId, InsStockId = o.InsStockId
-                    };
+                    Line line = LineOf(o);
                     List<TRisk> hits = Rules<TRisk>(line, serial);
                     risks.AddRange(hits);
                     InsStockRow insStock;
@@ -644,6 +636,15 @@ namespace Stubs.Server
                     details.Add(d);
                 }
             }
+        }
+
+        private static Line LineOf(hslz_entrustorder o)
+        {
+            return new Line
+            {
+                FundId = o.FundId, AssetId = o.AssetId, CombiId = o.CombiId, MarketNo = o.MarketNo, Code = o.ReportCode,
+                Direction = o.EntrustDirection, Amount = o.EntrustAmount, Price = o.EntrustPrice, InsId = o.InsId, InsStockId = o.InsStockId
+            };
         }
 
         private RowResult EntrustError(Line l, out InsStockRow insStock)

@@ -22,21 +22,18 @@ namespace BRITEREX.BaseControlWF
             AddParts(_comboBox);
         }
 
-        /// <summary>One shown item: its key, its text and the data row behind it.</summary>
+        /// <summary>One shown item: its key and its text.</summary>
         public class Item
         {
-            public Item(string key, string text, object row = null)
+            public Item(string key, string text)
             {
                 Key = key;
                 Text = text;
-                Row = row;
             }
 
             public string Key { get; private set; }
 
             public string Text { get; private set; }
-
-            public object Row { get; private set; }
 
             public override string ToString()
             {
@@ -97,6 +94,14 @@ namespace BRITEREX.BaseControlWF
                 _binding = false;
             }
             CheckValueChanged();
+        }
+
+        /// <summary>The set of keys in a list such as "'1','2'", "35,36" or "A|b" (Includes, Excludes,
+        /// a market limit).</summary>
+        internal static HashSet<string> Keys(string keys)
+        {
+            return new HashSet<string>((keys ?? string.Empty).Replace("'", string.Empty)
+                .Split(new[] { ',', '|' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()));
         }
 
         /// <summary>Called when the chosen key has changed.</summary>

@@ -1,7 +1,7 @@
 // Stand-in for the host framework's captioned combo box: a caption label and a drop-down ComboBox
 // listing the rows of DataSource (or Items). KeyName names the row property that is the Value;
 // VisibleColumnNames (comma or '|' separated property names) make up the shown text; Includes /
-// Excludes (comma separated keys, quoted or not) filter the rows. ValueChanged is raised when Value changes.
+// Excludes (comma or '|' separated keys, quoted or not) filter the rows. ValueChanged is raised when Value changes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -144,7 +144,7 @@ namespace BRITEREX.BaseControlWF
             List<Item> result = new List<Item>();
             if (_items != null)
             {
-                result.AddRange(_items.Select(s => new Item(s, s, s)));
+                result.AddRange(_items.Select(s => new Item(s, s)));
             }
             IList list = _dataSource as IList;
             if (list == null && _dataSource is IListSource)
@@ -164,18 +164,12 @@ namespace BRITEREX.BaseControlWF
                     string display = shown.Count > 0
                         ? string.Join(" ", shown.Select(p => Convert.ToString(p.GetValue(row))))
                         : Convert.ToString(row);
-                    result.Add(new Item(keyText ?? string.Empty, display, row));
+                    result.Add(new Item(keyText ?? string.Empty, display));
                 }
             }
-            HashSet<string> includes = SplitKeys(_includes);
-            HashSet<string> excludes = SplitKeys(_excludes);
+            HashSet<string> includes = Keys(_includes);
+            HashSet<string> excludes = Keys(_excludes);
             return result.Where(i => (includes.Count == 0 || includes.Contains(i.Key)) && !excludes.Contains(i.Key)).ToList();
-        }
-
-        private static HashSet<string> SplitKeys(string keys)
-        {
-            return new HashSet<string>((keys ?? string.Empty).Replace("'", string.Empty)
-                .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()));
         }
     }
 }

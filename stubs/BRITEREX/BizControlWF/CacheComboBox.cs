@@ -77,13 +77,6 @@ namespace BRITEREX.BizControlWF
         /// <summary>The items from the caches.</summary>
         protected abstract IEnumerable<Item> LoadItems();
 
-        /// <summary>The set of market numbers in a limit such as "'1','2'" or "35,36".</summary>
-        protected static HashSet<string> Keys(string keys)
-        {
-            return new HashSet<string>((keys ?? string.Empty).Replace("'", string.Empty)
-                .Split(new[] { ',', '|' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()));
-        }
-
         protected override void OnKeyChanged(string oldValue, string newValue)
         {
             EventHandler<ComboBoxValueChangedEventArgs> handler = ValueChanged;

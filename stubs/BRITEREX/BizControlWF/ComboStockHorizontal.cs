@@ -127,9 +127,9 @@ namespace BRITEREX.BizControlWF
 
         private List<IStockCache> Stocks()
         {
-            HashSet<string> markets = Keys(MarketLimit);
+            HashSet<string> markets = KeyedComboBox.Keys(MarketLimit);
             // Letter keys (security classes such as 'E','F') are not carried by the seed's securities: only number keys filter.
-            HashSet<string> types = new HashSet<string>(Keys(StockTypeLimit).Where(k => k.All(char.IsDigit)));
+            HashSet<string> types = new HashSet<string>(KeyedComboBox.Keys(StockTypeLimit).Where(k => k.All(char.IsDigit)));
             return GContext.Get<IClientCacheReader>().Stock.GetAll()
                 .Where(s => (markets.Count == 0 || markets.Contains(s.MarketNo.ToString()))
                     && (types.Count == 0 || types.Contains(s.StockType.ToString())))
@@ -164,12 +164,6 @@ namespace BRITEREX.BizControlWF
         private static string Code(string text)
         {
             return (text ?? string.Empty).Trim().Split(' ')[0];
-        }
-
-        private static HashSet<string> Keys(string keys)
-        {
-            return new HashSet<string>((keys ?? string.Empty).Replace("'", string.Empty)
-                .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(k => k.Trim()));
         }
     }
 }

@@ -76,7 +76,8 @@ namespace BatchConvert.Tests
         public void RowsStillToOrder_PriceRuleAndRatio_OkPlacesEntrustsInTheCaches()
         {
             HostContext.Start();
-            int insId = PlaceBasket(Stock("600000", 1, 1, 1000, 0), Stock("000001", 2, 1, 2000, 0));
+            // Each worth over the 50,000 left-over threshold, so the ratio's share is sent.
+            int insId = PlaceBasket(Stock("600000", 1, 1, 10000, 0), Stock("000001", 2, 1, 6000, 0));
             var seen = new List<string>();
             List<PackageBatchOrderViewEntity> rows;
 
@@ -85,10 +86,10 @@ namespace BatchConvert.Tests
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(2, rows.Count);
             Assert.All(rows, r => Assert.True(r.EntrustPrice > 0));
-            Assert.Equal(new[] { 500d, 1000d }, rows.Select(r => r.EntrustAmount));
+            Assert.Equal(new[] { 5000d, 3000d }, rows.Select(r => r.EntrustAmount));
             Assert.Equal(5, PackageParamIntance.Intance.barEntrustRatioValue);
             var entrusts = GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().FindAll(e => e.InsId == insId);
-            Assert.Equal(new[] { 500d, 1000d }, entrusts.OrderBy(e => e.InsStockId).Select(e => e.EntrustAmount));
+            Assert.Equal(new[] { 5000d, 3000d }, entrusts.OrderBy(e => e.InsStockId).Select(e => e.EntrustAmount));
         }
 
         [Fact]
@@ -96,13 +97,14 @@ namespace BatchConvert.Tests
         {
             HostContext.Start();
             // Worth over the 50,000 left-over threshold, so rounded: 6,500 × 30 % = 1,950 → 2,000; STAR 1,500 × 30 % = 450 → 500.
-            int insId = PlaceBasket(Stock("000002", 2, 1, 6500, 0), Stock("688981", 1, 1, 1500, 0));
+            // 600000's 4,500 is worth 33,750, within it, so the whole rest goes at once.
+            int insId = PlaceBasket(Stock("000002", 2, 1, 6500, 0), Stock("688981", 1, 1, 1500, 0), Stock("600000", 1, 1, 4500, 0));
             var seen = new List<string>();
             List<PackageBatchOrderViewEntity> rows;
 
             Assert.Equal(DialogResult.OK, Order(insId, 3, DialogResult.OK, seen, out rows));
             var entrusts = GContext.Get<EQ.IClientCacheReader>().SpotEntrust.GetAll().FindAll(e => e.InsId == insId);
-            Assert.Equal(new[] { 2000d, 500d }, entrusts.OrderBy(e => e.InsStockId).Select(e => e.EntrustAmount));
+            Assert.Equal(new[] { 2000d, 500d, 4500d }, entrusts.OrderBy(e => e.InsStockId).Select(e => e.EntrustAmount));
         }
 
         [Fact]

@@ -62,7 +62,17 @@ namespace BatchConvert.Tests
                 else if (!started)
                 {
                     started = true;
-                    dialog.BeginInvoke(new Action(() => { steps(); if (dialog.Visible) dialog.Close(); }));
+                    dialog.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            steps();
+                        }
+                        finally
+                        {
+                            if (dialog.Visible) dialog.Close();
+                        }
+                    }));
                 }
             }));
             return result;
@@ -140,6 +150,47 @@ namespace BatchConvert.Tests
             Assert.Equal("模板一", kept.StratageName);
             Assert.Equal(0.4, kept.EachFinishedPercent, 6);
             Assert.Equal("2", kept.OrderArbitrage);
+        }
+
+        [Fact]
+        public void LimitTypeAScreenLeavesOut_KeptBy模板维护AndAppliedOnTheTab()
+        {
+            StratageTemplateRecord store = FreshStore();
+            StratageTemplateEntity protect = OrderPanelTemplate(1, "保护价");
+            protect.LimitPriceType = '1';
+            store.BatchConvertTemplates.Add(protect);
+            store.BatchConvertTemplates.Add(OrderPanelTemplate(2, "最新价比例"));
+            var seen = new List<string>();
+            // 模板维护 lists no 1 保护价: the template is still edited and saved with it.
+            using (var form = new StratageTemplateUpdateForm(StratageTemplateType.BatchConvert))
+            {
+                Drive(form, () =>
+                {
+                    var grid = Field<BRITEREX.BizControlWF.GridControls.OGridView>(form, "grdvStratage");
+                    grid.FocusedRowHandle = 1;
+                    grid.FocusedRowHandle = 0;
+                    object view = Field<IStratageTemplateView>(form, "_view");
+                    Field<OLabelNumericUpDown>(view, "nudEachFinishedPercent").Value = 40;
+                    Field<Button>(view, "btnSave").PerformClick();
+                }, seen);
+            }
+            Forget();
+            Assert.Contains(seen, s => s.Contains("保存成功"));
+            Assert.Equal('1', StratageTemplateRecord.Instance.BatchConvertTemplates[0].LimitPriceType);
+
+            // The tab lists no 3 最新价比例: the template applies it, and the rows are priced by its 2 %.
+            using (var tab = new OrderTab())
+            {
+                tab.Import("1,600000,10000", "2,000001,60000");
+                var templates = Field<OLabelComboBox>(tab.Panel, "cmbStratageTemplate");
+                var type = Field<BRITEREX.BizControlWF.ComboDictionary>(tab.Panel, "cmbLimitPriceType");
+                templates.Value = "2";
+                Assert.Equal("3", type.Value);
+                Call(tab.Preview, "btnReCalculate_Click");
+                Assert.Equal(new[] { 7.35, 10.4 }, new[] { tab.Sell.Single().LimitPrice, tab.Buy.Single().LimitPrice });
+                templates.Value = "1";
+                Assert.Equal("1", type.Value);
+            }
         }
 
         [Fact]

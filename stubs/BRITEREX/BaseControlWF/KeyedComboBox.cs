@@ -1,6 +1,7 @@
 // Part of the stand-ins for the host framework's combo boxes (OLabelComboBox and the cache-filled
 // ones): a caption and a drop-down list of (key, text) items; Value is the chosen key, and a change
-// of it is reported once through OnKeyChanged (not while the items are being replaced).
+// of it is reported once through OnKeyChanged (not while the items are being replaced). A key set
+// through Value that no item holds is kept, with no item shown, until an item is chosen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,13 +13,21 @@ namespace BRITEREX.BaseControlWF
     {
         private readonly KeyComboBox _comboBox = new KeyComboBox();
         private string _lastValue = string.Empty;
+        private string _unlistedKey;
         private bool _binding;
 
         protected KeyedComboBox()
         {
             _comboBox.Dock = DockStyle.Fill;
             _comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            _comboBox.SelectedIndexChanged += (s, e) => CheckValueChanged();
+            _comboBox.SelectedIndexChanged += (s, e) =>
+            {
+                if (_comboBox.SelectedIndex >= 0)
+                {
+                    _unlistedKey = null;
+                }
+                CheckValueChanged();
+            };
             AddParts(_comboBox);
         }
 
@@ -64,17 +73,19 @@ namespace BRITEREX.BaseControlWF
             get { return _comboBox; }
         }
 
-        /// <summary>The key of the chosen item, or "" when none is chosen.</summary>
+        /// <summary>The key of the chosen item, the unlisted key set last, or "" when neither.</summary>
         public string Value
         {
             get
             {
                 Item item = _comboBox.SelectedItem as Item;
-                return item == null ? string.Empty : item.Key;
+                return item != null ? item.Key : _unlistedKey ?? string.Empty;
             }
             set
             {
-                _comboBox.SelectedIndex = _comboBox.Items.Cast<Item>().ToList().FindIndex(i => i.Key == (value ?? string.Empty));
+                int index = _comboBox.Items.Cast<Item>().ToList().FindIndex(i => i.Key == (value ?? string.Empty));
+                _unlistedKey = index < 0 && !string.IsNullOrEmpty(value) ? value : null;
+                _comboBox.SelectedIndex = index;
                 CheckValueChanged();
             }
         }

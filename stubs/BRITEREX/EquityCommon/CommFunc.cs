@@ -69,7 +69,7 @@ namespace BRITEREX.EquityCommon
             num = needHold ? Math.Min(num, insRemain) : num;
             if (num > 0 && compareBalance > 0 && lastPrice > 0 && insRemain * lastPrice <= compareBalance)
             {
-                return num;
+                return insRemain;
             }
             return Math.Min(GetEntrustNum(minVol, direct, insRemain, num, numformat, false), needHold ? insRemain : long.MaxValue);
         }

@@ -78,6 +78,17 @@ namespace BatchConvert.Tests
             return result;
         }
 
+        /// <summary>In the update form: the first template chosen, 每次完成 set to 40 %, 保存 pressed.</summary>
+        private static void EditFirstTemplate(StratageTemplateUpdateForm form)
+        {
+            var grid = Field<BRITEREX.BizControlWF.GridControls.OGridView>(form, "grdvStratage");
+            grid.FocusedRowHandle = 1;
+            grid.FocusedRowHandle = 0;
+            object view = Field<IStratageTemplateView>(form, "_view");
+            Field<OLabelNumericUpDown>(view, "nudEachFinishedPercent").Value = 40;
+            Field<Button>(view, "btnSave").PerformClick();
+        }
+
         [Fact]
         public void TemplateStore_WrittenOnSave_ReadAtFirstUse_BatchAndStockApart()
         {
@@ -132,13 +143,7 @@ namespace BatchConvert.Tests
             {
                 Drive(form, () =>
                 {
-                    var grid = Field<BRITEREX.BizControlWF.GridControls.OGridView>(form, "grdvStratage");
-                    grid.FocusedRowHandle = 1;
-                    grid.FocusedRowHandle = 0;
-                    object view = Field<IStratageTemplateView>(form, "_view");
-                    Field<OLabelNumericUpDown>(view, "nudEachFinishedPercent").Value = 40;
-                    Field<Button>(view, "btnSave").PerformClick();
-
+                    EditFirstTemplate(form);
                     Call(form, "DelFunc", store.BatchConvertTemplates[1]);
                 }, seen);
             }
@@ -164,15 +169,7 @@ namespace BatchConvert.Tests
             // 模板维护 lists no 1 保护价: the template is still edited and saved with it.
             using (var form = new StratageTemplateUpdateForm(StratageTemplateType.BatchConvert))
             {
-                Drive(form, () =>
-                {
-                    var grid = Field<BRITEREX.BizControlWF.GridControls.OGridView>(form, "grdvStratage");
-                    grid.FocusedRowHandle = 1;
-                    grid.FocusedRowHandle = 0;
-                    object view = Field<IStratageTemplateView>(form, "_view");
-                    Field<OLabelNumericUpDown>(view, "nudEachFinishedPercent").Value = 40;
-                    Field<Button>(view, "btnSave").PerformClick();
-                }, seen);
+                Drive(form, () => EditFirstTemplate(form), seen);
             }
             Forget();
             Assert.Contains(seen, s => s.Contains("保存成功"));

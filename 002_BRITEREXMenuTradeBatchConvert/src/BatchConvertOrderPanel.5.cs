@@ -683,8 +683,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             Bitmap bitmap;
 
             using (Stream stream = Assembly.GetAssembly(typeof(BatchConvertOrderPanel)).GetManifestResourceStream(string.Format("{0}.IMAGES.{1}", typeof(BatchConvertOrderPanel).Namespace, "批量下单模板.png")))
+            using (Bitmap source = new System.Drawing.Bitmap(stream))
             {
-                bitmap = new System.Drawing.Bitmap(stream); 
+                bitmap = new System.Drawing.Bitmap(source); 
             }
             var pbimage =new PictureEdit();
             pbimage.Image = bitmap;

@@ -481,9 +481,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             item.TargetBalance = NumberHelper.MinPriceCut(Convert.ToDouble(grdvSell.GetRowCellValue(rh, "TargetBalance")), item.MinPriceSpread);
                             // The amount is the target balance divided by the reference price,
                             // then formatted to the lot size. Example: a balance of 10000 at 12.5
-                            // gives 800 before formatting. A reference price of 0 makes the
-                            // division throw or overflow.
-                            item.EntrustAmount = NumberHelper.StockNumberFormat(Convert.ToInt64(item.TargetBalance / item.EntrustPriceReference), Option.OddDefaultCal, item.MinVolume);
+                            // gives 800 before formatting. A reference price of 0 gives an
+                            // amount of 0.
+                            item.EntrustAmount = NumberHelper.DoubleEqualZero(item.EntrustPriceReference) ? 0 : NumberHelper.StockNumberFormat(Convert.ToInt64(item.TargetBalance / item.EntrustPriceReference), Option.OddDefaultCal, item.MinVolume);
                             if (item.EntrustDirect == 2 && item.EntrustAmount > item.SellAvailableAmount) //对于卖出情况，如果委托数量超过可卖数量，默认相关处理
                             {
                                 if (Option.AvailableShortageDefaultCal == BRITEREX.EquityCommon.AvailableShortageOrderParam.Fill)

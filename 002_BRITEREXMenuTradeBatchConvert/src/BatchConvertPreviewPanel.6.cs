@@ -374,7 +374,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 grdcBuy.RefreshDataSource();
 
                 // In target-quantity templates, a selected row with a zero target is marked as
-                // failed with a remark, but it stays selected.
+                // failed with a remark and deselected.
                 if (_orderInEntity.TemplateType == ImportModel.目标数量 )
                 {
                     foreach (BatchConvertViewEntity item in list)
@@ -383,6 +383,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         {
                             item.Remark = "PLACEHOLDER_TARGET_AMOUNT_ZERO_TEXT";
                             item.OrderStatus = "2";
+                            item.Selected = false;
                         }
                     }
                 }

@@ -30,8 +30,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             // True when at least one enabled row is selected; disabled rows never count.
             var selectSellOrder = rightData.Exists(assetTemp => assetTemp.Enabled && assetTemp.Selected);
-            // True when at least one enabled row is still unselected.
-            var selectBuyOrder = rightData.Exists(assetTemp => assetTemp.Enabled && !assetTemp.Selected);
+            // True when at least one enabled row is selected.
+            var selectBuyOrder = rightData.Exists(assetTemp => assetTemp.Enabled && assetTemp.Selected);
 
             // When no enabled row is selected, the sell select-all box is cleared. This only ever
             // unchecks a box and never checks one.
@@ -40,7 +40,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 this.ckbAllSell.Checked = false;
             }
 
-            // When no enabled row is left unselected, the buy select-all box is cleared.
+            // When no enabled row is selected, the buy select-all box is cleared.
             if (false == selectBuyOrder)
             {
                 this.ckbAllBuy.Checked = false;

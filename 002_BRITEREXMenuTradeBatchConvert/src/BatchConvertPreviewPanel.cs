@@ -476,7 +476,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 // Sell orders above the sellable stock are either cut to the sellable amount or
                 // unselected, depending on the shortage option; under any other option the row is
                 // left unchanged.
-                if (dto.EntrustDirect == 2 && dto.EntrustAmount > dto.SellAvailableAmount)
+                if (_newDirection == 2 && dto.EntrustAmount > dto.SellAvailableAmount)
                 {
                     if (Option.AvailableShortageDefaultCal == AvailableShortageOrderParam.全部下单)
                     {

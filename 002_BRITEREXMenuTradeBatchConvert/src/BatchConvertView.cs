@@ -86,6 +86,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 _batchConvertOrderOption.Save();
             }
 
+            if (_stockConvertOrderOption != null)
+            {
+                _stockConvertOrderOption.Save();
+            }
+
             if (_batchConvertMonitorPanel != null)
             {
                 _batchConvertMonitorPanel.Close();

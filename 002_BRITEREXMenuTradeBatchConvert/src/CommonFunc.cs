@@ -149,8 +149,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             // Each market maps to its trade platform: market 1 to 1, or 2 when the shareholder
             // type is 56; market 2 to 4, or 5 when the type is 56; markets 35 and 36 to 15. Any
-            // other market keeps 0. Platforms 2 and 5 are not in the cached list, so type 56 on
-            // markets 1 and 2 always ends up with null.
+            // other market keeps 0. Platforms 2 and 5 are in the cached list, so type 56 on
+            // markets 1 and 2 looks up its own rows.
             int tp = 0;
             if (marketNo == 1)
                 tp = 1;
@@ -233,7 +233,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     try
                     {
                         _InsBuintance = BusinessComm.InsIntance.FindAll(item => ((item.MarketNo == 1) && (item.TradePlatform == 1))
+                                                            || ((item.MarketNo == 1) && (item.TradePlatform == 2))
                                                             || ((item.MarketNo == 2) && (item.TradePlatform == 4))
+                                                            || ((item.MarketNo == 2) && (item.TradePlatform == 5))
                                                           || ((item.MarketNo == 35) && (item.TradePlatform == 15))
                                                             || ((item.MarketNo == 36) && (item.TradePlatform == 15))).ToList();
                     }

@@ -415,7 +415,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             get
             {
-                // Loaded once and cached for the process lifetime. Only the four market/platform
+                // Loaded once and cached for the process lifetime. Only the market/platform
                 // pairs listed are kept, so lookups for other markets return null. The field is
                 // set without locking, and a failed load throws and leaves it null so the next
                 // access retries.
@@ -425,7 +425,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
                         _InsBuintance = BusinessComm.InsIntance.FindAll(item =>
                             (item.MarketNo == 1 && item.TradePlatform == 1) ||
+                            (item.MarketNo == 1 && item.TradePlatform == 2) ||
                             (item.MarketNo == 2 && item.TradePlatform == 4) ||
+                            (item.MarketNo == 2 && item.TradePlatform == 5) ||
                             (item.MarketNo == 35 && item.TradePlatform == 15) ||
                             (item.MarketNo == 36 && item.TradePlatform == 15)).ToList();
                     }
@@ -465,8 +467,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     tradePlatform = 4;
             }
             // This block does the same for market 1: stock type 56 maps to platform 2, and
-            // anything else maps to 1. The cached list only holds platform 1 for market 1 and
-            // platform 4 for market 2, so these type-56 platforms find no row.
+            // anything else maps to 1. The cached list also holds these type-56 platforms, so
+            // their rows can be found.
             if (marketNo == 1)//上海=》股票 + 科创板
             {
                 if (stockType == 56)
@@ -502,7 +504,15 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public static long GetEntrustNum(int marketid, int stocktype, int direct, long num, StockNumberMode numformat = StockNumberMode.Auto, string blocktype = "")
         {
             InsBusinessEntity ins = GetInsBusiness(marketid, stocktype, direct, blocktype);
-            // Unlike the other overloads, this one has no null check on ins.
+            // As with the other overloads, a missing business row leaves the quantity unsized.
+            if (ins == null)
+            {
+                if (num > 0)
+                {
+                    return num;
+                }
+                return 0;
+            }
             return NumberHelper.StockNumberFormat(num, numformat, ins.MinVolume);
         }
 

@@ -565,10 +565,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
             PackageParamIntance.OrderMode = this.localOrderMode;
             // Start and pause share one tip setting, StratageNeedTip. Turning it off from either
-            // dialog silences both of them.
-            if (PackageParamIntance.Intance.StratageNeedTip)
+            // dialog silences both of them when every item succeeded.
+            if (result.Exists(temp => temp.ErrorNo != 0) || PackageParamIntance.Intance.StratageNeedTip)
             {
-                using (var ss = new EntrustOrInsResult<StrategyAcitivateyResult>(result, "交易方案启动", true))
+                using (var ss = new EntrustOrInsResult<StrategyAcitivateyResult>(result, "交易方案启动", !result.Exists(temp => temp.ErrorNo != 0)))
                 {
                     ss.Active = "启动";
                     ss.Noun = "交易方案";
@@ -605,9 +605,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
 
             PackageParamIntance.OrderMode = this.localOrderMode;
-            if (PackageParamIntance.Intance.StratageNeedTip)
+            if (result.Exists(temp => temp.ErrorNo != 0) || PackageParamIntance.Intance.StratageNeedTip)
             {
-                using (var ss = new EntrustOrInsResult<StrategyPauseResult>(result, "交易方案暂停", true))
+                using (var ss = new EntrustOrInsResult<StrategyPauseResult>(result, "交易方案暂停", !result.Exists(temp => temp.ErrorNo != 0)))
                 {
                     ss.Active = "暂停";
                     ss.Noun = "交易方案";

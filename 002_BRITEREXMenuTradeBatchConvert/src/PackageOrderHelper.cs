@@ -61,9 +61,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
             resultCreat(context, insEntityList);
 
-            // The status is captured before instructions are sent, so the value returned is the
-            // stage reached by the previous run, and the field is reset to 初始化 once this run ends.
-            OrderProcessStatus currentProcess = localProcessStatus;
+            // The status is read once this run ends, so the value returned is the stage reached
+            // by this run, and the field is then reset to 初始化.
             //插入指令
             insOrder(context, insEntityList);
 
@@ -78,6 +77,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
 
             convertResult();
+            OrderProcessStatus currentProcess = localProcessStatus;
             localProcessStatus = OrderProcessStatus.初始化;
             return currentProcess;
         }
@@ -211,8 +211,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         {
                             crossbus_ins_dealdetail tempout = paramOut.CrossbusInsDealdetail.Find(tempEnable => tempEnable.InsStockId == index);
 
-                            tempResult.ErrorNo = tempout == null ? 0 : tempout.ErrorNo;
-                            tempResult.ErrorInfo = tempout == null ? string.Empty : tempout.ErrorInfo;
+                            tempResult.ErrorNo = tempout == null ? -1 : tempout.ErrorNo;
+                            tempResult.ErrorInfo = tempout == null ? "同篮子其他证券指令下达失败，未下达策略" : tempout.ErrorInfo;
                             tempResult.Result = tempout == null ? string.Empty : ResultStatus.失败;
                             tempResult.SuccStatus = tempout == null ? SuccStatus.None : SuccStatus.Fail;
                         }
@@ -220,11 +220,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         {
                             crossbus_insriskdetail tempWarn = paramOut.CrossbusInsriskdetail.Find(tempEnable => tempEnable.InsStockId == index);
 
-                            // Only WarnOperation 2 counts as a block; a warning row with any other
-                            // operation leaves the stock with no error, and the rule id stands in
-                            // as its error number.
-                            tempResult.ErrorNo = tempWarn == null || tempWarn.WarnOperation != 2 ? 0 : tempWarn.RuleId;
-                            tempResult.ErrorInfo = tempWarn == null || tempWarn.WarnOperation != 2 ? string.Empty : getRuleDitelInfo(tempWarn);
+                            // Only WarnOperation 2 counts as a block; a stock without a blocking
+                            // row is marked -1 because its basket is withheld, and the rule id
+                            // stands in as the error number of a blocked stock.
+                            tempResult.ErrorNo = tempWarn == null || tempWarn.WarnOperation != 2 ? -1 : tempWarn.RuleId;
+                            tempResult.ErrorInfo = tempWarn == null || tempWarn.WarnOperation != 2 ? "同篮子其他证券被风控拦截，未下达策略" : getRuleDitelInfo(tempWarn);
                             tempResult.Result = tempWarn == null || tempWarn.WarnOperation != 2 ? string.Empty : ResultStatus.失败;
                             tempResult.SuccStatus = tempWarn == null || tempWarn.WarnOperation != 2 ? SuccStatus.None : SuccStatus.Fail;
                         }

@@ -71,6 +71,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     this.udnDownEntrustBalance.Location = new Point() { X = this.udnDownEntrustBalance.Location.X, Y = this.udnDownEntrustBalance.Location.Y - 80 };
                     this.lblOnceValue.Location = new Point() { X = this.lblOnceValue.Location.X, Y = this.lblOnceValue.Location.Y - 80 };
                     this.oLabel1.Location = new Point() { X = this.oLabel1.Location.X, Y = this.oLabel1.Location.Y - 80 };
+                    this.oLabelSeparatorLine6.Location = new Point() { X = this.oLabelSeparatorLine6.Location.X, Y = this.oLabelSeparatorLine6.Location.Y - 80 };
+                    this.rbky.Location = new Point() { X = this.rbky.Location.X, Y = this.rbky.Location.Y - 80 };
                     this.Size = new Size() { Height = this.Size.Height - 90, Width = this.Size.Width };
                 }
             }

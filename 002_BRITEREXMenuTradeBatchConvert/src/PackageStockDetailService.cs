@@ -29,9 +29,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public LSOUTPUT_篮子交易_委托下达 BasketEntrustOrder(List<PackageSotckDetailEntrustConfirm> dataList,bool needRiskWarning)
         {
             LSINPUT_篮子交易_委托下达 input = new LSINPUT_篮子交易_委托下达();
-            // Risk warning interaction is always sent as '0'; the needRiskWarning argument does
-            // not change it.
-            input.RiskWarningInteractive = '0'; 
+            input.RiskWarningInteractive = needRiskWarning ? '1' : '0'; 
             // One order is built per row, in list order; an empty list sends a request with no
             // orders, and a null list throws before any call.
             foreach (PackageSotckDetailEntrustConfirm item in dataList)
@@ -69,7 +67,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         public LSOUTPUT_篮子交易_投资建议委托 BasketAdviceEntrustOrder(List<PackageSotckDetailEntrustConfirm> dataList,bool needRiskWarning)
         {
             LSINPUT_篮子交易_投资建议委托 input = new LSINPUT_篮子交易_投资建议委托();
-            input.RiskWarningInteractive = '0'; 
+            input.RiskWarningInteractive = needRiskWarning ? '1' : '0'; 
             foreach (PackageSotckDetailEntrustConfirm item in dataList)
             {
                 hslz_entrustorder order = new hslz_entrustorder();

@@ -622,10 +622,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             nudSellAmount.Increment = minVolume;
 
             // Rounds the amount already typed to the new lot size and recomputes the value with
-            // the new price. This runs before CheckContainsHKT, so the Stock Connect rate it reads
-            // is the one left from the previous pick.
-            nudSellAmount_Leave(null, null);
+            // the new price. This runs after CheckContainsHKT, so the Stock Connect rate it reads
+            // is the one for the current pick.
             CheckContainsHKT();
+            _orderInEntity.SellAmount = 0;
+            nudSellAmount_Leave(null, null);
 
             if(_stockChangedEvent != null)
             {
@@ -816,7 +817,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
                         exchangeRate = Convert.ToDecimal(ltbExchangeRateBuy.Value);
                     }
-                    nudSellAmount.Value = (decimal)NumberHelper.StockNumberFormat(Convert.ToDouble(nudSellBalance.Value / (decimal)price / exchangeRate), Option.OddDefaultCal, Convert.ToInt32(nudSellAmount.Increment));
+                    nudSellAmount.Value = exchangeRate == 0 ? 0 : (decimal)NumberHelper.StockNumberFormat(Convert.ToDouble(nudSellBalance.Value / (decimal)price / exchangeRate), Option.OddDefaultCal, Convert.ToInt32(nudSellAmount.Increment));
                 }
                 // The amount is only rewritten when a snapshot exists. Without a security, just
                 // the value is stored.

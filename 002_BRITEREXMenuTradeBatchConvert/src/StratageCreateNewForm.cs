@@ -234,19 +234,19 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                             // Under this price type each row gets its own order price type. KCB
                             // rows always use kcPriceType. Other rows choose shPriceType or
-                            // szPriceType by entrust direction (1 or 2), not by market. Any other
-                            // direction looks up an empty key.
+                            // szPriceType by market (1 or 2). A row on any other market looks up
+                            // an empty key.
                             case 12:
                                 string str = string.Empty;
                                 if (subVal.IsKcb)
                                 {
                                     str = kcPriceType;
                                 }
-                                else if (subVal.EntrustDirect == 1)
+                                else if (subVal.MarketNo == 1)
                                 {
                                     str = shPriceType;
                                 }
-                                else if (subVal.EntrustDirect == 2)
+                                else if (subVal.MarketNo == 2)
                                 {
                                     str = szPriceType;
                                 }
@@ -1645,6 +1645,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             if (args.ErrorNo != 0)
             {
                 global::BRITEREX.BaseControlWF.OMsgBoxUtility.ShowTips(this.FindForm(), global::BRITEREX.Menu.Trade.BatchConvert.Properties.Resources.TipInsStrategyOrderFail, true);
+                this.grdvPreView.HideLoadingPanel();
             }
             else
             {
@@ -1724,6 +1725,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             if (args.ErrorNo != 0)
             {
                 global::BRITEREX.BaseControlWF.OMsgBoxUtility.ShowTips(this.FindForm(), global::BRITEREX.Menu.Trade.BatchConvert.Properties.Resources.TipInsStrategyOrderFail, true);
+                this.grdvPreView.HideLoadingPanel();
             }
             else
             {

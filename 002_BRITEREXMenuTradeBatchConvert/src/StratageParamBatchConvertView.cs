@@ -328,8 +328,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
             // Market-price entries are spread across the SH, SZ and KC combos by board and market.
             // The first entry with any other price type sets that type directly, resets the three
             // exchange combos and stops the loop.
+            // On markets 35 and 36 'b' is one of the Hong Kong Connect price types, not a market price.
             foreach (var entity in cacheList) {
-                if (CNS_MarketPriceTypeArr.Contains(entity.AlgoEntrustPriceType)) {
+                if (CNS_MarketPriceTypeArr.Contains(entity.AlgoEntrustPriceType) && entity.MarketNo != 35 && entity.MarketNo != 36) {
                     cmbPriceType.Value = "q";
                     bool b = CommFunc.isKcbStock(entity.ReportCode, entity.MarketNo);
                     if (b) {
@@ -542,13 +543,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
                 this.nudLimitPrice.Value = Convert.ToDecimal(entity.LimitPrice * 100);
             }
 
-            // The cancel-interval value itself is not loaded here. The checkbox handler has
-            // already reset it to 0.
+            // The checkbox goes first so its zeroing handler does not wipe the loaded interval.
             if (entity.CancelIntervals == 0) {
                 this.chkCancelIntervals.Checked = false;
             } else {
                 this.chkCancelIntervals.Checked = true;
             }
+            nudCancelIntervals.Value = Convert.ToDecimal(entity.CancelIntervals);
             // Entrust time is only applied when the control is shown; otherwise its selection
             // keeps its state.
             if (localIsShowEntrustTime) {

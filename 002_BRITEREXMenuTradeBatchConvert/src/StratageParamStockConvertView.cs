@@ -320,6 +320,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             {
                 this.cmbStratageTemplate.Value = str.ToString();
             }
+            this.nudSellPrice.Value = 0;
+            this.nudBuyPrice.Value = 0;
             foreach (ISpotStrategyCache cache in cacheList)
             {
                 // A price type found in CNS_MarketPriceTypeArr is a per-exchange market code. The

@@ -60,6 +60,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // running context.
             if (FormHelper.IsDesignMode()) return;
                       
+            //显示初始选中的选项卡内容
+            if (tcBatchConvert.SelectedTabPage != null)
+                tcBatchConvert_SelectedPageChanged(tcBatchConvert, new TabPageChangedEventArgs(null, tcBatchConvert.SelectedTabPage));
+
             //根据权限隐藏相应的选项卡
             tpBatchConvert.PageVisible = GContext.Get<IAuthorityManage>().MenuAuthorized(MenuNo.CNS_42001701_组合调仓投资建议);
             // Pages are hidden by menu right alone. Licences are checked only when a page is

@@ -58,6 +58,12 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 return;
             }
 
+            //显示初始选中的选项卡内容
+            if (tcBatchConvert.SelectedTabPage != null)
+            {
+                tcBatchConvert_SelectedPageChanged(tcBatchConvert, new TabPageChangedEventArgs(null, tcBatchConvert.SelectedTabPage));
+            }
+
             // A page the user has no menu right for is hidden. The licence is only checked later,
             // when the page is selected.
             tpBatchConvert.PageVisible = GContext.Get<IAuthorityManage>()

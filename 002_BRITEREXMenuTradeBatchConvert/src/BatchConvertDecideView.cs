@@ -86,7 +86,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             base.OnPluginClosed(e);
 
             // Each view and panel exists only if its tab was opened at least once, hence the null
-            // checks. Only the portfolio option object is saved here.
+            // checks. Both option sets are saved here.
             if (_batchConvertView != null)
             {
                 _batchConvertView.Close();
@@ -94,6 +94,10 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             if (_batchConvertOrderOption != null)
             {
                 _batchConvertOrderOption.Save();
+            }
+            if (_stockConvertOrderOption != null)
+            {
+                _stockConvertOrderOption.Save();
             }
             if (_batchConvertMonitorPanel != null)
             {

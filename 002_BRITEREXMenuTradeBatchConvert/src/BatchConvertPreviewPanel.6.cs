@@ -229,9 +229,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                         // Amount is derived from the balance at the reference price, then rounded
                         // to the lot size. For example, a balance of 10000 at a reference price of
-                        // 12.5 gives 800 before rounding. A reference price of zero makes the
-                        // division non-finite before the Int64 conversion.
-                        entity.EntrustAmount = BRITEREX.Common.NumberHelper.StockNumberFormat(Convert.ToInt64(entity.TargetBalance / entity.EntrustPriceReference), Option.OddDefaultCal, entity.MinVolume);
+                        // 12.5 gives 800 before rounding. A reference price of zero gives an
+                        // amount of 0.
+                        entity.EntrustAmount = BRITEREX.Common.NumberHelper.DoubleEqualZero(entity.EntrustPriceReference) ? 0 : BRITEREX.Common.NumberHelper.StockNumberFormat(Convert.ToInt64(entity.TargetBalance / entity.EntrustPriceReference), Option.OddDefaultCal, entity.MinVolume);
                         if (entity.EntrustDirect == 2 && entity.EntrustAmount > entity.SellAvailableAmount)
                         {
                             if (this.Option.AvailableShortageDefaultCal == AvailableShortageOrderParam.委托可用 )

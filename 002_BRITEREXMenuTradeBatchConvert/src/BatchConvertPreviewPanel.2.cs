@@ -76,17 +76,17 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     case OrderParam.保护限价:
                         string entrustPriceType = string.Empty;
                         // STAR Market stocks take their display price type from KCPriceType
-                        // whatever the direction. Other stocks choose by direction, and a
-                        // direction that is neither buy nor sell keeps the empty type.
+                        // whatever the direction. Other stocks choose by market (1 or 2), and a
+                        // stock on any other market keeps the empty type.
                         if (entity.IsKcb)
                         {
                             entrustPriceType = _orderInEntity.KCPriceType.ToString();
                         }
-                        else if (entity.EntrustDirect == Direct.Buy)
+                        else if (entity.MarketNo == 1)
                         {
                             entrustPriceType = _orderInEntity.SHPriceType.ToString();
                         }
-                        else if (entity.EntrustDirect == Direct.Sell)
+                        else if (entity.MarketNo == 2)
                         {
                             entrustPriceType = _orderInEntity.SZPriceType.ToString();
                         }
@@ -504,11 +504,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     {
                         entrustPriceType = _orderInEntity.KCPriceType.ToString();
                     }
-                    else if (entity.EntrustDirect == Direct.Buy)
+                    else if (entity.MarketNo == 1)
                     {
                         entrustPriceType = _orderInEntity.SHPriceType.ToString();
                     }
-                    else if (entity.EntrustDirect == Direct.Sell)
+                    else if (entity.MarketNo == 2)
                     {
                         entrustPriceType = _orderInEntity.SZPriceType.ToString();
                     }

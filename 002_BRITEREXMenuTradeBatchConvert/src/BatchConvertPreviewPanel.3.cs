@@ -613,6 +613,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             if (args.ErrorNo != 0)
             {
                 OMsgBoxUtility.ShowTips(FindForm(), Resources.TipInsStrategyOrderFail);
+                grdvSell.HideLoadingPanel();
+                grdvBuy.HideLoadingPanel();
             }
             else
             {

@@ -42,6 +42,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 // On a failed call only the tip is shown; the order button is still re-enabled at
                 // the end of the method.
                 OMsgBoxUtility.ShowTips(this.FindForm(), Resources.TipInsStrategyOrderFail, true);
+                grdvSell.HideLoadingPanel();
+                grdvBuy.HideLoadingPanel();
             }
             else
             {

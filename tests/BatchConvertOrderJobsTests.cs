@@ -86,9 +86,20 @@ namespace BatchConvert.Tests
                 Assert.Equal(7.5, tab.Sell.Single().LimitPrice, 2);
 
                 // 保护限价 prices a buy at the up limit; 重算 applies it without waiting for the timer.
+                OrderTab.Field<ComboDictionary>(tab.Panel, "cmbSH").Value = "1";
+                OrderTab.Field<ComboDictionary>(tab.Panel, "cmbSZ").Value = "2";
                 OrderTab.Field<OLabelComboBox>(tab.Panel, "cmbPriceType").Value = "4";
                 OrderTab.Call(tab.Preview, "btnReCalculate_Click");
                 Assert.Equal(11.11, tab.Buy.Single().EntrustPriceReference, 2);
+                // Each row names its own market's price type: the sell is in Shanghai, the buy in Shenzhen.
+                Assert.Equal(new[] { "沪市最优五档即成剩撤", "深市最优五档即成剩撤" }, new[] { tab.Sell.Single().EntrustPrice, tab.Buy.Single().EntrustPrice });
+
+                // A deal lifts the holding of 000001 to 150000 (30000 sellable): when the unit is chosen
+                // again its buy turns into a sell of 90000 at 50 %, cut to what can be sold.
+                HostContext.Server.Position(111, 2, "000001").CurrentAmount = 150000;
+                tab.Panel.cmbAsset_ValueChanged(null, null);
+                OrderTab.Pump(1300);
+                Assert.Equal(30000, tab.Sell.Single(r => r.ReportCode == "000001").EntrustAmount);
             }
         }
 

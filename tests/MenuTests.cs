@@ -52,7 +52,9 @@ namespace BatchConvert.Tests
                 foreach (MenuEntry entry in HostContext.Settings.Menus)
                 {
                     OMenuBase menu = null;
-                    DialogCloser.Run(() => { menu = form.OpenMenu(entry); Application.DoEvents(); });
+                    // The tab the menu opens on is checked at once, as a tab chosen later is.
+                    var opened = DialogCloser.Run(() => { menu = form.OpenMenu(entry); Application.DoEvents(); });
+                    Assert.Contains(opened, d => d.Contains("License"));
                     XtraTabControl tabs = OrderTab.Field<XtraTabControl>(menu, "tcBatchConvert");
                     foreach (string name in new[] { "tpMonitor", "tpStockConvert" })
                     {

@@ -108,6 +108,12 @@ namespace BatchConvert.Tests
         [Fact]
         public void StockConnectSell_ShowsTheHkdRates_AndValueConvertsToLots()
         {
+            // An amount typed first is rounded to the lot of the security picked after it and valued at its rate.
+            Enter("nudSellAmount", 1050m);
+            Enter("cmbSellStock", Stock("00700", 35));
+            Assert.Equal(1000m, Control("nudSellAmount").Value);
+            Assert.Equal(1000m * 320m * 0.91m, Control("nudSellBalance").Value);
+
             Enter("cmbSellStock", Stock("00700", 35));
             Enter("cmbBuyStock", Stock("600000", 1));
             Enter("nudSellBalance", 100000m);

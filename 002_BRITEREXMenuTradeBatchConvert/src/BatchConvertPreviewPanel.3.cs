@@ -127,7 +127,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     // For this price type, each KCB row's protect price is checked against the H5
                     // up and down limits. Rows in their first five listing days and rows with no
                     // valid quote are skipped rather than blocking the batch.
-                    if (priType.ToString() == StrTheConversio_B0EBC77DC0E9A94C)
+                    if (priType.ToString() == StrPriceTypeMarket)
                     {
                         if (CommFunc.KcbFirst5Days(
                             viewConfirm.ReportCode,
@@ -207,7 +207,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         if (vEntity.IsKcb && vEntity.Selected && vEntity.EntrustAmount != 0)
                         {
                             char priType = _orderInEntity.EntrustPriceType;
-                            if (priType.ToString() == StrTheConversio_B0EBC77DC0E9A94C)
+                            if (priType.ToString() == StrPriceTypeMarket)
                             {
                                 if (CommFunc.KcbFirst5Days(
                                 vEntity.ReportCode,
@@ -259,7 +259,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         if (vEntity.IsKcb && vEntity.Selected && vEntity.EntrustAmount != 0)
                         {
                             char priType = _orderInEntity.EntrustPriceType;
-                            if (priType.ToString() == StrTheConversio_B0EBC77DC0E9A94C)
+                            if (priType.ToString() == StrPriceTypeMarket)
                             {
                                 if (CommFunc.KcbFirst5Days(
                                 vEntity.ReportCode,
@@ -316,7 +316,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             if (exceeds
                 && !OMsgBoxUtility.ShowConfirmYesNo(
                             FindForm(),
-                            over_kcb_codes + StrTheConversio_B0EBC77DC0E9A94C1))
+                            over_kcb_codes + StrKcbProtectPriceOverLimit))
             {
                 return;
             }
@@ -347,7 +347,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // Fixed type: the frozen amount is the smaller of TriggerValue and the buy total. For
             // example, 500,000 against buys of 200,000 gives 200,000. Otherwise TriggerValue is a
             // percent of the buys (as the panel and the server keep it): 30 of 1,000,000 gives 300,000.
-            if (_orderInEntity.TriggerType == StrTheConversio_B0EBC77DC651C0EE10EF8FAC0E9CBA)
+            if (_orderInEntity.TriggerType == StrCode1)
             {
                 if (_orderInEntity.TriggerValue < _buyBalance)
                 {
@@ -373,8 +373,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     return;
                 }
             }
-            else if (_orderInEntity.OrderArbitrage == StrTheConversio_B0EBC77DC651C0EE10EF8FAC0E9CBA
-                || _orderInEntity.OrderArbitrage == StrTheConversio_B0EBC77DC651C0EE10EF8FAC
+            else if (_orderInEntity.OrderArbitrage == StrCode1
+                || _orderInEntity.OrderArbitrage == StrCode2
                 )
             {
                 if (SHSZAdvanced < frozenFunds)
@@ -397,7 +397,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 new EventHandler<DialogCustomColumnDisplayTextArgs>(localOrderConfirmDialog_DialogCustomColumnDisplayText);
             localOrderConfirmDialog.SaveColumnOrder = false;
             localOrderConfirmDialog.Noun = StrNounConvert;
-            localOrderConfirmDialog.Active = StrTheEntrustStatus_8E36D2B409477B1C28;
+            localOrderConfirmDialog.Active = StrActiveIssue;
             localOrderConfirmDialog.Unit = StrInstruction;
             // Short-circuiting means the dialog is shown only when needConfirm and
             // ConfirmBeforeOrder are both true. Otherwise the order proceeds directly.
@@ -435,7 +435,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
                 BatchOrderEntity.OperatorNo = GContext.Get<IAppSession>().OperatorInfo.OperatorNo;
                 BatchOrderEntity.OrderMode = localOrderMode; // 下单类型（1-自由下单、8-投资顾问录入建议、9-投资顾问录入决策）
-                BatchOrderEntity.Remark = string.Format(StrInvestment, StrTheConversio_B0EBC77DC651C0EE10EF8FAC0E9CBA, _orderInEntity.StratageId);//下单说明
+                BatchOrderEntity.Remark = string.Format(StrInvestment, StrCode1, _orderInEntity.StratageId);//下单说明
                 BatchOrderEntity.SchemeType = '4'; // 方案类型（0投资建议书 1调仓交易单 2投资否决单 3舆情风险单 4 买入转化）
                 BatchOrderEntity.RiskWarning = '0'; // 下单风险警示标记
                 // Each mode sets a matching interface type and display form. Any other mode leaves
@@ -513,7 +513,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     // For this algorithm price type, each row takes the price type for its board:
                     // KCB first, then market 1 or market 2. Non-KCB rows in other markets keep the
                     // default. All other price types send '0'.
-                    if (_orderInEntity.EntrustPriceType.ToString() == StrTheConversio_B0EBC77DC0E9A94C)
+                    if (_orderInEntity.EntrustPriceType.ToString() == StrPriceTypeMarket)
                     {
                         if (SelectCheckList[i].IsKcb)
                         {
@@ -561,9 +561,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             _insId = args.InsId;
             List<AvailableShortError> availableShortList = args.AvailableShortList;
             List<RuleInfo> riskList = args.RiskList;
-            // A risk entry matching aff stops the order here. The button and grids are restored,
+            // A forbidding risk entry stops the order here. The button and grids are restored,
             // because no strategy order follows.
-            if (riskList.Count > 0 && riskList.Exists(aff))
+            if (riskList.Count > 0 && riskList.Exists(isForbiddingRule))
             {
                 DoRiskArgs(riskList);
                 if (_btnOrderEnableChangedEvent != null)
@@ -574,9 +574,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 grdvSell.HideLoadingPanel();
                 return;
             }
-            // Any shortfall entry matching afg hands off to DoErrorList. The button and loading
+            // Any failed shortfall entry hands off to DoErrorList. The button and loading
             // state are not reset here.
-            if (availableShortList.Count(afg) > 0)
+            if (availableShortList.Count(isFailedShortError) > 0)
             {
                 DoErrorList(availableShortList);
                 return;
@@ -618,7 +618,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
             else
             {
-                int failCount = args.QytcclSchemeNewretdetail.Count(afh);
+                int failCount = args.QytcclSchemeNewretdetail.Count(isFailedScheme);
                 List<ComboResultDetailViewModel> resultList = new List<ComboResultDetailViewModel>();
                 // Result details are paired with _selectCheckList by position. Results beyond that
                 // list's length are dropped.

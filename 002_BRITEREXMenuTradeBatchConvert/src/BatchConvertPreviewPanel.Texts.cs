@@ -14,13 +14,13 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>行数单位</summary>
         private const string StrInstruction = "条";
         /// <summary>市价委托的价格类型代码（按市场取上海/深圳/科创价格类型）</summary>
-        private const string StrTheConversio_B0EBC77DC0E9A94C = "1";
+        private const string StrPriceTypeMarket = "1";
         /// <summary>科创板保护价超限提示（接在证券代码之后）</summary>
-        private const string StrTheConversio_B0EBC77DC0E9A94C1 = "的保护价超出涨跌停价，是否继续下单？";
+        private const string StrKcbProtectPriceOverLimit = "的保护价超出涨跌停价，是否继续下单？";
         /// <summary>触发类型 1-固定数量，也是下单顺序 1-不套利</summary>
-        private const string StrTheConversio_B0EBC77DC651C0EE10EF8FAC0E9CBA = "1";
+        private const string StrCode1 = "1";
         /// <summary>下单顺序 2-主次套利</summary>
-        private const string StrTheConversio_B0EBC77DC651C0EE10EF8FAC = "2";
+        private const string StrCode2 = "2";
         /// <summary>资金不足提示</summary>
         private const string StrBalanceMaekUpMoney = "卖出金额加可用资金不足买入金额，是否继续下单？";
         /// <summary>预冻结资金提示，{0} 为预冻结资金（万元）</summary>
@@ -28,18 +28,18 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// <summary>确认框名词</summary>
         private const string StrNounConvert = "调仓指令";
         /// <summary>确认框动作</summary>
-        private const string StrTheEntrustStatus_8E36D2B409477B1C28 = "下达";
+        private const string StrActiveIssue = "下达";
         /// <summary>指令说明，{0} 触发类型，{1} 策略模板</summary>
         private const string StrInvestment = "组合调仓{0}-{1}";
         #endregion
 
         #region 判断
         /// <summary>禁止类风控（拦截了指令）</summary>
-        private readonly Predicate<RuleInfo> aff = r => r.WarnOperation == 2;
+        private readonly Predicate<RuleInfo> isForbiddingRule = r => r.WarnOperation == 2;
         /// <summary>失败的可用不足行</summary>
-        private readonly Func<AvailableShortError, bool> afg = e => e.ErrorNo != 0;
+        private readonly Func<AvailableShortError, bool> isFailedShortError = e => e.ErrorNo != 0;
         /// <summary>失败的方案行</summary>
-        private readonly Func<qytccl_scheme_newretdetail, bool> afh = d => d.ErrorNo != 0;
+        private readonly Func<qytccl_scheme_newretdetail, bool> isFailedScheme = d => d.ErrorNo != 0;
 
         /// <summary>第 i 只证券有第 t 条错误</summary>
         private bool CheckIndexIsAdd(int i, int t, List<AvailableShortError> availableList)

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace BatchConvert.Tests
 {
-    /// <summary>The 组合调仓 order tab's jobs (issue 4), each through the tab's own classes.</summary>
+    /// <summary>The 组合调仓 order tab's jobs, each through the tab's own classes.</summary>
     public class BatchConvertOrderJobsTests
     {
         [Fact]

@@ -399,7 +399,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
             // In 买卖套利 mode the second-flag percent is not written; it keeps the 100 set by the
             // mode handler.
             if (entity1.OrderArbitrage.ToString() != "1")
-                nudSecondFlagTriggerPercent.Value = second;  // 这样MantisBug:11933中的bug是被修复了，但是先买后先卖都是设置100
+                nudSecondFlagTriggerPercent.Value = second;  // 先买后卖与先卖后买都是设置100
 
             // Fraction to percent, e.g. 0.5 becomes 50.
             nudEachFinishedPercent.Value = Convert.ToDecimal(entity1.EachFinishedPercent * 100);
@@ -522,7 +522,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert {
             }
 
             if (entity.OrderArbitrage != "1")
-                nudSecondFlagTriggerPercent.Value = second;  // 这样MantisBug:11933中的bug是被修复了，但是先买后先卖都是设置100
+                nudSecondFlagTriggerPercent.Value = second;  // 先买后卖与先卖后买都是设置100
 
             nudEachFinishedPercent.Value = Convert.ToDecimal(entity.EachFinishedPercent * 100);
             nudEntrustIntervalEx.Value = Convert.ToDecimal(entity.EntrustIntervalEx);

@@ -26,7 +26,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     /// <summary>
     /// 批量下单 模板下单界面
     /// </summary>
-#if BATCHCONVERTORDERPANEL_5 // only InitializeComponent of this copy is built (its presenter is missing)
+#if BATCHCONVERTORDERPANEL_SECONDCOPY // only InitializeComponent of this copy is built (its presenter is missing)
     [ToolboxItem(true)]
     [DesignTimeVisible(true)]
     public partial class BatchConvertOrderPanel : OUserControl, IBatchConvertOrderView
@@ -941,7 +941,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
     {
 #endif
         #region 组件设计器生成的代码
-#if BATCHCONVERTORDERPANEL_5
+#if BATCHCONVERTORDERPANEL_SECONDCOPY
 
         private System.ComponentModel.IContainer components = null;
 

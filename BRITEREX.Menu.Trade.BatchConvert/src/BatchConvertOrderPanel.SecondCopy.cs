@@ -668,8 +668,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             // The XML is written before the text box is set, so the box only shows a path whose
             // conversion has finished.
             ExcelToFile.ExcelToFileReader(ofd.FileName).SaveReocrdInXML(path);
-           var s= ltbImportFile.Text = ofd.FileName;
-            ltbImportFile.Text = s;
+            ltbImportFile.Text = ofd.FileName;
         }
 
         /// <summary>

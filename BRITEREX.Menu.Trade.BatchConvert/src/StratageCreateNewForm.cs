@@ -409,8 +409,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         {
             this._buyBalance = 0.0;
             this._sellBalance = 0.0;
-            bool flag = false;
-            bool flag2 = false;
+            bool buyHasHkConnect = false;
+            bool sellHasHkConnect = false;
             // Only directions 1 and 2 are counted. Rows with other directions add nothing to
             // either total.
             foreach (StratageOrderViewEntity subVal in this.localData)
@@ -420,22 +420,22 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     this._buyBalance += subVal.EntrustBalance;
                     // Each side records whether it holds any market 35 or 36 row. That choice
                     // picks the third label text for the side.
-                    if (!flag && (subVal.MarketNo == 35 || subVal.MarketNo == 36))
+                    if (!buyHasHkConnect && (subVal.MarketNo == 35 || subVal.MarketNo == 36))
                     {
-                        flag = true;
+                        buyHasHkConnect = true;
                     }
                 }
                 else if (subVal.EntrustDirect == 2)
                 {
                     this._sellBalance += subVal.EntrustBalance;
-                    if (!(flag2 || subVal.MarketNo != 35 && subVal.MarketNo != 36))
+                    if (!(sellHasHkConnect || subVal.MarketNo != 35 && subVal.MarketNo != 36))
                     {
-                        flag2 = true;
+                        sellHasHkConnect = true;
                     }
                 }
             }
-            string sh = flag ? btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6442) : btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4900);
-            string ss = flag2 ? btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6442) : btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4900);
+            string sh = buyHasHkConnect ? btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6442) : btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4900);
+            string ss = sellHasHkConnect ? btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6442) : btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4900);
             // An exact zero total shows a fixed text instead of a formatted 0.
             this.totalPanel1.TotalGroupInfo1.LabelText2 = (this._buyBalance == 0.0) ? btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(952) : this._buyBalance.ToString(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6450));
             this.totalPanel1.TotalGroupInfo1.LabelText3 = sh;
@@ -477,8 +477,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     return;
                 }
             }
-            bool flag = false;
-            bool flag2 = false;
+            bool protectPriceOverLimit = false;
+            bool referencePriceRefused = false;
             string msg = "";
             foreach (StratageBatchViewConfirm confirm2 in list)
             {
@@ -500,7 +500,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     }
                     if (!global::BRITEREX.EquityCommon.CommFunc.KcbProtectPriceOver(confirm2.EntrustPriceReferenceD, confirm2.ReportCode, confirm2.MarketNo, snapShot, confirm2.EntrustDirect, ref msg))
                     {
-                        flag2 = true;
+                        referencePriceRefused = true;
                         break;
                     }
                     continue;
@@ -519,24 +519,24 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         continue;
                     }
                     // A sell protection price below the down limit, or a buy protection price
-                    // above the up limit, sets flag. Limits that are zero or below count as
-                    // unknown and are not compared.
+                    // above the up limit, sets protectPriceOverLimit. Limits that are zero or below
+                    // count as unknown and are not compared.
                     if (confirm2.EntrustDirect == 2 && snapShot2.DownlimitedPrice > 0.0 && confirm2.ProtectEntrustPriceD < snapShot2.DownlimitedPrice)
                     {
-                        flag = true;
+                        protectPriceOverLimit = true;
                         break;
                     }
                     if (confirm2.EntrustDirect == 1 && snapShot2.UplimitedPrice > 0.0 && confirm2.ProtectEntrustPriceD > snapShot2.UplimitedPrice)
                     {
-                        flag = true;
+                        protectPriceOverLimit = true;
                         break;
                     }
                     continue;
                 }
             }
-            // flag is checked before flag2. Because of the break above, at most one of them can be
-            // set by the loop.
-            if (flag)
+            // protectPriceOverLimit is checked before referencePriceRefused. Because of the break
+            // above, at most one of them can be set by the loop.
+            if (protectPriceOverLimit)
             {
                 // After the user agrees, every KCB row with a nonzero amount has its protection
                 // price clamped into the limits, not only the row that failed. The row's cached
@@ -583,7 +583,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     return;
                 }
             }
-            else if (flag2)
+            else if (referencePriceRefused)
             {
                 if (!global::BRITEREX.BaseControlWF.OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), msg + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6630), global::BRITEREX.BaseControlWF.FocusedMessageBoxButton.Button1, true, null, false, 0))
                 {
@@ -592,54 +592,54 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
             // Available cash comes from the first row's fund and asset only. This assumes every
             // row in a batch order shares them. btnOK_Click guarantees at least one row exists.
-            double num = 0.0;
+            double availableCash = 0.0;
             // Accounts holding market 35 or 36 rows read the T2 tradeable amount. All others read
             // T1 available cash. isContainsHKT is set once in OnLoad.
             if (!this.isContainsHKT)
             {
-                global::BRITEREX.Cache.EquityCache.IShszInsAvailCache pk2 = global::BRITEREX.GlobalContext.GContext.Get<global::BRITEREX.Cache.EquityCache.IClientCacheReader>().ShszInsAvail.GetPK(this.localData[0].FundId, this.localData[0].AssetId, false);
-                if (pk2 != null && !pk2.IsNull())
+                global::BRITEREX.Cache.EquityCache.IShszInsAvailCache shszInsAvail = global::BRITEREX.GlobalContext.GContext.Get<global::BRITEREX.Cache.EquityCache.IClientCacheReader>().ShszInsAvail.GetPK(this.localData[0].FundId, this.localData[0].AssetId, false);
+                if (shszInsAvail != null && !shszInsAvail.IsNull())
                 {
-                    num = pk2.T1CashAvailableValue;
+                    availableCash = shszInsAvail.T1CashAvailableValue;
                 }
             }
             else
             {
-                global::BRITEREX.Cache.EquityCache.IHkStockInsAvailCache pk3 = global::BRITEREX.GlobalContext.GContext.Get<global::BRITEREX.Cache.EquityCache.IClientCacheReader>().HkStockInsAvail.GetPK(this.localData[0].FundId, this.localData[0].AssetId, false);
-                if (pk3 != null && !pk3.IsNull())
+                global::BRITEREX.Cache.EquityCache.IHkStockInsAvailCache hkInsAvail = global::BRITEREX.GlobalContext.GContext.Get<global::BRITEREX.Cache.EquityCache.IClientCacheReader>().HkStockInsAvail.GetPK(this.localData[0].FundId, this.localData[0].AssetId, false);
+                if (hkInsAvail != null && !hkInsAvail.IsNull())
                 {
-                    num = pk3.T2TradeAvailable;
+                    availableCash = hkInsAvail.T2TradeAvailable;
                 }
             }
-            double num2 = 0.0;
-            // num2 is the amount to check funds against. Under the matching trigger type it is the
-            // smaller of TriggerValue and the buy total. Otherwise TriggerValue is a ratio: 0.3 on
+            double frozenBalance = 0.0;
+            // frozenBalance is the amount to check funds against. Under the matching trigger type it
+            // is the smaller of TriggerValue and the buy total. Otherwise TriggerValue is a ratio: 0.3 on
             // a buy total of 1,000,000 gives 300,000.
             if (stratageEntity.TriggerType == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(908))
             {
                 if (stratageEntity.TriggerValue < this._buyBalance)
                 {
-                    num2 = stratageEntity.TriggerValue;
+                    frozenBalance = stratageEntity.TriggerValue;
                 }
                 else
                 {
-                    num2 = this._buyBalance;
+                    frozenBalance = this._buyBalance;
                 }
             }
             else
             {
-                num2 = stratageEntity.TriggerValue * this._buyBalance;
+                frozenBalance = stratageEntity.TriggerValue * this._buyBalance;
             }
             // When cash plus sell proceeds cannot cover all buys, the user must confirm. In that
-            // case the num2 check below is skipped.
-            if (num + this._sellBalance < this._buyBalance)
+            // case the frozenBalance check below is skipped.
+            if (availableCash + this._sellBalance < this._buyBalance)
             {
                 if (!global::BRITEREX.BaseControlWF.OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), string.Format(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6646), new object[0]), global::BRITEREX.BaseControlWF.FocusedMessageBoxButton.Button1, true, null, false, 0))
                 {
                     return;
                 }
             }
-            else if ((stratageEntity.OrderArbitrage == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(908) || stratageEntity.OrderArbitrage == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6248)) && num < num2 && !global::BRITEREX.BaseControlWF.OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), string.Format(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6730), Convert.ToDouble(num2) / 10000.0), global::BRITEREX.BaseControlWF.FocusedMessageBoxButton.Button1, true, null, false, 0))
+            else if ((stratageEntity.OrderArbitrage == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(908) || stratageEntity.OrderArbitrage == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6248)) && availableCash < frozenBalance && !global::BRITEREX.BaseControlWF.OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), string.Format(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6730), Convert.ToDouble(frozenBalance) / 10000.0), global::BRITEREX.BaseControlWF.FocusedMessageBoxButton.Button1, true, null, false, 0))
             {
                 return;
             }
@@ -810,8 +810,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     }
                 }
             }
-            bool flag = false;
-            bool flag2 = false;
+            bool protectPriceOverLimit = false;
+            bool referencePriceRefused = false;
             string msg = "";
             foreach (StratageStockViewConfirm confirm2 in list)
             {
@@ -828,7 +828,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     }
                     if (!global::BRITEREX.EquityCommon.CommFunc.KcbProtectPriceOver(confirm2.EntrustPriceReferenceD, confirm2.ReportCode, confirm2.MarketNo, snapShot, confirm2.EntrustDirect, ref msg))
                     {
-                        flag2 = true;
+                        referencePriceRefused = true;
                         break;
                     }
                     continue;
@@ -846,18 +846,18 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     }
                     if (confirm2.EntrustDirect == 2 && snapShot2.DownlimitedPrice > 0.0 && confirm2.ProtectEntrustPriceD < snapShot2.DownlimitedPrice)
                     {
-                        flag = true;
+                        protectPriceOverLimit = true;
                         break;
                     }
                     if (confirm2.EntrustDirect == 1 && snapShot2.UplimitedPrice > 0.0 && confirm2.ProtectEntrustPriceD > snapShot2.UplimitedPrice)
                     {
-                        flag = true;
+                        protectPriceOverLimit = true;
                         break;
                     }
                     continue;
                 }
             }
-            if (flag)
+            if (protectPriceOverLimit)
             {
                 if (global::BRITEREX.BaseControlWF.OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6556), global::BRITEREX.BaseControlWF.FocusedMessageBoxButton.Button1, true, null, false, 0))
                 {
@@ -896,7 +896,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                     return;
                 }
             }
-            else if (flag2)
+            else if (referencePriceRefused)
             {
                 if (!global::BRITEREX.BaseControlWF.OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), msg + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6630), global::BRITEREX.BaseControlWF.FocusedMessageBoxButton.Button1, true, null, false, 0))
                 {

@@ -331,6 +331,29 @@ namespace BatchConvert.Tests
                 var quote = GContext.Get<BRITEREX.QuotationService.IQuotationService>().GetSnapShot("000001", 2, true, BRITEREX.QuotationService.ProxyQuotationType.L5, true);
                 Assert.Equal(quote.BidPrice1, Caches.SpotStrategy.Get1(insId).Single().EntrustPrice, 4);
 
+                // 保护限价 ("4") on this Shenzhen buy sends the Shenzhen type, not the Shanghai one.
+                dialogs = DialogCloser.Run(() =>
+                {
+                    Click(view, "btnInsChange_Click");
+                    WaitFor(() => false, 1500);
+                }, form =>
+                {
+                    if (form is StratageParamDetailDialog)
+                    {
+                        object param = Field<object>(form, "_view");
+                        Field<BRITEREX.BaseControlWF.OLabelComboBox>(param, "cmbPriceType").Value = "4";
+                        Field<BRITEREX.BizControlWF.ComboDictionary>(param, "cmbSH").Value = "b";
+                        Field<BRITEREX.BizControlWF.ComboDictionary>(param, "cmbSZ").Value = "D";
+                        Call(form, "btnSave_Click", null, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
+                });
+                Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
+                Assert.Equal('D', Caches.SpotStrategy.Get1(insId).Single().EntrustPriceType);
+
                 // A click on the 方案类型 cell opens the same dialog to look at.
                 var column = baskets.Columns["StratageTypeName"];
                 var click = new DevExpress.XtraGrid.Views.Grid.RowCellClickEventArgs(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0), 0, column, null);

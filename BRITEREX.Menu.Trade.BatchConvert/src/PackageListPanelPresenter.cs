@@ -982,20 +982,19 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                             {
                                 String priceType = string.Empty;
                                 // A STAR Market stock uses the STAR price type for either
-                                // direction. Otherwise direction 1 uses the Shanghai type and
-                                // direction 2 the Shenzhen type, so the choice here depends on
-                                // direction, not on market.
+                                // direction. Otherwise market 1 uses the Shanghai type and
+                                // market 2 the Shenzhen type, as the order screens send them.
                                 if (blackstar)
                                 {
                                     priceType = entity.KCPriceType.ToString(); //as 市价/五档即时成交剩余转限价 
                                     temEntity.EntrustPriceType = entity.KCPriceType;
                                 }
-                                else if (temp.EntrustDirection == 1)
+                                else if (temp.MarketNo == 1)
                                 {
                                     priceType = entity.SHPriceType.ToString();//as 上海市价类型 
                                     temEntity.EntrustPriceType = entity.SHPriceType;
                                 }
-                                else if (temp.EntrustDirection == 2)
+                                else if (temp.MarketNo == 2)
                                 {
                                     priceType = entity.SZPriceType.ToString();//as 深圳市价类型 
                                     temEntity.EntrustPriceType = entity.SZPriceType;
@@ -1403,9 +1402,11 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         }
         void initInsToDataSource(List<IEquityInsCache> list)
         {
-            // Cleared without the lock, while callbacks registered just before may already be
-            // inserting into the list.
-            localViewModelList.Clear();
+            // Cleared under the lock, as the callbacks registered just before insert under it.
+            lock (localViewModelList)
+            {
+                localViewModelList.Clear();
+            }
 
             foreach (IEquityInsCache cache in list)
             {

@@ -215,6 +215,11 @@ namespace BatchConvert.Tests
         [Fact]
         public void ExcludeSuspendedAndSt_UntickTheirOwnRows()
         {
+            // Ticked before anything is entered, a box only refreshes the empty list.
+            CheckBox stopLimit = (CheckBox)Field(Field(_view, "_previewPnl"), "ckbExcludeStopLimit");
+            stopLimit.Checked = true;
+            stopLimit.Checked = false;
+
             // 600100 is suspended (quote status text 临), 000004 is an ST share.
             Enter("cmbSellStock", Stock("600100", 1));
             Enter("cmbBuyStock", Stock("000004", 2));
@@ -242,6 +247,28 @@ namespace BatchConvert.Tests
             Assert.Equal(new[] { "600000", "000001" }, eq.EquityInsStock.Get1(ins.InsId).Select(s => s.ReportCode));
             Assert.Equal(new[] { 1000.0, 1000.0 }, eq.SpotStrategy.Get1(ins.InsId).Select(s => s.EntrustAmount));
             Assert.True(_monitorAsked);
+
+            // A run stopped while its first basket is at the server (as a second 执行 stops the
+            // first) reports the basket it then skips as not placed.
+            var helper = new PackageOrderHelper(null);
+            var manager = new BRITEREX.TaskWF.AsyncManager(null);
+            Action<BRITEREX.TaskWF.AsyncContext, List<InsBatchOrderInEntity>> work = (context, list) => helper.OrderProcess(context, list, false);
+            var baskets = new[] { "600000", "000002" }.Select(code => new InsBatchOrderInEntity
+            {
+                FundId = 1, AssetId = 11, CombiId = 111, OrderMode = BatchConvertOrderMode.Trade, InsStockList = new List<InsOrderStockInEntity>
+                {
+                    new InsOrderStockInEntity { CombiId = 111, ReportCode = code, MarketNo = code == "600000" ? 1 : 2, EntrustDirection = 2, EntrusValue = 1000, AllowOrder = true }
+                }
+            }).ToList();
+            System.Threading.Tasks.Task run;
+            lock (HostContext.Server)
+            {
+                run = manager.BeginInvoke(work, baskets);
+                Assert.True(MonitorTests.WaitFor(() => Equals(Field(helper, "localProcessStatus"), OrderProcessStatus.指令下达)));
+                manager.StopInvoke(work);
+            }
+            run.Wait();
+            Assert.Equal(SuccStatus.Fail, helper.RelustList.Single(r => r.StockCode == "000002").SuccStatus);
         }
 
         [Fact]

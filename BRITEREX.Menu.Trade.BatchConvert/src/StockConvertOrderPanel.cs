@@ -998,7 +998,6 @@ namespace BRITEREX.Menu.Trade.BatchConvert
 
         private void nudSellPrice_ValueChanged(object sender, EventArgs e)
         {
-            // Converting to int drops any fraction of the typed price.
             this._orderInEntity.SellPrice = Convert.ToDouble(this.nudSellPrice.Value);
             if (_priceChangedEvent != null)
             {

@@ -1097,7 +1097,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 _colAssetName.Visible = true;
                 _colCombiName.Visible = false;
             }
-            if (_orderInEntity.EntrustPriceType.ToString() == "S")
+            if (_orderInEntity != null && _orderInEntity.EntrustPriceType.ToString() == "S")
             {
                 _colProtectEntrustPrice.Visible = true;
             }

@@ -326,6 +326,16 @@ namespace BatchConvert.Tests
                 tab.Import("1,600519,1000");
                 Assert.Contains(tab.Order(), d => d.StartsWith("原报单申报失败"));
                 Assert.Empty(GContext.Get<EQ.IClientCacheReader>().EquityIns.GetAll());
+
+                // An advice scheme the server refuses stock by stock (no such instruction) is
+                // reported even with the after-order tip turned off.
+                tab.Preview.Option.TipAfterOrder = false;
+                var refused = new BatchConvertService().AdviseBatchConvertOrder(new InsBatchOrderInEntity
+                {
+                    FundId = 2, AssetId = 21, CombiId = 211, TradeInterfaceType = 163, RiskWarning = '0',
+                    InsStockList = new List<InsOrderStockInEntity> { new InsOrderStockInEntity { ReportCode = "600519", MarketNo = 1, EntrustDirection = 1, InvestType = '1', EntrusValue = 1000 } }
+                });
+                Assert.Contains(DialogCloser.Run(() => tab.Preview.AdviceStrategyComboOrder(refused)), d => d.StartsWith("策略单申报结果"));
             }
         }
 

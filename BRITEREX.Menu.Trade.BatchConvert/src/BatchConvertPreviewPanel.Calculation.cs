@@ -455,8 +455,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             }
 
             // The target amount uses the last price when it is positive and the previous close
-            // otherwise. It ignores the selected order price type.
-            double price = cache.LastPrice > 0 ? cache.LastPrice : cache.PreClosePrice;
+            // otherwise, and 0 without a quote. It ignores the selected order price type.
+            double price = cache == null ? 0 : (cache.LastPrice > 0 ? cache.LastPrice : cache.PreClosePrice);
 
             entity.TargetBalance = entity.TargetAmount * price;
 

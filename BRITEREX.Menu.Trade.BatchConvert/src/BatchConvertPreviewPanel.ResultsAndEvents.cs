@@ -49,7 +49,7 @@ namespace BRITEREX.Menu.Trade.BatchConvert
             {
                 #region Init
                 // Success and risk counts come from the per-stock result list; only succCount is
-                // used below, where any success forces the result dialog to open.
+                // used below, where any failure forces the result dialog to open.
                 int succCount = args.QytcclSchemeAdviseretdet.Count(x => x.ErrorNo == 0);
                 // A stock with ErrorNo 0 and an empty ErrorInfo passed every risk rule; the same
                 // code with ErrorInfo filled in means it passed with a warning.
@@ -131,9 +131,9 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                 #endregion
 
                 #region TipsAfterOrder GotoOrderHistoryAfterOrder
-                // The dialog still opens when every stock failed if TipAfterOrder is set; with no
-                // success and the option off, nothing is shown.
-                if (succCount > 0 || this.Option.TipAfterOrder)
+                // The dialog always opens when any stock failed; on full success only if
+                // TipAfterOrder is set.
+                if (succCount < args.QytcclSchemeAdviseretdet.Count || this.Option.TipAfterOrder)
                 {
                     this.resultDetailDialog(showList);
                 }

@@ -132,7 +132,8 @@ namespace BatchConvert.Tests
             PackageParamIntance.Intance.EntrustCancelNeedTip = true;
             using (Form form = new Form())
             {
-                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill, BtnCanOperator = true };
+                // The button flag left at its designer default (true).
+                var panel = new PackageAdviseDetailPanel { Dock = DockStyle.Fill };
                 List<IPackageAdviseModel> rows = ShowAndFocus(form, panel, insIds, "000001");
                 int adviseId = rows.OfType<PackageAdviseDetailModel>().Single(d => d.ReportCode == "000001").AdviseId;
 

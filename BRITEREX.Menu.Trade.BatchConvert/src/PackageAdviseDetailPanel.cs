@@ -28,8 +28,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
         /// instrument passes the filter until real ids arrive.
         /// </summary>
         private int[] localInsIdArray = new[] { -1 };
-        private bool localCanOperate = false;
-        private bool _btnCanOperator = false;
+        private bool localCanOperate = true;
+        private bool _btnCanOperator = true;
         private IClientCacheReader localCacheReader = null;
         private OAdviseCacheTreeController<IPackageAdviseModel, PackageAdviseDetailModel, PackageAdviseGroupModel> localCacheView = null;
         private Font localSystemFont = null;//界面字体

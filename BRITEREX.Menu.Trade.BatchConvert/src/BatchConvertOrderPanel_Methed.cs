@@ -308,8 +308,8 @@ namespace BRITEREX.Menu.Trade.BatchConvert
                         importEntity.EntrustAmount = 200;
                     }
 
-                    // In target-quantity mode the volume is capped at the target value itself, not
-                    // at the difference.
+                    // In target-quantity mode the volume is capped at the difference still to trade
+                    // (OldAmount), so the position stops at the target.
                     if (_orderInEntity.TemplateType == ImportModel.目标数量 && importEntity.EntrustAmount > importEntity.OldAmount)
                     {
                         importEntity.EntrustAmount = importEntity.OldAmount;

@@ -310,7 +310,8 @@ namespace BatchConvert.Tests
             {
                 baskets.FocusedRowHandle = 0;
                 Assert.True(WaitFor(() => ((PackageListInsModel)baskets.GetRow(0)).CalculateSuccess));
-                var dialogs = DialogCloser.Run(() =>
+                // Opens 修改, sets the parameter view's boxes and saves.
+                Func<Action<object>, List<string>> change = set => DialogCloser.Run(() =>
                 {
                     Click(view, "btnInsChange_Click");
                     WaitFor(() => false, 1500);
@@ -318,8 +319,7 @@ namespace BatchConvert.Tests
                 {
                     if (form is StratageParamDetailDialog)
                     {
-                        // 盘口买一 ("A"), priced as the order tab's preview prices it: a buy's bid 1.
-                        Field<BRITEREX.BaseControlWF.OLabelComboBox>(Field<object>(form, "_view"), "cmbPriceType").Value = "A";
+                        set(Field<object>(form, "_view"));
                         Call(form, "btnSave_Click", null, EventArgs.Empty);
                     }
                     else
@@ -327,29 +327,18 @@ namespace BatchConvert.Tests
                         form.Close();
                     }
                 });
+                // 盘口买一 ("A"), priced as the order tab's preview prices it: a buy's bid 1.
+                var dialogs = change(param => Field<BRITEREX.BaseControlWF.OLabelComboBox>(param, "cmbPriceType").Value = "A");
                 Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
                 var quote = GContext.Get<BRITEREX.QuotationService.IQuotationService>().GetSnapShot("000001", 2, true, BRITEREX.QuotationService.ProxyQuotationType.L5, true);
                 Assert.Equal(quote.BidPrice1, Caches.SpotStrategy.Get1(insId).Single().EntrustPrice, 4);
 
                 // 保护限价 ("4") on this Shenzhen buy sends the Shenzhen type, not the Shanghai one.
-                dialogs = DialogCloser.Run(() =>
+                dialogs = change(param =>
                 {
-                    Click(view, "btnInsChange_Click");
-                    WaitFor(() => false, 1500);
-                }, form =>
-                {
-                    if (form is StratageParamDetailDialog)
-                    {
-                        object param = Field<object>(form, "_view");
-                        Field<BRITEREX.BaseControlWF.OLabelComboBox>(param, "cmbPriceType").Value = "4";
-                        Field<BRITEREX.BizControlWF.ComboDictionary>(param, "cmbSH").Value = "b";
-                        Field<BRITEREX.BizControlWF.ComboDictionary>(param, "cmbSZ").Value = "D";
-                        Call(form, "btnSave_Click", null, EventArgs.Empty);
-                    }
-                    else
-                    {
-                        form.Close();
-                    }
+                    Field<BRITEREX.BaseControlWF.OLabelComboBox>(param, "cmbPriceType").Value = "4";
+                    Field<BRITEREX.BizControlWF.ComboDictionary>(param, "cmbSH").Value = "b";
+                    Field<BRITEREX.BizControlWF.ComboDictionary>(param, "cmbSZ").Value = "D";
                 });
                 Assert.Contains(dialogs, d => d.Contains("策略变更成功。"));
                 Assert.Equal('D', Caches.SpotStrategy.Get1(insId).Single().EntrustPriceType);
